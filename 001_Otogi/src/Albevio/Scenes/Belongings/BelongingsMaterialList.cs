@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UniRx;
+using Albevio.ApiClients;
+
+namespace Albevio.Scenes.Belongings
+{
+    public class BelongingsMaterialList : MonoBehaviour, IBelongingsContent
+    {
+        [SerializeField]
+        private RespondToLayoutElement respondToLayoutElement;
+        [SerializeField]
+        private DetaileData detaileData;
+        [SerializeField]
+        Sprite voidIcon;
+
+        Dictionary<int, GameObject> UItemObjectPool = new Dictionary<int, GameObject>();
+
+        private BelongingsMaterialCell prevIcon = null;
+
+        private UMaterialViewModel selectedModel = new UMaterialViewModel();
+
+        public List<UMaterialViewModel> UModels = new List<UMaterialViewModel>();
+
+        public bool toLock { get; set; }
+
+        private void SetIconData(UMaterialViewModel viewModel, BelongingsMaterialCell icon)
+        {
+            icon.Image.SetItem(ItemType.Material, viewModel.MMaterialId);
+            icon.Count.text = $"{viewModel.Stock}";
+            icon.Selected.SetActive(selectedModel.Id == viewModel.Id);
+        }
+        public void Setup(GameObject content)
+        {
+            if (UModels.Count > 0)
+            {
+                return;
+            }
+
+            var client = AlbevioApiClientCreator.Instance.GetApiClient<UMaterialsClient>();
+            // API
+
+            client.GetUMaterialsAsync(null).ToObservable().ObserveOnMainThread().Subscribe(resp=>
+            {
+                UModels = resp.Result;
+
+                Initialized();
+                respondToLayoutElement.Clear();
+                respondToLayoutElement.Setting<UMaterialViewModel>(UModels.ToArray(), (data, obj) =>
+                {
+                    var icon = obj.GetComponent<BelongingsMaterialCell>();
+                    SetIconData(data, icon);
+                    icon.viewModel = data;
+                    icon.CallBack = (model) =>
+                    {
+                        if (prevIcon != null) prevIcon.Selected.SetActive(false);
+                        icon.Selected.SetActive(true);
+                        prevIcon = icon;
+                    
+                        selectedModel = model;
+                    
+                        detaileData.SetInfo(model);
+                    };
+                });
+                respondToLayoutElement.RefreshScrollContentData();                
+            }).AddTo(this);
+        }
+
+        public void Initialized()
+        {
+            if (prevIcon != null) prevIcon.Selected.SetActive(false);
+
+            prevIcon = null;
+            selectedModel = new UMaterialViewModel();
+            detaileData.Initialize(voidIcon);
+        }
+
+        [System.Serializable]
+        private class DetaileData
+        {
+            [SerializeField]
+            private ItemIcon icon;
+            [SerializeField]
+            private Text name;
+            [SerializeField]
+            private Text description;
+            public void Initialize(Sprite voidIcon)
+            {
+                icon.Clear();
+                icon.GetComponent<Image>().sprite = voidIcon;
+                name.text = "";
+                description.text = "";
+            }
+
+            public void SetInfo(UMaterialViewModel viewModel)
+            {
+                var model = MasterDataManager.Instance.MMaterials.GetDataById(viewModel.MMaterialId);
+                icon.SetItem(ItemType.Material, model.Id);
+                name.text = model.Name;
+                description.text = model.Description.ReplaceUnityTextNewReline();
+
+                icon.Clear();
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BattleResultItemPopup : MonoBehaviour
+{
+    public Text Name;
+
+    public Text Description;
+
+}

@@ -1,0 +1,39 @@
+using Lanvinex.BattleEngine.Models;
+using Otogi.Battle.Managements;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Otogi.Battle.Objects
+{
+    public class BattleAuraInfoObject : MonoBehaviour
+    {
+        [SerializeField]
+        private Image frame;
+        [SerializeField]
+        private Image icon;
+        [SerializeField]
+        private Text description;
+
+        public void Initialize(BattleSpriteManager battleSpriiteManager)
+        {
+            frame.sprite = battleSpriiteManager.GetSprite( BattleSpriteFileNames.Etc,(int)EtcType.AuraBallon);
+            this.Close();
+        }
+        
+        public void Open(Sprite i, string d , Transform target, Vector3 position)
+        {
+            icon.sprite = i;
+            description.text = d;
+            frame.enabled = true;
+            icon.enabled = true;
+            this.transform.position = position;
+        }
+
+        public void Close()
+        {
+            description.text = string.Empty;
+            frame.enabled = false;
+            icon.enabled = false;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Otogi
+{
+	public class BelongingsTypeReference : MonoBehaviour
+	{
+		public BelongingsType BelongingsType;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Otogi
+{
+	public abstract class EncyclopediaData : MonoBehaviour
+	{
+		public abstract void Setup(EncyclopediaViewBase.EncyclopediaViewObject encyclopediaViewObject);
+	}
+}

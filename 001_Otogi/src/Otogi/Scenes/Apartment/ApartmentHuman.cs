@@ -1,0 +1,4 @@
+namespace Otogi.Scenes.Apartment {
+    public class ApartmentHuman : ApartmentSpineBase {
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using Otogi.ApiClients;
+using UniRx;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Otogi.Scenes.Belongings {
+    public class BelongingsMaterialCell : MonoBehaviour {
+        public ItemIcon Image;
+        public Text Count;
+        public GameObject Action;
+        public GameObject Selected;
+        public Action<UMaterialViewModel> CallBack { get; set; } = null;
+
+        public UMaterialViewModel viewModel { get; set; } = null;
+
+        private void Awake() {
+            Action.GetComponent<Button>()
+                .OnClickAsObservableWithEffect()
+                .Subscribe(_ => {
+                    CallBack?.Invoke(viewModel);
+                });
+        }
+    }
+}

@@ -1,0 +1,151 @@
+namespace Albevio.ApiClients
+{
+    #pragma warning disable 108 // Disable "CS0108 '{derivedDto}.ToJson()' hides inherited member '{dtoBase}.ToJson()'. Use the new keyword if hiding was intended."
+    #pragma warning disable 114 // Disable "CS0114 '{derivedDto}.RaisePropertyChanged(String)' hides inherited member 'dtoBase.RaisePropertyChanged(String)'. To make the current member override that implementation, add the override keyword. Otherwise add the new keyword."
+    #pragma warning disable 472 // Disable "CS0472 The result of the expression is always 'false' since a value of type 'Int32' is never equal to 'null' of type 'Int32?'
+    #pragma warning disable 162 // Disable "CS0162 Unreachable code"
+    #pragma warning disable 168 // Disable "CS0168 Variable 'variable' is declared but never used"
+    #pragma warning disable 219 // Disable "CS0219 Variable 'variable' is assigned but its value is never used"
+    #pragma warning disable 105 // Disable "CS0105 using directive appeared previously in this namespace"
+    #pragma warning disable 1591 // Disable "CS1591 Missing XML comment for publicly visible type or member"
+
+    using System = global::System;
+    using UniRx;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
+    public class TutorialTrackClient : AlbevioApiClientBase
+    {
+        private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
+
+        public TutorialTrackClient()
+        {
+            jsonSerializerSettings = new System.Lazy<Newtonsoft.Json.JsonSerializerSettings>(() =>
+            {
+                return new Newtonsoft.Json.JsonSerializerSettings();
+            });
+        }
+
+        /// <summary>
+        /// Friend 
+        /// </summary>
+        public System.Threading.Tasks.Task<SwaggerResponse<bool>> GetFriendAsync()
+        {
+            return GetFriendAsync(System.Threading.CancellationToken.None);
+        }
+
+        /// <summary>
+        /// Friend 
+        /// </summary>
+        public async System.Threading.Tasks.Task<SwaggerResponse<bool>> GetFriendAsync(System.Threading.CancellationToken cancellationToken)
+        {
+            var urlBuilder_ = new global::System.Text.StringBuilder();
+            urlBuilder_.Append(BaseUrl != null ? BaseUrl.TrimEnd('/') : "").Append("/api/TutorialTrack/Friend");
+
+            var url_ = urlBuilder_.ToString();
+            var method_ = BestHTTP.HTTPMethods.Get;
+
+            var requestState = new RequestState();
+            requestState.RequestStartedAt = System.DateTime.UtcNow;
+            requestState.Method = method_;
+            requestState.Url = url_;
+
+            var parameters = new RequestParameters();
+            parameters.ApproximateSize = null;
+            parameters.AuthToken = Token;
+
+            byte[] dataSend = null;
+
+            RaiseOnRequest();
+
+            var x = await NetworkConnectionManager.MakeRequest(requestState.Url, method_, dataSend, parameters, RequestOptions.None).ToTask();
+            var response_ = x.request.Response;
+            RaiseOnResponse(x.request, requestState, response_);
+
+            var responseData_ = response_.DataAsText;
+            var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<bool>(responseData_);
+            return new SwaggerResponse<bool>(response_.StatusCode.ToString(), response_.Headers, result_);
+        }
+
+        /// <summary>
+        /// Inventory 
+        /// </summary>
+        public System.Threading.Tasks.Task<SwaggerResponse<bool>> GetInventoryAsync()
+        {
+            return GetInventoryAsync(System.Threading.CancellationToken.None);
+        }
+
+        /// <summary>
+        /// Inventory 
+        /// </summary>
+        public async System.Threading.Tasks.Task<SwaggerResponse<bool>> GetInventoryAsync(System.Threading.CancellationToken cancellationToken)
+        {
+            var urlBuilder_ = new global::System.Text.StringBuilder();
+            urlBuilder_.Append(BaseUrl != null ? BaseUrl.TrimEnd('/') : "").Append("/api/TutorialTrack/Inventory");
+
+            var url_ = urlBuilder_.ToString();
+            var method_ = BestHTTP.HTTPMethods.Get;
+
+            var requestState = new RequestState();
+            requestState.RequestStartedAt = System.DateTime.UtcNow;
+            requestState.Method = method_;
+            requestState.Url = url_;
+
+            var parameters = new RequestParameters();
+            parameters.ApproximateSize = null;
+            parameters.AuthToken = Token;
+
+            byte[] dataSend = null;
+
+            RaiseOnRequest();
+
+            var x = await NetworkConnectionManager.MakeRequest(requestState.Url, method_, dataSend, parameters, RequestOptions.None).ToTask();
+            var response_ = x.request.Response;
+            RaiseOnResponse(x.request, requestState, response_);
+
+            var responseData_ = response_.DataAsText;
+            var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<bool>(responseData_);
+            return new SwaggerResponse<bool>(response_.StatusCode.ToString(), response_.Headers, result_);
+        }
+
+        private string ConvertToString(object value, System.Globalization.CultureInfo cultureInfo)
+        {
+            if (value is System.Enum)
+            {
+                string name = System.Enum.GetName(value.GetType(), value);
+                if (name != null)
+                {
+                    var field = System.Reflection.IntrospectionExtensions.GetTypeInfo(value.GetType()).GetDeclaredField(name);
+                    if (field != null)
+                    {
+                        var attribute = System.Reflection.CustomAttributeExtensions.GetCustomAttribute(field, typeof(System.Runtime.Serialization.EnumMemberAttribute))
+                            as System.Runtime.Serialization.EnumMemberAttribute;
+                        if (attribute != null)
+                        {
+                            return attribute.Value;
+                        }
+                    }
+                }
+            }
+            else if (value is byte[])
+            {
+                return System.Convert.ToBase64String((byte[]) value);
+            }
+            else if (value.GetType().IsArray)
+            {
+                var array = System.Linq.Enumerable.OfType<object>((System.Array) value);
+                return string.Join(",", System.Linq.Enumerable.Select(array, o => ConvertToString(o, cultureInfo)));
+            }
+            
+            return System.Convert.ToString(value, cultureInfo);
+        }
+    }
+}
+
+#pragma warning restore  108
+#pragma warning restore  114
+#pragma warning restore  472
+#pragma warning restore  162
+#pragma warning restore  168
+#pragma warning restore  219
+#pragma warning restore   105
+#pragma warning restore 1591

@@ -1,0 +1,16 @@
+using System;
+using BestHTTP.SignalR.Messages;
+
+namespace BestHTTP.SignalR.Hubs
+{
+    public interface IHub
+    {
+        Connection Connection { get; set; }
+
+        bool Call(ClientMessage msg);
+        bool HasSentMessageId(UInt64 id);
+        void Close();
+        void OnMethod(MethodCallMessage msg);
+        void OnMessage(IServerMessage msg);
+    }
+}

@@ -1,0 +1,13 @@
+namespace BestHTTP.SocketIO
+{
+    public enum SocketIOErrors
+    {
+        UnknownTransport,
+        UnknownSid,
+        BadHandshakeMethod,
+        BadRequest,
+        Internal,
+        User,
+        Custom
+    }
+}

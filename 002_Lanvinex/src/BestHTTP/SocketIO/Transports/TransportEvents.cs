@@ -1,0 +1,17 @@
+namespace BestHTTP.SocketIO.Transports
+{
+    public enum TransportStates
+    {
+        Connecting,
+        Opening,
+        Open,
+        Closed,
+        Paused
+    }
+
+    public enum TransportTypes
+    {
+        Polling,
+        WebSocket
+    }
+}

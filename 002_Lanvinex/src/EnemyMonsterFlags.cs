@@ -1,0 +1,15 @@
+public partial class Constant
+{
+    public enum EnemyMonsterFlags
+    {
+        /// <summary>
+        /// フラグなし
+        /// </summary>
+        NoFlags,
+
+        /// <summary>
+        /// ボスキャラ
+        /// </summary>
+        Boss
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// GemShop管理クラス
+/// </summary>
+public class GemShopManager
+{
+}

@@ -1,0 +1,7 @@
+namespace Lanvinex.BattleEngine
+{
+    public class BattleEngineConstants
+    {
+        public const int FreeRevivalLogId = -1;
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+
+namespace Lanvinex.BattleEngine.Models
+{
+    public enum BattleSizes
+    {
+        Unknown = 0,
+        SixMonsterBattle,
+        TwelveMonsterBattle
+    }
+
+    public enum BattleModes
+    {
+        Unknown = 0,
+        SinglePlayerBattle,
+        RaidBattle,
+        TempleBattle,
+        PhasedTurnBattle,
+        TempleBattleTimeAttack,
+        RealtimeBattle,
+    }
+
+    public enum BattleFeatures
+    {
+        None = 0,
+        HasBossWithSpecialSkillAction = 1,
+        HasBossWithEnrage = 2,
+        VictoryIsAnOption = 4,
+        ShowMeter = 8,
+        ShowBattleTimeLeftClock = 16
+    }
+
+    public enum BattlefieldSide
+    {
+        Right = 0,
+        Left,
+        Middle
+    }
+
+    [Flags]
+    public enum BattlefieldEffectTargets
+    {
+        None = 0,
+        PlayerParty = 1,
+        EnemyParty,
+        Everyone = PlayerParty | EnemyParty,
+    }
+
+    public enum BattleOutcome
+    {
+        Unknwon,
+        Victory,
+        Defeat,
+        OutOfTime,
+    }
+
+    public enum MeterTypes
+    {
+        None = 0,
+        TotalDamage = 1
+    }
+
+    public enum BoxType
+    {
+        CopperBox = 1,
+        SilverBox,
+        GoldBox,
+        GoldBoxSpecial,
+        CopperBag,
+        SilverBag,
+        GoldBag,
+        GoldBagSpecial,
+        GoldBoxThunder,
+        GoldBagThunder
+    }
+}

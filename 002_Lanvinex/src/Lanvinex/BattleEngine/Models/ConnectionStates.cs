@@ -1,0 +1,12 @@
+namespace Lanvinex.BattleEngine.Models
+{
+    public enum ConnectionStates
+    {
+        None,
+        AwaitingAuthentication,
+        Authentication,
+        Authenticated,
+        ReadyToStartBattle,
+        InBattle,
+    }
+}

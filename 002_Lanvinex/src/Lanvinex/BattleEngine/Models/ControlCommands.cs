@@ -1,0 +1,11 @@
+namespace Lanvinex.BattleEngine.Models
+{
+    public enum ControlCommands
+    {
+        PrepareForStart = 1,
+        Start,
+        DebugMode,
+        Continue,
+        Disconnect
+    }
+}

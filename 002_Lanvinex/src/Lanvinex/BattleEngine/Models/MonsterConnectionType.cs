@@ -1,0 +1,8 @@
+namespace Lanvinex.BattleEngine.Models
+{
+    public enum MonsterConnectionType
+    {
+        FinishingMoveShield,
+        Cage
+    }
+}

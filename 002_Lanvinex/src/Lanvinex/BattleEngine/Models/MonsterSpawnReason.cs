@@ -1,0 +1,9 @@
+namespace Lanvinex.BattleEngine.Models
+{
+    public enum MonsterSpawnReason
+    {
+        NormalSpawn,
+        Summoned,
+        Resurrected,
+    }
+}

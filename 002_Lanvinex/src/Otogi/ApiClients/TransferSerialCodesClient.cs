@@ -1,0 +1,150 @@
+namespace Otogi.ApiClients
+{
+    using System = global::System;
+    using UniRx;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
+    public class TransferSerialCodesClient : OtogiApiClientBase
+    {
+        private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
+
+        public TransferSerialCodesClient()
+        {
+            jsonSerializerSettings = new System.Lazy<Newtonsoft.Json.JsonSerializerSettings>(() =>
+            {
+                var settings = new Newtonsoft.Json.JsonSerializerSettings();
+                return settings;
+            });
+        }
+
+        public System.Threading.Tasks.Task<SwaggerResponse<TransferSerialCodeResultViewModel>> PostUseTransferSerialCodeAsync(SerialCodeModel model)
+        {
+            return PostUseTransferSerialCodeAsync(model, System.Threading.CancellationToken.None);
+        }
+
+        public async System.Threading.Tasks.Task<SwaggerResponse<TransferSerialCodeResultViewModel>> PostUseTransferSerialCodeAsync(SerialCodeModel model, System.Threading.CancellationToken cancellationToken)
+        {
+            var urlBuilder_ = new System.Text.StringBuilder();
+            urlBuilder_.Append(BaseUrl != null ? BaseUrl.TrimEnd('/') : "").Append("/api/TransferSerialCodes/use");
+
+            const BestHTTP.HTTPMethods httpMethod = BestHTTP.HTTPMethods.Post;
+            var requestState = new RequestState
+            {
+                RequestStartedAt = System.DateTime.UtcNow,
+                Method = httpMethod,
+                #pragma warning disable 4014
+                Url = urlBuilder_.ToString()
+                #pragma warning restore 4014
+            };
+
+            var additionalRequestParameters = new RequestParameters() {
+                ApproximateSize = null,
+                AuthToken = Token
+            };
+            var content_ = Newtonsoft.Json.JsonConvert.SerializeObject(model, jsonSerializerSettings.Value);
+            var value_ = System.Text.Encoding.UTF8.GetBytes(content_);
+
+            #region AfterConstructingRequest
+            RaiseOnRequest();
+            #endregion
+
+            var requestProgress = await NetworkConnectionManager.MakeRequest(
+                requestState.Url,
+                httpMethod,
+                value_,
+                additionalRequestParameters,
+                RequestOptions.None
+            ).ToTask();
+
+            var response_ = requestProgress.request.Response;
+
+            #region AfterGettingResponse
+            RaiseOnResponse(requestProgress.request, requestState, response_);
+            #endregion
+
+            var responseData_ = (TransferSerialCodeResultViewModel)Newtonsoft.Json.JsonConvert.DeserializeObject(response_.DataAsText, typeof(TransferSerialCodeResultViewModel));
+            return new SwaggerResponse<TransferSerialCodeResultViewModel>(((int)response_.StatusCode).ToString(), response_.Headers, responseData_);
+        }
+
+        public System.Threading.Tasks.Task<SwaggerResponse<bool>> PostCancelTransferSerialCodeAsync()
+        {
+            return PostCancelTransferSerialCodeAsync(System.Threading.CancellationToken.None);
+        }
+
+        public async System.Threading.Tasks.Task<SwaggerResponse<bool>> PostCancelTransferSerialCodeAsync(System.Threading.CancellationToken cancellationToken)
+        {
+            var urlBuilder_ = new System.Text.StringBuilder();
+            urlBuilder_.Append(BaseUrl != null ? BaseUrl.TrimEnd('/') : "").Append("/api/TransferSerialCodes/cancel");
+
+            const BestHTTP.HTTPMethods httpMethod = BestHTTP.HTTPMethods.Post;
+            var requestState = new RequestState
+            {
+                RequestStartedAt = System.DateTime.UtcNow,
+                Method = httpMethod,
+                #pragma warning disable 4014
+                Url = urlBuilder_.ToString()
+                #pragma warning restore 4014
+            };
+
+            var additionalRequestParameters = new RequestParameters() {
+                ApproximateSize = null,
+                AuthToken = Token
+            };
+            var value_ = (byte[])null;
+
+            #region AfterConstructingRequest
+            RaiseOnRequest();
+            #endregion
+
+            var requestProgress = await NetworkConnectionManager.MakeRequest(
+                requestState.Url,
+                httpMethod,
+                value_,
+                additionalRequestParameters,
+                RequestOptions.None
+            ).ToTask();
+
+            var response_ = requestProgress.request.Response;
+
+            #region AfterGettingResponse
+            RaiseOnResponse(requestProgress.request, requestState, response_);
+            #endregion
+
+            var responseData_ = (bool)Newtonsoft.Json.JsonConvert.DeserializeObject(response_.DataAsText, typeof(bool));
+            return new SwaggerResponse<bool>(((int)response_.StatusCode).ToString(), response_.Headers, responseData_);
+        }
+
+        private string ConvertToString(object value, System.Globalization.CultureInfo cultureInfo)
+        {
+            if (value is System.Enum)
+            {
+                string name = System.Enum.GetName(value.GetType(), value);
+                if (name != null)
+                {
+                    var field = System.Reflection.IntrospectionExtensions.GetTypeInfo(value.GetType()).GetDeclaredField(name);
+                    if (field != null)
+                    {
+                        var attribute = System.Reflection.CustomAttributeExtensions.GetCustomAttribute(field, typeof(System.Runtime.Serialization.EnumMemberAttribute))
+                            as System.Runtime.Serialization.EnumMemberAttribute;
+                        if (attribute != null)
+                        {
+                            return attribute.Value;
+                        }
+                    }
+                }
+            }
+            else if (value is byte[])
+            {
+                 return System.Convert.ToBase64String((byte[]) value);
+            }
+            else if (value.GetType().IsArray)
+            {
+                var array = System.Linq.Enumerable.OfType<object>((System.Array) value);
+                return string.Join(",", System.Linq.Enumerable.Select(array, o => ConvertToString(o, cultureInfo)));
+            }
+
+            return System.Convert.ToString(value, cultureInfo);
+        }
+    }
+
+}

@@ -1,0 +1,13 @@
+public partial class Constant
+{
+    /// <summary>
+    /// ワールドマップのカテゴリー
+    /// </summary>
+    public enum WorldCategories
+    {
+        Normal,         //メインストーリー
+        Hard,           //地獄
+        Key,            //メインクエスト表示
+        Raid,           //討伐戦
+    }
+}
