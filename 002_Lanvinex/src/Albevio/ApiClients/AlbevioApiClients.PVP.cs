@@ -9,7 +9,6 @@ namespace Albevio.ApiClients
 #pragma warning disable 105 // Disable "CS0105 using directive appeared previously in this namespace"
 #pragma warning disable 1591 // Disable "CS1591 Missing XML comment for publicly visible type or member"
 
-using System = global::System;
 using UniRx;
 
     public class PVPsClient : AlbevioApiClientBase

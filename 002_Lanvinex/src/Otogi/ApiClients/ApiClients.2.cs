@@ -1,4 +1,3 @@
-using System = global::System;
 using System_Collections = global::System.Collections;
 using System_Linq = global::System.Linq;
 using System_Runtime_Serialization = global::System.Runtime.Serialization;

@@ -1,4 +1,3 @@
-using System = global::System;
 
 namespace Otogi.ApiClients {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "9.10.62.0 (Newtonsoft.Json v11.0.0.0)")]
