@@ -1,0 +1,192 @@
+// Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
+// a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
+// blank object named after the field. Instantiate copies an object tree with its components' serialized fields;
+// references inside the copy point into the copy.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine.StandIn
+{
+    internal static class Serialized
+    {
+        private static readonly Dictionary<Type, List<FieldInfo>> cache = new Dictionary<Type, List<FieldInfo>>();
+
+        /// <summary>The fields Unity would keep in scene and prefab data, base types included.</summary>
+        internal static List<FieldInfo> Fields(Type type)
+        {
+            if (cache.TryGetValue(type, out var list)) return list;
+            list = new List<FieldInfo>();
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (var t = type; t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+                foreach (var f in t.GetFields(flags))
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField))))
+                        list.Add(f);
+            return cache[type] = list;
+        }
+
+        internal static bool IsSerializableClass(Type t) =>
+            t.IsClass && t != typeof(string) && !typeof(Object).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t)
+            && t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract;
+
+        internal static object New(Type t) =>
+            t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(t, true)
+                : RuntimeHelpers.GetUninitializedObject(t);
+    }
+
+    /// <summary>Blank objects: they stand for scene objects, prefabs and art that aren't there.</summary>
+    internal static class Blanks
+    {
+        /// <summary>How many levels of fields are filled below a scene's script.</summary>
+        internal const int Depth = 3;
+
+        /// <summary>A blank asset (a prefab outside any scene).</summary>
+        internal static GameObject Asset(string name)
+        {
+            var go = new GameObject(name) { blank = true, depth = Depth - 1 };
+            SceneManagement.Scenes.RootRemoved(go);
+            go.inScene = default;
+            go.asset = true;
+            return go;
+        }
+
+        /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
+        internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
+
+        /// <summary>Fills the game's unset serialized fields of a component (its engine base classes keep their own values).</summary>
+        internal static void Fill(object target, int depth, GameObject owner)
+        {
+            if (depth <= 0) return;
+            foreach (var f in Serialized.Fields(target.GetType()))
+            {
+                if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+                var current = f.GetValue(target);
+                if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
+                var value = Blank(f.FieldType, f.Name, depth, owner);
+                if (value != null) f.SetValue(target, value);
+            }
+        }
+
+        private static object Blank(Type type, string name, int depth, GameObject owner)
+        {
+            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract || type.IsInterface) return null;
+                GameObject go;
+                if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
+                else
+                {
+                    go = new GameObject(name) { blank = true, depth = depth - 1 };
+                    go.transform.SetParent(owner.transform, false);
+                }
+                return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
+            }
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract) return null;
+                Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
+                    : type == typeof(Material) ? new Material((Shader)null)
+                    : type == typeof(TextAsset) ? new TextAsset("")
+                    : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
+                    : (Object)Serialized.New(type);
+                art.name = name;
+                return art;
+            }
+            if (Serialized.IsSerializableClass(type))
+            {
+                var instance = Serialized.New(type);
+                Fill(instance, depth - 1, owner);
+                return instance;
+            }
+            return null;
+        }
+    }
+
+    /// <summary>Instantiate: copies an object, or an object tree with its components.</summary>
+    internal static class Cloner
+    {
+        private static readonly object Skip = new object();
+
+        internal static Transform TransformOf(Object o) => o is GameObject g ? g.transform : (o as Component)?.transform;
+
+        internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
+        {
+            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+            var source = original as GameObject ?? (original as Component)?.gameObject;
+            if (source == null)
+            {
+                var copy = original.Copy();
+                copy.name = original.name + "(Clone)";
+                return copy;
+            }
+            var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            var root = Build(source, map);
+            root.name = source.name + "(Clone)";
+            foreach (var pair in map)
+                if (pair.Key is Component from)
+                    foreach (var f in Serialized.Fields(from.GetType()))
+                    {
+                        var v = Copy(f.GetValue(from), map);
+                        if (v != Skip) f.SetValue(pair.Value, v);
+                    }
+            foreach (var pair in map)
+                if (pair.Value is Behaviour b) Engine.Added(b);
+            if (parent != null) root.transform.SetParent(parent, worldPositionStays);
+            root.SetActive(source.activeSelf);
+            return (Object)map[original];
+        }
+
+        /// <summary>Makes the copy's objects (the root inactive, so that nothing wakes yet) and their components.</summary>
+        private static GameObject Build(GameObject source, Dictionary<object, object> map)
+        {
+            var go = new GameObject(source.name) { tag = source.tag, layer = source.layer, blank = source.blank, depth = source.depth };
+            go.SetActive(false);
+            map[source] = go;
+            map[source.transform] = go.transform;
+            foreach (var c in source.components)
+                if (!(c is Transform)) map[c] = go.Attach((Component)Serialized.New(c.GetType()));
+            foreach (var child in source.transform.children)
+            {
+                var copy = Build(child.gameObject, map);
+                copy.transform.SetParent(go.transform, false);
+                copy.SetActive(child.gameObject.activeSelf);
+            }
+            return go;
+        }
+
+        private static object Copy(object value, Dictionary<object, object> map)
+        {
+            switch (value)
+            {
+                case null: return null;
+                case Object o: return map.TryGetValue(o, out var inside) ? inside : o;
+                case string _: return value;
+                case Array a:
+                    var array = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
+                    for (var i = 0; i < a.Length; i++) array.SetValue(Copy(a.GetValue(i), map), i);
+                    return array;
+            }
+            var type = value.GetType();
+            if (type.IsValueType) return value;
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var list = (IList)Activator.CreateInstance(type);
+                foreach (var item in (IList)value) list.Add(Copy(item, map));
+                return list;
+            }
+            if (!Serialized.IsSerializableClass(type)) return Skip;
+            var instance = Serialized.New(type);
+            foreach (var f in Serialized.Fields(type))
+            {
+                var v = Copy(f.GetValue(value), map);
+                if (v != Skip) f.SetValue(instance, v);
+            }
+            return instance;
+        }
+    }
+}

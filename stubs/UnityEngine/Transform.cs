@@ -1,0 +1,112 @@
+// Stand-in for UnityEngine.Transform and RectTransform (not Unity): a real parent/child tree with sibling order;
+// positions, rotations, scales and sizes are held as values (a world position is the parent's plus the local one).
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal readonly List<Transform> children = new List<Transform>();
+        private Transform parentTransform;
+
+        [SerializeField] private Vector3 m_LocalPosition;
+        [SerializeField] private Quaternion m_LocalRotation = Quaternion.identity;
+        [SerializeField] private Vector3 m_LocalScale = Vector3.one;
+
+        public Transform parent { get => parentTransform; set => SetParent(value); }
+        public Transform root => parentTransform == null ? this : parentTransform.root;
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
+
+        public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
+        public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
+        public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
+
+        public Vector3 position
+        {
+            get => parentTransform == null ? m_LocalPosition : parentTransform.position + m_LocalPosition;
+            set => m_LocalPosition = parentTransform == null ? value : value - parentTransform.position;
+        }
+
+        public Quaternion rotation { get => m_LocalRotation; set => m_LocalRotation = value; }
+        public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => m_LocalRotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles { get => localEulerAngles; set => localEulerAngles = value; }
+
+        public void SetParent(Transform p) => SetParent(p, true);
+
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == parentTransform) return;
+            var world = position;
+            if (parentTransform != null)
+            {
+                gameObject.inScene = gameObject.scene;
+                parentTransform.children.Remove(this);
+            }
+            else SceneManagement.Scenes.RootRemoved(gameObject);
+            parentTransform = p;
+            if (p != null) p.children.Add(this);
+            else SceneManagement.Scenes.RootAdded(gameObject);
+            if (worldPositionStays) position = world;
+            Engine.ActiveChanged(gameObject);
+        }
+
+        internal List<Transform> Siblings => parentTransform != null ? parentTransform.children : SceneManagement.Scenes.RootsOf(gameObject);
+        public int GetSiblingIndex() => Siblings.IndexOf(this);
+
+        public void SetSiblingIndex(int index)
+        {
+            var list = Siblings;
+            list.Remove(this);
+            list.Insert(Mathf.Clamp(index, 0, list.Count), this);
+        }
+
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+
+        /// <summary>The descendant at that path of names ("a/b/c"), active or not.</summary>
+        public Transform Find(string path)
+        {
+            var t = this;
+            foreach (var part in path.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                Transform next = null;
+                foreach (var c in t.children) if (c.gameObject.name == part) { next = c; break; }
+                if (next == null) return null;
+                t = next;
+            }
+            return t;
+        }
+
+        public bool IsChildOf(Transform p)
+        {
+            for (var t = this; t != null; t = t.parentTransform) if (t == p) return true;
+            return false;
+        }
+
+        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+    }
+
+    public class RectTransform : Transform
+    {
+        [SerializeField] private Vector2 m_SizeDelta = new Vector2(100, 100);
+        [SerializeField] private Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
+        [SerializeField] private Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
+        [SerializeField] private Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
+
+        public Vector2 anchoredPosition
+        {
+            get => new Vector2(localPosition.x, localPosition.y);
+            set => localPosition = new Vector3(value.x, value.y, localPosition.z);
+        }
+
+        public Vector2 sizeDelta { get => m_SizeDelta; set => m_SizeDelta = value; }
+        public Vector2 anchorMin { get => m_AnchorMin; set => m_AnchorMin = value; }
+        public Vector2 anchorMax { get => m_AnchorMax; set => m_AnchorMax = value; }
+        public Vector2 pivot { get => m_Pivot; set => m_Pivot = value; }
+        public Rect rect => new Rect(-m_SizeDelta.x * m_Pivot.x, -m_SizeDelta.y * m_Pivot.y, m_SizeDelta.x, m_SizeDelta.y);
+    }
+}
