@@ -1,0 +1,187 @@
+// Stand-in for DOTween (DG.Tweening), not DOTween: tweens and sequences that advance with the simulated clock of
+// UnityEngine.StandIn.Player's frame loop, set their target values through setters and run their callbacks.
+using System;
+using System.Collections.Generic;
+using UnityEngine.StandIn;
+
+namespace DG.Tweening
+{
+    public enum Ease { Linear, InSine, OutSine, OutQuad, InBack, OutBack, OutBounce }
+    public enum LoopType { Restart, Yoyo }
+
+    public abstract class Tween
+    {
+        internal float delay, duration, position;
+        internal int loops = 1;
+        internal LoopType loopType;
+        internal Ease ease = Ease.OutQuad;
+        internal Action onComplete;
+        internal bool started, completed, killed, sequenced;
+
+        internal Tween(float duration)
+        {
+            this.duration = Math.Max(0, duration);
+            TweenRunner.Add(this);
+        }
+
+        internal float FullDuration => delay + duration * Math.Max(1, loops);
+
+        /// <summary>Moves the tween to a time since it began (its delay included).</summary>
+        internal void Goto(float to)
+        {
+            if (killed || completed) return;
+            position = to;
+            if (to < delay) return;
+            if (!started) { started = true; Startup(); }
+            var t = to - delay;
+            if (loops >= 0 && t >= duration * Math.Max(1, loops))
+            {
+                Render(Math.Max(1, loops) - 1, 1f);
+                completed = true;
+                onComplete?.Invoke();
+                return;
+            }
+            var loop = duration > 0 ? (int)(t / duration) : 0;
+            Render(loop, duration > 0 ? (t - loop * duration) / duration : 1f);
+        }
+
+        void Render(int loop, float p)
+        {
+            if (loopType == LoopType.Yoyo && loop % 2 == 1) p = 1 - p;
+            Apply(p, loop);
+        }
+
+        internal virtual void Startup() { }
+        internal abstract void Apply(float p, int loop);
+
+        public void Complete()
+        {
+            if (loops >= 0) Goto(FullDuration);
+        }
+
+        public void Kill(bool complete = false)
+        {
+            if (complete) Complete();
+            killed = true;
+        }
+    }
+
+    public abstract class Tweener : Tween
+    {
+        internal Tweener(float duration) : base(duration) { }
+    }
+
+    /// <summary>A tweener of one value between the getter's value at its start and an end value.</summary>
+    sealed class ValueTweener<T> : Tweener
+    {
+        readonly Func<T> getter;
+        readonly Action<T> setter;
+        readonly T end;
+        readonly Func<T, T, float, T> lerp;
+        T start;
+
+        public ValueTweener(Func<T> getter, Action<T> setter, T end, float duration, Func<T, T, float, T> lerp) : base(duration)
+        {
+            this.getter = getter; this.setter = setter; this.end = end; this.lerp = lerp;
+        }
+
+        internal override void Startup() => start = getter();
+        internal override void Apply(float p, int loop) => setter(lerp(start, end, Eases.Evaluate(ease, p)));
+    }
+
+    sealed class CallbackTween : Tween
+    {
+        public CallbackTween(Action callback) : base(0) { onComplete = callback; }
+        internal override void Apply(float p, int loop) { }
+    }
+
+    /// <summary>Plays its tweens one after another (Append) or together with the last appended (Join).</summary>
+    public sealed class Sequence : Tween
+    {
+        readonly List<(float start, Tween tween)> items = new List<(float, Tween)>();
+        float lastStart;
+
+        internal Sequence() : base(0) { ease = Ease.Linear; }
+
+        internal Sequence Add(Tween tween, float start)
+        {
+            tween.sequenced = true;
+            items.Add((start, tween));
+            duration = Math.Max(duration, start + tween.FullDuration);
+            return this;
+        }
+
+        public Sequence Append(Tween t) { lastStart = duration; return Add(t, lastStart); }
+        public Sequence Join(Tween t) => Add(t, lastStart);
+        public Sequence AppendCallback(Action callback) => Add(new CallbackTween(callback), duration);
+
+        internal override void Apply(float p, int loop)
+        {
+            var time = p * duration;
+            foreach (var (start, tween) in items.ToArray())
+                if (time >= start) tween.Goto(time - start);
+        }
+    }
+
+    public static partial class DOTween
+    {
+        public static Sequence Sequence() => new Sequence();
+        public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration)
+            => new ValueTweener<float>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t);
+        public static Tweener To(Func<long> getter, Action<long> setter, long endValue, float duration)
+            => new ValueTweener<long>(getter, setter, endValue, duration, (a, b, t) => (long)Math.Round(a + (b - a) * (double)t));
+    }
+
+    public static class TweenSettingsExtensions
+    {
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
+        public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
+        public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
+        public static T OnComplete<T>(this T t, Action action) where T : Tween { t.onComplete = action; return t; }
+    }
+
+    /// <summary>Advances the playing tweens in each frame's Update.</summary>
+    static class TweenRunner
+    {
+        static readonly List<Tween> tweens = new List<Tween>();
+
+        static TweenRunner() => Player.Update += Tick;
+
+        public static void Add(Tween tween) => tweens.Add(tween);
+
+        static void Tick()
+        {
+            foreach (var tween in tweens.ToArray())
+            {
+                if (!tween.sequenced && !tween.killed && !tween.completed)
+                {
+                    try { tween.Goto(tween.position + Player.FrameTime); }
+                    catch (Exception e) { Console.Error.WriteLine(e); }
+                }
+            }
+            tweens.RemoveAll(t => t.sequenced || t.killed || t.completed);
+        }
+    }
+
+    static class Eases
+    {
+        public static float Evaluate(Ease ease, float t)
+        {
+            const float s = 1.70158f;
+            switch (ease)
+            {
+                case Ease.Linear: return t;
+                case Ease.InSine: return 1 - (float)Math.Cos(t * Math.PI / 2);
+                case Ease.OutSine: return (float)Math.Sin(t * Math.PI / 2);
+                case Ease.InBack: return t * t * ((s + 1) * t - s);
+                case Ease.OutBack: t -= 1; return t * t * ((s + 1) * t + s) + 1;
+                case Ease.OutBounce:
+                    if (t < 1 / 2.75f) return 7.5625f * t * t;
+                    if (t < 2 / 2.75f) { t -= 1.5f / 2.75f; return 7.5625f * t * t + 0.75f; }
+                    if (t < 2.5f / 2.75f) { t -= 2.25f / 2.75f; return 7.5625f * t * t + 0.9375f; }
+                    t -= 2.625f / 2.75f; return 7.5625f * t * t + 0.984375f;
+                default: return t * (2 - t);
+            }
+        }
+    }
+}
