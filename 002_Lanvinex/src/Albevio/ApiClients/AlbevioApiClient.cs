@@ -1,3 +1,5 @@
+using Otogi;
+using Otogi.ApiClients;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,7 +10,7 @@ using UniRx;
 namespace Albevio.ApiClients {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class UFriendsClient : AlbevioApiClientBase
+    public class UFriendsClient : OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 
@@ -316,7 +318,7 @@ namespace Albevio.ApiClients {
         }
     }
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class UGachasClient : AlbevioApiClientBase
+    public class UGachasClient : OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 

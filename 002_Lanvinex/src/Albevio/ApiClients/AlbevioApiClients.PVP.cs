@@ -1,3 +1,5 @@
+using Otogi;
+using Otogi.ApiClients;
 namespace Albevio.ApiClients
 {
     #pragma warning disable 108 // Disable "CS0108 '{derivedDto}.ToJson()' hides inherited member '{dtoBase}.ToJson()'. Use the new keyword if hiding was intended."
@@ -11,7 +13,7 @@ namespace Albevio.ApiClients
 
 using UniRx;
 
-    public class PVPsClient : AlbevioApiClientBase
+    public class PVPsClient : OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 

@@ -1,3 +1,5 @@
+using Otogi;
+using Otogi.ApiClients;
 namespace Albevio.ApiClients
 {
     #pragma warning disable 108 // Disable "CS0108 '{derivedDto}.ToJson()' hides inherited member '{dtoBase}.ToJson()'. Use the new keyword if hiding was intended."
@@ -13,7 +15,7 @@ namespace Albevio.ApiClients
     using UniRx;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class TowersClient : AlbevioApiClientBase
+    public class TowersClient : OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 

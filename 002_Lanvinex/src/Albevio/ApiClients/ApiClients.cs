@@ -1,10 +1,12 @@
+using Otogi;
+using Otogi.ApiClients;
 namespace Albevio.ApiClients {
     using System = global::System;
 
     
     ///<summary>UMaterialsClient</summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class UMaterialsClient : Albevio.ApiClients.AlbevioApiClientBase
+    public class UMaterialsClient : Otogi.ApiClients.OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 
@@ -18,14 +20,14 @@ namespace Albevio.ApiClients {
         
         /// <summary>Get all UMaterials</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMaterialViewModel>>> GetUMaterialsAsync(System.Collections.Generic.IEnumerable<MaterialCategory> category)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMaterialViewModel>>> GetUMaterialsAsync(System.Collections.Generic.IEnumerable<MaterialCategory> category)
         {
              return GetUMaterialsAsync(category, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Get all UMaterials</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMaterialViewModel>>> GetUMaterialsAsync(System.Collections.Generic.IEnumerable<MaterialCategory> category, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMaterialViewModel>>> GetUMaterialsAsync(System.Collections.Generic.IEnumerable<MaterialCategory> category, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -56,19 +58,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<UMaterialViewModel>>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMaterialViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMaterialViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Get UMaterial</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMaterialViewModel>> GetUMaterialAsync(int id)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMaterialViewModel>> GetUMaterialAsync(int id)
         {
              return GetUMaterialAsync(id, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Get UMaterial</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMaterialViewModel>> GetUMaterialAsync(int id, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMaterialViewModel>> GetUMaterialAsync(int id, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -96,7 +98,7 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<UMaterialViewModel>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<UMaterialViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<UMaterialViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         private string ConvertToString(object value, System.Globalization.CultureInfo cultureInfo) {
@@ -126,7 +128,7 @@ namespace Albevio.ApiClients {
 
     ///<summary>UMissionsClient</summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class UMissionsClient : Albevio.ApiClients.AlbevioApiClientBase
+    public class UMissionsClient : Otogi.ApiClients.OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 
@@ -140,14 +142,14 @@ namespace Albevio.ApiClients {
         
         /// <summary>Get the count of missions that are in the top bar to be shown with badges.</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<TopBadgeCountViewModel>> GetTopBadgeCountAsync()
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<TopBadgeCountViewModel>> GetTopBadgeCountAsync()
         {
              return GetTopBadgeCountAsync(System.Threading.CancellationToken.None);
         }
     
         /// <summary>Get the count of missions that are in the top bar to be shown with badges.</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<TopBadgeCountViewModel>> GetTopBadgeCountAsync(System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<TopBadgeCountViewModel>> GetTopBadgeCountAsync(System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -174,19 +176,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<TopBadgeCountViewModel>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<TopBadgeCountViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<TopBadgeCountViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Sends the gift and flags its UMission as recieved</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMissionViewModel>> SendGiftAsync(int uMissionId)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMissionViewModel>> SendGiftAsync(int uMissionId)
         {
              return SendGiftAsync(uMissionId, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Sends the gift and flags its UMission as recieved</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMissionViewModel>> SendGiftAsync(int uMissionId, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMissionViewModel>> SendGiftAsync(int uMissionId, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -214,19 +216,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<UMissionViewModel>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<UMissionViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<UMissionViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Get SendGift Mission Type</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetSendGiftTypeAsync(MMissionCategoryTypes type)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetSendGiftTypeAsync(MMissionCategoryTypes type)
         {
              return GetSendGiftTypeAsync(type, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Get SendGift Mission Type</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetSendGiftTypeAsync(MMissionCategoryTypes type, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetSendGiftTypeAsync(MMissionCategoryTypes type, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -254,19 +256,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<UMissionViewModel>>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Get Pre SendGift Mission Type</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<PreSendGitfViewModel>>> GetPreSendGiftTypeAsync(MMissionCategoryTypes type)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<PreSendGitfViewModel>>> GetPreSendGiftTypeAsync(MMissionCategoryTypes type)
         {
              return GetPreSendGiftTypeAsync(type, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Get Pre SendGift Mission Type</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<PreSendGitfViewModel>>> GetPreSendGiftTypeAsync(MMissionCategoryTypes type, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<PreSendGitfViewModel>>> GetPreSendGiftTypeAsync(MMissionCategoryTypes type, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -294,19 +296,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PreSendGitfViewModel>>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<PreSendGitfViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<PreSendGitfViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Obtener misiones actuales por category unicamente</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetCurrentMissionListAsync(MMissionCategoryTypes type)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetCurrentMissionListAsync(MMissionCategoryTypes type)
         {
              return GetCurrentMissionListAsync(type, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Obtener misiones actuales por category unicamente</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetCurrentMissionListAsync(MMissionCategoryTypes type, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetCurrentMissionListAsync(MMissionCategoryTypes type, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -334,19 +336,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<UMissionViewModel>>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Gets the Tutorial missions</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMissionViewModel>> TutobabaAsync()
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMissionViewModel>> TutobabaAsync()
         {
              return TutobabaAsync(System.Threading.CancellationToken.None);
         }
     
         /// <summary>Gets the Tutorial missions</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMissionViewModel>> TutobabaAsync(System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMissionViewModel>> TutobabaAsync(System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -373,17 +375,17 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<UMissionViewModel>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<UMissionViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<UMissionViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetMissionTutorialSendGiftTypeAsync()
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetMissionTutorialSendGiftTypeAsync()
         {
              return GetMissionTutorialSendGiftTypeAsync(System.Threading.CancellationToken.None);
         }
     
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetMissionTutorialSendGiftTypeAsync(System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>> GetMissionTutorialSendGiftTypeAsync(System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -410,19 +412,19 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<UMissionViewModel>>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>When the initial missions.</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<bool>> CreateMissionRecordsAsync()
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<bool>> CreateMissionRecordsAsync()
         {
              return CreateMissionRecordsAsync(System.Threading.CancellationToken.None);
         }
     
         /// <summary>When the initial missions.</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<bool>> CreateMissionRecordsAsync(System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<bool>> CreateMissionRecordsAsync(System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -449,13 +451,13 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<bool>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<bool>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<bool>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Get total mission cantidad list</summary>
         /// <param name="eventId">eventId argument</param>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>> GetEventAllUsersMissionsAsync(int eventId)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>> GetEventAllUsersMissionsAsync(int eventId)
         {
              return GetEventAllUsersMissionsAsync(eventId, System.Threading.CancellationToken.None);
         }
@@ -463,7 +465,7 @@ namespace Albevio.ApiClients {
         /// <summary>Get total mission cantidad list</summary>
         /// <param name="eventId">eventId argument</param>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>> GetEventAllUsersMissionsAsync(int eventId, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>> GetEventAllUsersMissionsAsync(int eventId, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -491,7 +493,7 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<System.Collections.Generic.List<UsersCollaborationMissionViewModel>>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         private string ConvertToString(object value, System.Globalization.CultureInfo cultureInfo) {
@@ -521,7 +523,7 @@ namespace Albevio.ApiClients {
 
     ///<summary>UMonsterEvolutionsClient</summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class UMonsterEvolutionsClient : Albevio.ApiClients.AlbevioApiClientBase
+    public class UMonsterEvolutionsClient : Otogi.ApiClients.OtogiApiClientBase
     {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 
@@ -535,14 +537,14 @@ namespace Albevio.ApiClients {
         
         /// <summary>Get UMonsterEvolutionList Detail</summary>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMonsterEvolutionListViewModel>> GetUMonsterEvolutionListAsync(int mMonsterId)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMonsterEvolutionListViewModel>> GetUMonsterEvolutionListAsync(int mMonsterId)
         {
              return GetUMonsterEvolutionListAsync(mMonsterId, System.Threading.CancellationToken.None);
         }
     
         /// <summary>Get UMonsterEvolutionList Detail</summary>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMonsterEvolutionListViewModel>> GetUMonsterEvolutionListAsync(int mMonsterId, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMonsterEvolutionListViewModel>> GetUMonsterEvolutionListAsync(int mMonsterId, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -570,7 +572,7 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<UMonsterEvolutionListViewModel>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<UMonsterEvolutionListViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<UMonsterEvolutionListViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         /// <summary>Get UMonsterEvolution VictimMonsterList Detail</summary>
@@ -579,7 +581,7 @@ namespace Albevio.ApiClients {
         ///  (To be more exact, acquisition start position. 
         ///  However, 0 is the head uuid corresponding to the UUSER</param>
         /// <returns>ok</returns>
-        public System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMonsterEvolutionVictimMonsterListViewModel>> GetUMonsterEvolutionVictimMonsterListAsync(int mMonsterId, int current)
+        public System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMonsterEvolutionVictimMonsterListViewModel>> GetUMonsterEvolutionVictimMonsterListAsync(int mMonsterId, int current)
         {
              return GetUMonsterEvolutionVictimMonsterListAsync(mMonsterId, current, System.Threading.CancellationToken.None);
         }
@@ -590,7 +592,7 @@ namespace Albevio.ApiClients {
         ///  (To be more exact, acquisition start position. 
         ///  However, 0 is the head uuid corresponding to the UUSER</param>
         /// <returns>ok</returns>
-        public async System.Threading.Tasks.Task<Albevio.ApiClients.SwaggerResponse<UMonsterEvolutionVictimMonsterListViewModel>> GetUMonsterEvolutionVictimMonsterListAsync(int mMonsterId, int current, System.Threading.CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task<Otogi.ApiClients.SwaggerResponse<UMonsterEvolutionVictimMonsterListViewModel>> GetUMonsterEvolutionVictimMonsterListAsync(int mMonsterId, int current, System.Threading.CancellationToken cancellationToken)
         {
             
             var urlBuilder_ = new System.Text.StringBuilder();
@@ -620,7 +622,7 @@ namespace Albevio.ApiClients {
 
             var responseData_ = response_.DataAsText;
             var result_ = Newtonsoft.Json.JsonConvert.DeserializeObject<UMonsterEvolutionVictimMonsterListViewModel>(responseData_);
-            return new Albevio.ApiClients.SwaggerResponse<UMonsterEvolutionVictimMonsterListViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
+            return new Otogi.ApiClients.SwaggerResponse<UMonsterEvolutionVictimMonsterListViewModel>(response_.StatusCode.ToString(), response_.Headers, result_);
         }
 
         private string ConvertToString(object value, System.Globalization.CultureInfo cultureInfo) {

@@ -1,3 +1,5 @@
+using Otogi;
+using Otogi.ApiClients;
 namespace Albevio.ApiClients {
     using System = global::System;
     using System.Collections.Generic;
@@ -12,7 +14,7 @@ namespace Albevio.ApiClients {
     
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class UMonstersClient : AlbevioApiClientBase {
+    public class UMonstersClient : OtogiApiClientBase {
         private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 
         public UMonstersClient() {

@@ -1,9 +1,11 @@
+using Otogi;
+using Otogi.ApiClients;
 namespace Albevio.ApiClients
 {
 #pragma warning disable
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "11.17.19.0 (NJsonSchema v9.10.62.0 (Newtonsoft.Json v11.0.0.0))")]
-	public class UWeaponsClient : AlbevioApiClientBase
+	public class UWeaponsClient : OtogiApiClientBase
 	{
 		private System.Lazy<Newtonsoft.Json.JsonSerializerSettings> jsonSerializerSettings;
 
