@@ -1,3 +1,4 @@
+using Albevio.ApiClients;
 
 namespace Otogi.ApiClients
 {

@@ -1,5 +1,6 @@
-using Constant;
-using Global;
+using static Constant;
+using static Global;
+using Albevio.ApiClients;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Otogi.Models;

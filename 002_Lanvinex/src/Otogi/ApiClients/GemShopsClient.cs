@@ -20,7 +20,7 @@ namespace Otogi.ApiClients
         /// <summary>ジェム商品を取得する</summary>
         /// <returns>OK</returns>
         public System.Threading.Tasks.Task<SwaggerResponse<Otogi.ApiClients.GemItemShopViewModel>>
-            GetGemShopItemAsync(Otogi.ApiClients.ItemType itemType, int mItemId)
+            GetGemShopItemAsync(ItemType itemType, int mItemId)
         {
             return GetGemShopItemAsync(itemType, mItemId, System.Threading.CancellationToken.None);
         }
@@ -28,7 +28,7 @@ namespace Otogi.ApiClients
         /// <summary>ジェム商品を取得する</summary>
         /// <returns>OK</returns>
         public async System.Threading.Tasks.Task<SwaggerResponse<Otogi.ApiClients.GemItemShopViewModel>>
-            GetGemShopItemAsync(Otogi.ApiClients.ItemType itemType, int mItemId, System.Threading.CancellationToken cancellationToken)
+            GetGemShopItemAsync(ItemType itemType, int mItemId, System.Threading.CancellationToken cancellationToken)
         {
             System.Text.StringBuilder urlBuilder_ = new System.Text.StringBuilder();
             urlBuilder_.Append(BaseUrl != null ? BaseUrl.TrimEnd('/') : "").Append("/api/GemShop/{itemType}/{mItemId}");

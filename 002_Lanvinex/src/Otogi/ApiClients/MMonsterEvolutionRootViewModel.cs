@@ -1,3 +1,4 @@
+using Lanvinex.BattleEngine.Models;
 namespace Otogi.ApiClients
 {
     #pragma warning disable // Disable all warnings

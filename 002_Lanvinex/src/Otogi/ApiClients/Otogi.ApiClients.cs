@@ -304,7 +304,7 @@ namespace Otogi.ApiClients
         public System.DateTime? ExchangeEndDate { get; set; }
         
         [Newtonsoft.Json.JsonProperty("DayOfWeek", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public DayOfWeek? DayOfWeek { get; set; }
+        public System.DayOfWeek? DayOfWeek { get; set; }
         
         [Newtonsoft.Json.JsonProperty("Name", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Name { get; set; }

@@ -1,3 +1,4 @@
+using Albevio.ApiClients;
 #pragma warning disable 108 // Hides inherited member.
 #pragma warning disable 114 // Member hides inherited member; missing new keyword.
 #pragma warning disable 472 // Null-compares struct.
@@ -14,10 +15,10 @@ namespace Otogi.ApiClients
         public int Id { get; set; }
         
         [Newtonsoft.Json.JsonProperty("ConditionType", Required = Newtonsoft.Json.Required.Always)]
-        public ConditionTypes2 ConditionType { get; set; }
+        public Lanvinex.BattleEngine.Models.ConditionTypes ConditionType { get; set; }
         
         [Newtonsoft.Json.JsonProperty("ConditionMode", Required = Newtonsoft.Json.Required.Always)]
-        public ConditionModes2 ConditionMode { get; set; }
+        public Lanvinex.BattleEngine.Models.ConditionModes ConditionMode { get; set; }
         
         [Newtonsoft.Json.JsonProperty("IsInverted", Required = Newtonsoft.Json.Required.Always)]
         public bool IsInverted { get; set; }
@@ -26,7 +27,7 @@ namespace Otogi.ApiClients
         public int EventsToGoal { get; set; }
         
         [Newtonsoft.Json.JsonProperty("Event", Required = Newtonsoft.Json.Required.Always)]
-        public MissionEvents2 Event { get; set; }
+        public Lanvinex.BattleEngine.Models.MissionEvents Event { get; set; }
         
         [Newtonsoft.Json.JsonProperty("ConditionJson", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string ConditionJson { get; set; }
@@ -287,7 +288,7 @@ namespace Otogi.ApiClients
     public class TransferSerialCodeResultViewModel 
     {
         [Newtonsoft.Json.JsonProperty("Status", Required = Newtonsoft.Json.Required.Always)]
-        public TransferUsedSerialCodeStatus Status { get; set; }
+        public UsedSerialCodeStatus Status { get; set; }
     
     
         public string ToJson() 

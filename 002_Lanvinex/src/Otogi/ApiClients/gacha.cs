@@ -41,10 +41,10 @@ namespace Otogi.ApiClients
         public string BannerResourceUri { get; set; }
 
         [Newtonsoft.Json.JsonProperty("MasterBadges", Required = Newtonsoft.Json.Required.Always)]
-        public GachaMasterBadges MasterBadges { get; set; }
+        public GachaBadge MasterBadges { get; set; }
 
         [Newtonsoft.Json.JsonProperty("Badges", Required = Newtonsoft.Json.Required.Always)]
-        public GachaBadges Badges { get; set; }
+        public GachaBadge Badges { get; set; }
 
         [Newtonsoft.Json.JsonProperty("Tabs", Required = Newtonsoft.Json.Required.Always)]
         public GachaTabs Tabs { get; set; }
@@ -73,7 +73,7 @@ namespace Otogi.ApiClients
         public string BannerResourceUri { get; set; }
 
         [Newtonsoft.Json.JsonProperty("Badges", Required = Newtonsoft.Json.Required.Always)]
-        public GachaBadges Badges { get; set; }
+        public GachaBadge Badges { get; set; }
 
         [Newtonsoft.Json.JsonProperty("Tabs", Required = Newtonsoft.Json.Required.Always)]
         public GachaTabs Tabs { get; set; }
@@ -241,7 +241,7 @@ namespace Otogi.ApiClients
         public string CustomBadgeImageResourceUri { get; set; }
 
         [Newtonsoft.Json.JsonProperty("Badges", Required = Newtonsoft.Json.Required.Always)]
-        public GachaMasterBadges Badges { get; set; }
+        public GachaBadge Badges { get; set; }
 
         [Newtonsoft.Json.JsonProperty("CustomCautionMessage", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string CustomCautionMessage { get; set; }

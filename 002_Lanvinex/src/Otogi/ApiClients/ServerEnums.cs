@@ -1,0 +1,91 @@
+namespace Otogi.ApiClients
+{
+    /// <summary>
+    /// クエストの種類（サーバーモデル）
+    /// </summary>
+    public enum QuestType
+    {
+        Normal,
+        Raid,
+        Event,
+        Event_UnisonBossBattle,
+        TenBattle,
+        TowerMission,
+        HalfTimeAttack,
+    }
+
+    /// <summary>
+    /// ガチャのバッジ（ガチャ・マスター共通のフラグ）
+    /// </summary>
+    [System.Flags]
+    public enum GachaBadge
+    {
+        None = 0,
+        LastDay = 1 << 0,
+        Fes = 1 << 1,
+    }
+
+    /// <summary>
+    /// スキルスロットのランク
+    /// </summary>
+    public enum SlotRank
+    {
+        A,
+    }
+
+    /// <summary>
+    /// コゼットのミニゲームで選べるキャラクター
+    /// </summary>
+    public enum MiniGameCosetteCharacter
+    {
+        Human,
+        Vermelio,
+        Dorothy,
+        Marius,
+    }
+
+    // 以下はサーバーが数値で返す種類。名前で使われる値はまだない。
+    public enum GachaTabs { }
+
+    public enum PartyCategoryType { }
+
+    public enum AcademyStatus { }
+
+    public enum WorldTypes { }
+
+    public enum BundleSaleRarities { }
+
+    public enum BundleSaleSkillSlotRanks { }
+
+    public enum NewsCategory { }
+
+    public enum ViewType { }
+
+    public enum RaidStatuses { }
+
+    public enum AdventureGroupType { }
+
+    public enum WorldAdventureType { }
+}
+
+namespace Otogi
+{
+    /// <summary>
+    /// レイドの参加募集範囲（フレンド・フレンド以外の組み合わせ）
+    /// </summary>
+    [System.Flags]
+    public enum RaidParticipationModes
+    {
+        Solo = 0,
+        Friends = 1 << 0,
+        NotFriends = 1 << 1,
+        Everyone = Friends | NotFriends,
+    }
+}
+
+namespace Albevio.ApiClients
+{
+    public enum AdditionalLootSource { }
+
+    public enum MMissionCategoryTypes { }
+}
