@@ -44,6 +44,15 @@ namespace Otogi.ApiClients
         Marius,
     }
 
+    /// <summary>
+    /// 精霊スロットの装備枠
+    /// </summary>
+    public enum SpiritEquipmentSlots
+    {
+        First,
+        Second,
+    }
+
     // 以下はサーバーが数値で返す種類。名前で使われる値はまだない。
     public enum GachaTabs { }
 
