@@ -1,6 +1,7 @@
 using Lanvinex.BattleEngine.Events;
 using Lanvinex.BattleEngine.Events.SpecialAction;
 using Lanvinex.BattleEngine.Models;
+using SkillEffectTypes = Lanvinex.BattleEngine.Models.SkillEffectTypes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

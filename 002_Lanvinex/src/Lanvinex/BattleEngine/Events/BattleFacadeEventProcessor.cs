@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanvinex.BattleEngine.Models;
+using EventTypes = Lanvinex.BattleEngine.Models.EventTypes;
+using SkillEffect = Lanvinex.BattleEngine.Models.SkillEffect;
+using SkillEffectTypes = Lanvinex.BattleEngine.Models.SkillEffectTypes;
 using Lanvinex.BattleEngine.Network;
 using UnityEngine;
 

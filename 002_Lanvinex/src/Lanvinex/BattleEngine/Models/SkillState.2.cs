@@ -3,7 +3,7 @@ namespace Lanvinex.BattleEngine.Models
 	/// <summary>
 	/// スキルの状態（ランタイムで変化していくもの）
 	/// </summary>
-	public class SkillState
+	public partial class SkillState
 	{
 		/// <summary>
 		/// エンティティID

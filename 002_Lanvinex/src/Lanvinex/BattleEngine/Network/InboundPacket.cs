@@ -236,7 +236,7 @@ namespace Lanvinex.BattleEngine.Network {
         }
 
         public void Reset() {
-            this.position = 0;
+            this.position = HeaderSize;
         }
 
         private void EnsureCanRead(int bytesToRead) {
