@@ -84,7 +84,7 @@ namespace Otogi.ServerStandIn
                     }
                 }
             }
-            catch (WebSocketException e)
+            catch (Exception e) when (e is WebSocketException || e is OperationCanceledException)
             {
                 print($"battle: connection lost ({e.Message})");
             }
