@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Sockets;
-using System.Net.WebSockets;
 using Lanvinex.BattleEngine;
 using Lanvinex.BattleEngine.Models;
 using Otogi.ServerStandIn;
@@ -15,7 +14,7 @@ namespace Otogi.Tests
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly string dir = Directory.CreateTempSubdirectory("otogi-battle").FullName;
-        private readonly List<WebSocket> sockets = new List<WebSocket>();
+        private readonly List<HttpListenerContext> connections = new List<HttpListenerContext>();
         private readonly List<string> printed = new List<string>();
         private readonly string endpoint;
 
@@ -33,9 +32,9 @@ namespace Otogi.Tests
             {
                 while (listener.IsListening)
                 {
-                    var socket = (await (await listener.GetContextAsync()).AcceptWebSocketAsync(null)).WebSocket;
-                    lock (sockets) sockets.Add(socket);
-                    _ = BattleSocket.Run(socket, dir, line => { lock (printed) printed.Add(line); });
+                    var context = await listener.GetContextAsync();
+                    lock (connections) connections.Add(context);
+                    _ = BattleSocket.Run((await context.AcceptWebSocketAsync(null)).WebSocket, dir, line => { lock (printed) printed.Add(line); });
                 }
             });
             Directory.CreateDirectory(Path.Combine(dir, "battle"));
@@ -86,7 +85,7 @@ namespace Otogi.Tests
             engine.Api.Action.UseSkill(5, 1, 7);
             Assert.True(Player.RunUntil(() => Printed("UseSkill(7) 00-00-00-05-00-00-00-01-01-00-00-00-07") == 1));
 
-            lock (sockets) sockets[0].Abort();
+            lock (connections) connections[0].Response.Abort();
             Assert.True(Player.RunUntil(() => reconnected == true && Printed("PrepareForStart(1)") == 2));
             Assert.Equal(2, Printed("token=token-1"));
         }
