@@ -93,6 +93,7 @@ namespace Otogi.Tests
         public void Dispose()
         {
             listener.Stop();
+            Environment.SetEnvironmentVariable("OTOGI_SERVER", null);
             Directory.Delete(dir, true);
         }
     }
