@@ -1,6 +1,6 @@
 public partial class Constant
 {
-    public enum SkillRarity
+    public enum SlotRank
     {
         /// <summary>
         /// Eランク

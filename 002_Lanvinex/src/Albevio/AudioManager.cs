@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using Albevio.Settings;
+using Otogi.Settings;
 using DG.Tweening;
 
 namespace Albevio

@@ -1,0 +1,11 @@
+namespace Otogi.Settings
+{
+    /// <summary>
+    /// The keys of the settings kept on the device (LocalUserSettings).
+    /// </summary>
+    public enum LocalSettingsType
+    {
+        AssetBundleVersion,
+        SoundVolume,
+    }
+}
