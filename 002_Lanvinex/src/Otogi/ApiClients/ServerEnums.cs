@@ -26,14 +26,6 @@ namespace Otogi.ApiClients
     }
 
     /// <summary>
-    /// スキルスロットのランク
-    /// </summary>
-    public enum SlotRank
-    {
-        A,
-    }
-
-    /// <summary>
     /// コゼットのミニゲームで選べるキャラクター
     /// </summary>
     public enum MiniGameCosetteCharacter
