@@ -52,14 +52,4 @@ namespace Otogi
         public long total;
         public HTTPRequest request;
     }
-
-    /// <summary>
-    /// 通信1件の記録（URL・メソッド・開始時刻）
-    /// </summary>
-    public class RequestState
-    {
-        public DateTime RequestStartedAt { get; set; }
-        public HTTPMethods Method { get; set; }
-        public string Url { get; set; }
-    }
 }
