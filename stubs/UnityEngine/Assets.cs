@@ -11,23 +11,20 @@ using UnityEngine.StandIn;
 namespace UnityEngine
 {
     public enum TextureFormat { Alpha8, RGB24, RGBA32, ARGB32, RGBA4444, ARGB4444, RGB565 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
 
     public class Texture : Object
     {
         public int width { get; protected set; }
         public int height { get; protected set; }
-        public FilterMode filterMode { get; set; }
     }
 
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) => this.format = format;
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 
-        public TextureFormat format { get; }
         /// <summary>The image file's bytes, as loaded.</summary>
-        public byte[] data { get; private set; }
+        internal byte[] data { get; private set; }
 
         /// <summary>Keeps the bytes; a PNG's header gives the size.</summary>
         public bool LoadImage(byte[] bytes)
@@ -42,12 +39,9 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
-            new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { rect = rect, name = texture?.name };
     }
 
     public class AudioClip : Object
@@ -55,22 +49,10 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) => new Shader { name = name };
-    }
-
-    public class Material : Object
-    {
-        public Material(Shader shader) { this.shader = shader; name = shader?.name; }
-        public Material(Material source) { shader = source.shader; name = source.name; color = source.color; }
-        public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
-    }
+    public class Material : Object { }
 
     public class TextAsset : Object
     {
-        public TextAsset(string text) { bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { this.bytes = bytes; }
         public byte[] bytes { get; }
         public string text => Encoding.UTF8.GetString(bytes);
@@ -86,8 +68,6 @@ namespace UnityEngine
 
         public T LoadAsset<T>(string name) where T : Object => assets.TryGetValue(name, out var a) ? a as T : null;
         public Object[] LoadAllAssets() => assets.Values.ToArray();
-        public T[] LoadAllAssets<T>() where T : Object => assets.Values.OfType<T>().ToArray();
-        public string[] GetAllAssetNames() => assets.Keys.ToArray();
 
         public void Unload(bool unloadAllLoadedObjects)
         {
@@ -100,11 +80,6 @@ namespace UnityEngine
         {
             foreach (var b in loaded.ToArray()) b.Unload(unloadAllObjects);
         }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
     }
 
     /// <summary>Loads files from the game's `Resources` folders (under the app's directory and the game's source roots).</summary>
@@ -159,18 +134,10 @@ namespace UnityEngine
                 asset = type == typeof(Sprite) ? Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f)) : texture;
             }
             else if (type == typeof(GameObject)) asset = Blanks.Asset(name);
-            else if (type == typeof(Material)) asset = new Material((Shader)null);
             else if (typeof(Component).IsAssignableFrom(type)) asset = Blanks.Asset(name).GetComponent(type);
             else asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
             return asset;
-        }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var request = new ResourceRequest();
-            Player.Post(() => { request.asset = Load(path, type); request.Complete(); });
-            return request;
         }
 
         /// <summary>Nothing is cached, so there is nothing to unload; the operation completes in the next frame.</summary>
@@ -182,72 +149,51 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Makes no sound: a clip "plays" for its length on the simulated clock (a looping one until stopped).</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
-        private float startedAt = -1;
+        private float playingUntil = -1;
 
-        /// <summary>Whether the clip is still "playing" on the simulated clock (a looping clip plays until stopped).</summary>
-        public bool isPlaying => startedAt >= 0 && clip != null && (loop || Player.Time < startedAt + clip.length);
-        public float time => isPlaying ? Player.Time - startedAt : 0f;
+        public bool isPlaying => Player.Time < playingUntil;
 
-        public void Play() => startedAt = Player.Time;
-        public void Stop() => startedAt = -1;
-        public void Pause() => startedAt = -1;
+        public void Play() => playingUntil = clip == null ? -1 : loop ? float.MaxValue : Player.Time + clip.length;
+        public void Stop() => playingUntil = -1;
 
-        public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f) { }
+        public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f)
+        {
+            if (oneShot != null) playingUntil = Math.Max(playingUntil, Player.Time + oneShot.length);
+        }
     }
 
+    /// <summary>Plays no clips: its current state runs on the simulated clock as if each state lasted one second.</summary>
     public class Animator : Behaviour
     {
-        private readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed { get; set; } = 1f;
-        /// <summary>The state last asked for by Play.</summary>
-        public string state { get; private set; }
+        private float stateStartedAt = Player.Time;
 
-        public void Play(string stateName) => state = stateName;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public void SetFloat(string name, float value) => parameters[name] = value;
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
+            new AnimatorStateInfo { normalizedTime = Player.Time - stateStartedAt };
+    }
+
+    public struct AnimatorStateInfo
+    {
+        /// <summary>The state's time in loops (1 = one full play).</summary>
+        public float normalizedTime { get; internal set; }
     }
 
     public sealed class AnimationEvent
     {
-        public string stringParameter;
         public int intParameter;
-        public float floatParameter;
-        public Object objectReferenceParameter;
-        public string functionName;
     }
 
-    public class Camera : Behaviour
-    {
-        public static Camera main => FindObjectOfType<Camera>();
-        public Color backgroundColor = Color.black;
-        public float orthographicSize = 5f;
-        public float depth;
-        public RenderTexture targetTexture;
-    }
-
-    public class RenderTexture : Texture
-    {
-        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
-    }
+    public class Camera : Behaviour { }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
     public class Canvas : Behaviour
     {
         public RenderMode renderMode;
-        public Camera worldCamera;
-        public int sortingOrder;
-        public bool overrideSorting;
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
         private readonly MonoBehaviour owner;
         private readonly IEnumerator root;
         private readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly string method;
         private Coroutine awaited;
         private AsyncOperation operation;
         private float resumeAt;
@@ -26,17 +25,16 @@ namespace UnityEngine
         private int steppedFrame = -1;
         internal bool done;
 
-        private Coroutine(MonoBehaviour owner, IEnumerator routine, string method)
+        private Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
             root = routine;
-            this.method = method;
             stack.Push(routine);
         }
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine(owner, routine, method);
+            var c = new Coroutine(owner, routine);
             if (routine == null || !owner.gameObject.activeInHierarchy)
             {
                 if (routine != null) Debug.LogError($"Coroutine couldn't be started because the game object '{owner.name}' is inactive!");
@@ -149,7 +147,6 @@ namespace UnityEngine
         public bool isDone { get; private set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
 
         public event Action<AsyncOperation> completed
         {

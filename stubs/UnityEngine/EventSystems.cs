@@ -9,11 +9,7 @@ namespace UnityEngine.EventSystems
 {
     public class BaseEventData { }
 
-    public class PointerEventData : BaseEventData
-    {
-        public Vector2 position;
-        public GameObject pointerPress;
-    }
+    public class PointerEventData : BaseEventData { }
 
     public interface IEventSystemHandler { }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
@@ -62,7 +58,7 @@ namespace UnityEngine.StandIn
         public static void Tap(GameObject target)
         {
             if (target == null || !target.activeInHierarchy) return;
-            var data = new PointerEventData { pointerPress = target, position = target.transform.position };
+            var data = new PointerEventData();
             foreach (var h in Handlers<IPointerDownHandler>(target)) h.OnPointerDown(data);
             foreach (var h in Handlers<IPointerUpHandler>(target)) h.OnPointerUp(data);
             foreach (var h in Handlers<IPointerClickHandler>(target)) h.OnPointerClick(data);

@@ -36,7 +36,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public Scene scene => transform.root.gameObject.inScene;
         public bool activeSelf => active;
 
@@ -56,8 +55,6 @@ namespace UnityEngine
             active = value;
             Engine.ActiveChanged(this);
         }
-
-        public bool CompareTag(string t) => tag == t;
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -89,8 +86,6 @@ namespace UnityEngine
             return null;
         }
 
-        public bool TryGetComponent<T>(out T component) => (component = GetComponent<T>()) != null;
-
         public T[] GetComponents<T>()
         {
             var found = new List<T>();
@@ -118,29 +113,13 @@ namespace UnityEngine
             foreach (var child in t.children) Collect(child, includeInactive, found);
         }
 
+        /// <summary>The first component of that type on the object or above it (active objects only).</summary>
         public T GetComponentInParent<T>()
         {
-            var all = GetComponentsInParent<T>();
-            return all.Length > 0 ? all[0] : default;
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
             for (var t = transform; t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy)
-                    foreach (var c in t.gameObject.components) if (c is T x) found.Add(x);
-            return found.ToArray();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (var c in components.ToArray())
-            {
-                if (!(c is MonoBehaviour)) continue;
-                var m = Engine.FindMethod(c.GetType(), methodName);
-                m?.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
-            }
+                if (t.gameObject.activeInHierarchy)
+                    foreach (var c in t.gameObject.components) if (c is T x) return x;
+            return default;
         }
 
         /// <summary>The first active object of that name, or of that path ("a/b/c") from a root.</summary>
@@ -160,14 +139,5 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (var go in All) if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            All.FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
     }
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            this.url = url;
             client.GetAsync(url).ContinueWith(t =>
             {
                 try
@@ -26,18 +25,15 @@ namespace UnityEngine
             });
         }
 
-        public string url { get; }
-        public bool isDone => finished;
         public string error { get; private set; }
         public byte[] bytes { get; private set; } = new byte[0];
-        public string text => Encoding.UTF8.GetString(bytes);
         public override bool keepWaiting => !finished;
 
         public Texture2D texture
         {
             get
             {
-                var t = new Texture2D(0, 0) { name = url };
+                var t = new Texture2D(0, 0);
                 t.LoadImage(bytes);
                 return t;
             }

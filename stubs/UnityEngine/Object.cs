@@ -17,8 +17,6 @@ namespace UnityEngine
 
         public virtual string name { get => objectName; set => objectName = value; }
 
-        public int GetInstanceID() => id;
-
         internal Object Copy()
         {
             var copy = (Object)MemberwiseClone();
@@ -36,7 +34,6 @@ namespace UnityEngine
 
         /// <summary>Destroys the object at the end of the frame (or after `t` simulated seconds).</summary>
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target) => Scenes.KeepAcrossLoads(target);
 
         public static Object Instantiate(Object original) => Cloner.Clone(original, null, false);
@@ -44,30 +41,16 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, false);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
             (T)Cloner.Clone(original, parent, worldPositionStays);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            var clone = (T)Cloner.Clone(original, null, false);
-            var t = Cloner.TransformOf(clone);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
-
+        /// <summary>The first script or object of that type on an active object.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (var o in FindObjectsOfType<T>()) return o;
-            return null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var found = new List<T>();
-            foreach (var go in GameObject.All)
+            foreach (var go in GameObject.All.ToArray())
             {
                 if (!go.activeInHierarchy) continue;
-                if (go is T g) found.Add(g);
-                foreach (var c in go.components) if (c is T t) found.Add(t);
+                if (go is T g) return g;
+                foreach (var c in go.components) if (c is T t) return t;
             }
-            return found.ToArray();
+            return null;
         }
     }
 
@@ -79,20 +62,13 @@ namespace UnityEngine
         public GameObject gameObject => owner;
         public Transform transform => owner?.transform;
         public override string name { get => owner?.name; set { if (owner != null) owner.name = value; } }
-        public string tag { get => owner.tag; set => owner.tag = value; }
 
         public T GetComponent<T>() => owner.GetComponent<T>();
         public Component GetComponent(Type type) => owner.GetComponent(type);
-        public bool TryGetComponent<T>(out T component) => owner.TryGetComponent(out component);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => owner.GetComponentInParent<T>();
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => owner.GetComponentsInParent<T>(includeInactive);
-        public bool CompareTag(string t) => owner.CompareTag(t);
-
-        /// <summary>Calls the method of that name on every MonoBehaviour of the object.</summary>
-        public void SendMessage(string methodName, object value = null) => owner.SendMessage(methodName, value);
     }
 
     /// <summary>A component that can be switched on and off.</summary>
@@ -120,13 +96,7 @@ namespace UnityEngine
     {
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine, null);
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            var m = Engine.FindMethod(GetType(), methodName);
-            return Coroutine.Start(this, (IEnumerator)m.Invoke(this, null), methodName);
-        }
+        public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine);
 
         public void StopCoroutine(Coroutine routine) => routine?.Stop();
 
@@ -135,37 +105,12 @@ namespace UnityEngine
             foreach (var c in coroutines.ToArray()) if (c.Runs(routine)) c.Stop();
         }
 
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var c in coroutines.ToArray()) if (c.method == methodName) c.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (var c in coroutines.ToArray()) c.Stop();
         }
 
         /// <summary>Calls the named method after `time` simulated seconds.</summary>
-        public void Invoke(string methodName, float time) => Coroutine.Start(this, Engine.InvokeLater(this, methodName, time, -1), "Invoke:" + methodName);
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate) =>
-            Coroutine.Start(this, Engine.InvokeLater(this, methodName, time, repeatRate), "Invoke:" + methodName);
-
-        public void CancelInvoke() 
-        {
-            foreach (var c in coroutines.ToArray()) if (c.method != null && c.method.StartsWith("Invoke:")) c.Stop();
-        }
-
-        public void CancelInvoke(string methodName) => StopCoroutine("Invoke:" + methodName);
-
-        public bool IsInvoking(string methodName) => coroutines.Exists(c => c.method == "Invoke:" + methodName);
-
-        public static void print(object message) => Debug.Log(message);
-    }
-
-    /// <summary>A data object that lives outside any scene.</summary>
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject, new() => new T { name = typeof(T).Name };
+        public void Invoke(string methodName, float time) => Coroutine.Start(this, Engine.InvokeLater(this, methodName, time));
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's runtime services (not Unity): Debug (to the console), Application, Time (the
-// Player's simulated clock), Screen, PlayerPrefs (a file under persistentDataPath), and the inspector attributes.
+// Player's simulated clock), PlayerPrefs (a file under persistentDataPath), and the inspector attributes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,6 @@ namespace UnityEngine
         }
 
         public static ILogger unityLogger { get; } = new ConsoleLogger();
-        public static bool isDebugBuild => true;
 
         private static void Write(LogType type, object message)
         {
@@ -35,15 +34,12 @@ namespace UnityEngine
         }
 
         public static void Log(object message) => Write(LogType.Log, message);
-        public static void Log(object message, Object context) => Write(LogType.Log, message);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
         public static void LogWarning(object message) => Write(LogType.Warning, message);
-        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
         public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
         public static void LogError(object message) => Write(LogType.Error, message);
-        public static void LogError(object message, Object context) => Write(LogType.Error, message);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
         public static void LogException(Exception exception) => Write(LogType.Exception, exception);
+        /// <summary>Pauses the editor; a player (this stand-in) has no editor, so the call has no effect, as in Unity's players.</summary>
+        public static void Break() { }
     }
 
     public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Android, IPhonePlayer, WebGLPlayer, WindowsEditor, OSXEditor, LinuxEditor }
@@ -72,7 +68,6 @@ namespace UnityEngine
         public static string dataPath => AppContext.BaseDirectory;
         /// <summary>The platform the player reports; the host may set it.</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
 
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
@@ -85,18 +80,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float time => Player.Time;
-        public static float deltaTime => Player.FrameTime * timeScale;
-        public static float unscaledDeltaTime => Player.FrameTime;
-        public static float timeScale { get; set; } = 1f;
-        public static int frameCount => Player.FrameCount;
+        public static float deltaTime => Player.FrameTime;
         public static float realtimeSinceStartup => Player.RealtimeSinceStartup;
-    }
-
-    /// <summary>The screen's size in pixels, held as values.</summary>
-    public static class Screen
-    {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
     }
 
     /// <summary>Saved settings, kept in PlayerPrefs.json under Application.persistentDataPath.</summary>

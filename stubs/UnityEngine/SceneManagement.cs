@@ -17,9 +17,6 @@ namespace UnityEngine.SceneManagement
 
         public string name => data?.name;
         public bool isLoaded => data != null && data.loaded;
-        public int buildIndex => -1;
-        public int handle => data?.handle ?? 0;
-        public int rootCount => data?.roots.Count ?? 0;
         public bool IsValid() => data != null;
         public GameObject[] GetRootGameObjects() => data?.roots.Select(t => t.gameObject).ToArray() ?? new GameObject[0];
 
@@ -27,26 +24,21 @@ namespace UnityEngine.SceneManagement
         public static bool operator !=(Scene a, Scene b) => a.data != b.data;
         public bool Equals(Scene other) => data == other.data;
         public override bool Equals(object o) => o is Scene s && Equals(s);
-        public override int GetHashCode() => handle;
+        public override int GetHashCode() => data?.handle ?? 0;
     }
 
     public static class SceneManager
     {
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
 
-        public static int sceneCount => Scenes.loaded.Count(d => d.loaded);
         public static Scene GetActiveScene() => Scenes.Active;
-        public static Scene GetSceneAt(int index) => new Scene(Scenes.loaded.Where(d => d.loaded).ElementAt(index));
         public static Scene GetSceneByName(string name) => new Scene(Scenes.loaded.FirstOrDefault(d => d.loaded && d.name == name));
 
         public static bool SetActiveScene(Scene scene)
         {
             if (!scene.isLoaded) return false;
-            var old = Scenes.Active;
             Scenes.Active = scene;
-            activeSceneChanged?.Invoke(old, scene);
             return true;
         }
 
@@ -161,5 +153,16 @@ namespace UnityEngine.SceneManagement
                 .ToList();
             return types.FirstOrDefault(t => t.Name == name) ?? types.FirstOrDefault(t => t.Name == name + "Scene");
         }
+    }
+}
+
+namespace UnityEngine.StandIn
+{
+    /// <summary>For the host: what is in the loaded scenes.</summary>
+    public static class World
+    {
+        /// <summary>The root objects of the loaded scenes, then those kept across loads, in sibling order.</summary>
+        public static GameObject[] Roots =>
+            SceneManagement.Scenes.loaded.Append(SceneManagement.Scenes.kept).SelectMany(d => d.roots).Select(t => t.gameObject).ToArray();
     }
 }

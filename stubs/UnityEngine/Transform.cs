@@ -12,7 +12,6 @@ namespace UnityEngine
         private Transform parentTransform;
 
         [SerializeField] private Vector3 m_LocalPosition;
-        [SerializeField] private Quaternion m_LocalRotation = Quaternion.identity;
         [SerializeField] private Vector3 m_LocalScale = Vector3.one;
 
         public Transform parent { get => parentTransform; set => SetParent(value); }
@@ -21,7 +20,6 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
 
         public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
-        public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
         public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 
         public Vector3 position
@@ -30,9 +28,6 @@ namespace UnityEngine
             set => m_LocalPosition = parentTransform == null ? value : value - parentTransform.position;
         }
 
-        public Quaternion rotation { get => m_LocalRotation; set => m_LocalRotation = value; }
-        public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => m_LocalRotation = Quaternion.Euler(value); }
-        public Vector3 eulerAngles { get => localEulerAngles; set => localEulerAngles = value; }
 
         public void SetParent(Transform p) => SetParent(p, true);
 
@@ -81,21 +76,12 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform p)
-        {
-            for (var t = this; t != null; t = t.parentTransform) if (t == p) return true;
-            return false;
-        }
-
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
     }
 
     public class RectTransform : Transform
     {
         [SerializeField] private Vector2 m_SizeDelta = new Vector2(100, 100);
-        [SerializeField] private Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
-        [SerializeField] private Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
-        [SerializeField] private Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
 
         public Vector2 anchoredPosition
         {
@@ -103,10 +89,7 @@ namespace UnityEngine
             set => localPosition = new Vector3(value.x, value.y, localPosition.z);
         }
 
+        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Vector2 sizeDelta { get => m_SizeDelta; set => m_SizeDelta = value; }
-        public Vector2 anchorMin { get => m_AnchorMin; set => m_AnchorMin = value; }
-        public Vector2 anchorMax { get => m_AnchorMax; set => m_AnchorMax = value; }
-        public Vector2 pivot { get => m_Pivot; set => m_Pivot = value; }
-        public Rect rect => new Rect(-m_SizeDelta.x * m_Pivot.x, -m_SizeDelta.y * m_Pivot.y, m_SizeDelta.x, m_SizeDelta.y);
     }
 }

@@ -158,18 +158,12 @@ namespace UnityEngine.StandIn
             }
         }
 
-        /// <summary>The body of MonoBehaviour.Invoke/InvokeRepeating: waits, then calls the named method.</summary>
-        internal static IEnumerator InvokeLater(MonoBehaviour target, string name, float time, float repeat)
+        /// <summary>The body of MonoBehaviour.Invoke: waits, then calls the named method.</summary>
+        internal static IEnumerator InvokeLater(MonoBehaviour target, string name, float time)
         {
             yield return new WaitForSeconds(time);
-            while (true)
-            {
-                var m = FindMethod(target.GetType(), name);
-                try { m.Invoke(target, null); }
-                catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
-                if (repeat < 0) yield break;
-                yield return new WaitForSeconds(repeat);
-            }
+            try { FindMethod(target.GetType(), name).Invoke(target, null); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
         }
     }
 }

@@ -56,16 +56,18 @@ namespace UnityEngine.StandIn
         /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
-        /// <summary>Fills the game's unset serialized fields of a component (its engine base classes keep their own values).</summary>
+        /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
+        /// of the object (a ScrollRect's content, a Scrollbar's handle); the engine's other values keep their defaults.</summary>
         internal static void Fill(object target, int depth, GameObject owner)
         {
             if (depth <= 0) return;
             foreach (var f in Serialized.Fields(target.GetType()))
             {
-                if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+                var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
+                if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType)) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
-                var value = Blank(f.FieldType, f.Name, depth, owner);
+                var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
         }
@@ -90,8 +92,7 @@ namespace UnityEngine.StandIn
             {
                 if (type.IsAbstract) return null;
                 Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
-                    : type == typeof(Material) ? new Material((Shader)null)
-                    : type == typeof(TextAsset) ? new TextAsset("")
+                    : type == typeof(TextAsset) ? new TextAsset(new byte[0])
                     : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
                     : (Object)Serialized.New(type);
                 art.name = name;
@@ -144,7 +145,7 @@ namespace UnityEngine.StandIn
         /// <summary>Makes the copy's objects (the root inactive, so that nothing wakes yet) and their components.</summary>
         private static GameObject Build(GameObject source, Dictionary<object, object> map)
         {
-            var go = new GameObject(source.name) { tag = source.tag, layer = source.layer, blank = source.blank, depth = source.depth };
+            var go = new GameObject(source.name) { tag = source.tag, blank = source.blank, depth = source.depth };
             go.SetActive(false);
             map[source] = go;
             map[source.transform] = go.transform;
