@@ -55,7 +55,7 @@ namespace Otogi.ApiClients
             };
             byte[] postData_ = null;
             RaiseOnRequest();
-            var reportProgress = await NetworkConnectionManager.MakeRequest(requestState.Url, Method, postData_, parameters, global::Otogi.ApiClients.RequestOptions.None).ToTask();
+            var reportProgress = await NetworkConnectionManager.MakeRequest(requestState.Url, Method, postData_, parameters, RequestOptions.None).ToTask();
                 var response_ = reportProgress.request.Response;
 
                 RaiseOnResponse(reportProgress.request, requestState, response_);
@@ -95,7 +95,7 @@ namespace Otogi.ApiClients
             };
             byte[] postData_ = null;
             RaiseOnRequest();
-            var reportProgress = await NetworkConnectionManager.MakeRequest(requestState.Url, Method, postData_, parameters, global::Otogi.ApiClients.RequestOptions.None).ToTask();
+            var reportProgress = await NetworkConnectionManager.MakeRequest(requestState.Url, Method, postData_, parameters, RequestOptions.None).ToTask();
                 var response_ = reportProgress.request.Response;
 
                 RaiseOnResponse(reportProgress.request, requestState, response_);
@@ -140,7 +140,7 @@ namespace Otogi.ApiClients
             };
             byte[] postData_ = null;
             RaiseOnRequest();
-            var reportProgress = await NetworkConnectionManager.MakeRequest(requestState.Url, Method, postData_, parameters, global::Otogi.ApiClients.RequestOptions.None).ToTask();
+            var reportProgress = await NetworkConnectionManager.MakeRequest(requestState.Url, Method, postData_, parameters, RequestOptions.None).ToTask();
                 var response_ = reportProgress.request.Response;
 
                 RaiseOnResponse(reportProgress.request, requestState, response_);
