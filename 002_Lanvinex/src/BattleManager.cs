@@ -6,6 +6,7 @@ using Otogi.ApiClients;
 using UnityEngine;
 using UnityEngine.UI;
 using Attribute = Lanvinex.BattleEngine.Models.Attribute;
+using SkillEffectTypes = Lanvinex.BattleEngine.Models.SkillEffectTypes;
 
 public class BattleManager
 {

@@ -1,3 +1,4 @@
+using System;
 using DG.Tweening;
 using System.Linq;
 using System.Collections.Generic;

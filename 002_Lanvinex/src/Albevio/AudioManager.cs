@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
+using Otogi;
 using Otogi.Settings;
 using DG.Tweening;
 
@@ -94,7 +95,7 @@ namespace Albevio
                 return Observable.ReturnUnit();
             }
 
-            return SingletonMonoBehaviour<AlbevioAssetBundleManager>.Instance.LoadGeneralBgm(bgmName)
+            return SingletonMonoBehaviour<OtogiAssetBundleManager>.Instance.LoadGeneralBgm(bgmName)
                 .Do(audioClip =>
                 {
                     if (!_bgmClips.ContainsKey(bgmName))
@@ -141,7 +142,7 @@ namespace Albevio
                 return Observable.ReturnUnit();
             }
 
-            return SingletonMonoBehaviour<AlbevioAssetBundleManager>.Instance.LoadSe(assetBundleName)
+            return SingletonMonoBehaviour<OtogiAssetBundleManager>.Instance.LoadSe(assetBundleName)
                 .Do(audioClip =>
                 {
                     if (!_seClipsFromAssetBundle.ContainsKey(key))
@@ -155,7 +156,7 @@ namespace Albevio
         // 呼び出し元次第でhttpあるなしが決まるため同期メソッド使用できない
         public IObservable<AudioClip[]> LoadAudioClips(string assetBundleName)
         {
-            return AlbevioAssetBundleManager.Instance.LoadVoices(assetBundleName);
+            return OtogiAssetBundleManager.Instance.LoadVoices(assetBundleName);
         }
 
         // Voiceはだいたい1ファイルなのでそのパターン用メソッドを用意(そうしないと配列から取りだしてkeyで登録の記述がいる)
@@ -168,7 +169,7 @@ namespace Albevio
                 return Observable.ReturnUnit();
             }
 
-            return SingletonMonoBehaviour<AlbevioAssetBundleManager>.Instance.LoadVoices(assetBundleName)
+            return SingletonMonoBehaviour<OtogiAssetBundleManager>.Instance.LoadVoices(assetBundleName)
                 .Do(audioClips =>
                 {
                     if (audioClips.Length != 1)
@@ -201,14 +202,14 @@ namespace Albevio
                 return Observable.ReturnUnit();
             }
 
-            if (!AlbevioAssetBundleManager.Instance.ExistsAssetBundle(assetBundleName))
+            if (!OtogiAssetBundleManager.Instance.ExistsAssetBundle(assetBundleName))
             {
                 Debug.LogError("not found " + assetBundleName);
                 return Observable.ReturnUnit();
             }
 
             generalVoiceClips.Add(key, new Dictionary<string, AudioClip>());
-            return SingletonMonoBehaviour<AlbevioAssetBundleManager>.Instance.LoadVoices(assetBundleName)
+            return SingletonMonoBehaviour<OtogiAssetBundleManager>.Instance.LoadVoices(assetBundleName)
                 .Do(audioClips =>
                 {
                     foreach (var clip in audioClips)
