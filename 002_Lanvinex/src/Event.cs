@@ -38,7 +38,7 @@ public class Event
     /// <summary>
     /// 曜日指定
     /// </summary>
-    public Otogi.ApiClients.DayOfWeek? DayOfWeek { get; set; }
+    public System.DayOfWeek? DayOfWeek { get; set; }
 
     /// <summary>
     /// イベント（ボス）名
@@ -187,7 +187,7 @@ public class Event
         /// <summary>
         /// ミッション報酬アイテムタイプ
         /// </summary>
-        public Otogi.ApiClients.ItemType ItemType { get; set; }
+        public ItemType ItemType { get; set; }
 
         /// <summary>
         /// ミッション報酬アイテム個数
@@ -356,7 +356,7 @@ public class Event
             /// <summary>
             /// アイテムタイプ
             /// </summary>
-            public Otogi.ApiClients.ItemType ItemType { get; set; }
+            public ItemType ItemType { get; set; }
 
             /// <summary>
             /// 個数

@@ -217,6 +217,6 @@ public class EventManager : MonoBehaviour
         /// <summary>
         /// 交換したアイテムの種類
         /// </summary>
-        public Otogi.ApiClients.ItemType ItemType { get; set; }
+        public ItemType ItemType { get; set; }
     }
 }

@@ -18,15 +18,15 @@ namespace Otogi
             }
         }
 
-        public static string SkillCategory(SkillCategory skillCategory)
+        public static string SkillCategory(Lanvinex.BattleEngine.Models.SkillCategory skillCategory)
         {
             switch (skillCategory)
             {
-                case ApiClients.SkillCategory.Attack: return "攻撃";
-                case ApiClients.SkillCategory.Support: return "特殊";
-                case ApiClients.SkillCategory.AttackMagical: return "魔法";
-                case ApiClients.SkillCategory.SupportMagical: return "補助魔法";
-                case ApiClients.SkillCategory.Passive: return "被動技能";
+                case Lanvinex.BattleEngine.Models.SkillCategory.Attack: return "攻撃";
+                case Lanvinex.BattleEngine.Models.SkillCategory.Support: return "特殊";
+                case Lanvinex.BattleEngine.Models.SkillCategory.AttackMagical: return "魔法";
+                case Lanvinex.BattleEngine.Models.SkillCategory.SupportMagical: return "補助魔法";
+                case Lanvinex.BattleEngine.Models.SkillCategory.Passive: return "被動技能";
                 default: return string.Empty;
             }
         }

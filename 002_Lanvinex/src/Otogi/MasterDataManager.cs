@@ -4,6 +4,7 @@ using BestHTTP;
 using Newtonsoft.Json;
 using Otogi.ApiClients;
 using Otogi.Models;
+using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 using SkillColor = Lanvinex.BattleEngine.Models.SkillColor;
 using UniRx;
 using UnityEngine;

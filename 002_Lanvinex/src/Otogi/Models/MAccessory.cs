@@ -67,7 +67,7 @@ namespace Otogi.Models
         public ResistGroup ResistGroup { get; set; }
 
         [JsonProperty(PropertyName = "r")]
-        public Otogi.ApiClients.Rarity Rarity { get; set; }
+        public Rarity Rarity { get; set; }
     }
 
     public class LevelStatus

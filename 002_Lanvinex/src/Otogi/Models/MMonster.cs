@@ -31,19 +31,19 @@ namespace Otogi.Models
         public MSkill MLeaderSkill => MasterDataManager.Instance.MSkills[MLeaderSkillId];
 
         [JsonProperty(PropertyName = "sc1")]
-        public ApiClients.SkillCategory? SkillCategory1 { get; set; }
+        public Lanvinex.BattleEngine.Models.SkillCategory? SkillCategory1 { get; set; }
 
         [JsonProperty(PropertyName = "sr1")]
         public SlotRank? SlotRank1 { get; set; }
 
         [JsonProperty(PropertyName = "sc2")]
-        public ApiClients.SkillCategory? SkillCategory2 { get; set; }
+        public Lanvinex.BattleEngine.Models.SkillCategory? SkillCategory2 { get; set; }
 
         [JsonProperty(PropertyName = "sr2")]
         public SlotRank? SlotRank2 { get; set; }
 
         [JsonProperty(PropertyName = "sc3")]
-        public ApiClients.SkillCategory? SkillCategory3 { get; set; }
+        public Lanvinex.BattleEngine.Models.SkillCategory? SkillCategory3 { get; set; }
 
         [JsonProperty(PropertyName = "sr3")]
         public SlotRank? SlotRank3 { get; set; }

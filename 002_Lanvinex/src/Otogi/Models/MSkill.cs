@@ -14,7 +14,7 @@ namespace Otogi.Models
         public Lanvinex.BattleEngine.Models.SkillColor Color { get; set; }
 
         [JsonProperty(PropertyName = "sc")]
-        public ApiClients.SkillCategory SkillCategory { get; set; }
+        public Lanvinex.BattleEngine.Models.SkillCategory SkillCategory { get; set; }
 
         [JsonProperty(PropertyName = "sr")]
         public SlotRank SlotRank { get; set; }

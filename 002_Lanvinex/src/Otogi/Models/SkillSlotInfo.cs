@@ -5,13 +5,13 @@ namespace Otogi.Models
     /// </summary>
     public class SkillSlotInfo
     {
-        public SkillSlotInfo(ApiClients.SkillCategory? category, SlotRank? rank)
+        public SkillSlotInfo(Lanvinex.BattleEngine.Models.SkillCategory? category, SlotRank? rank)
         {
             Category = category;
             Rank = rank;
         }
 
-        public ApiClients.SkillCategory? Category { get; }
+        public Lanvinex.BattleEngine.Models.SkillCategory? Category { get; }
 
         public SlotRank? Rank { get; }
 
