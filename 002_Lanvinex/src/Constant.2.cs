@@ -14,5 +14,7 @@ public partial class Constant
         /// 武器
         /// </summary>
         Weapon = 2,
+
+        Rapunzel,
     }
 }

@@ -152,7 +152,7 @@ public class PopManager : MonoBehaviour
             callBack();
         });
     }
-    public void PopOpen(string key,int index){
+    public void PopOpen(string key,int index = 0){
         transform.Find("Canvas").GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
 
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using UnityEngine;
 using UniRx;
+using Albevio;
 using Otogi;
 using Otogi.ApiClients;
 using Unity.Linq;

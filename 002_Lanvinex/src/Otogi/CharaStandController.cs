@@ -56,7 +56,7 @@ namespace Otogi
         {
             foreach (var animator in GetComponentsInChildren<Animator>())
             {
-                animator.Play(facial, 0, 0f);
+                animator.Play(facial);
             }
         }
     }

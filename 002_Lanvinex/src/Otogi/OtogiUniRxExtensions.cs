@@ -1,4 +1,5 @@
 using System;
+using Albevio;
 using Otogi;
 using UniRx;
 using UnityEngine;
