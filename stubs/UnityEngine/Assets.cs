@@ -64,7 +64,7 @@ namespace UnityEngine
         private static readonly List<AssetBundle> loaded = new List<AssetBundle>();
         internal readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-        public AssetBundle() => loaded.Add(this);
+        internal AssetBundle() => loaded.Add(this);
 
         public T LoadAsset<T>(string name) where T : Object => assets.TryGetValue(name, out var a) ? a as T : null;
         public Object[] LoadAllAssets() => assets.Values.ToArray();

@@ -61,7 +61,8 @@ namespace UnityEngine
         public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
-        /// <summary>The descendant at that path of names ("a/b/c"), active or not.</summary>
+        /// <summary>The descendant at that path of names ("a/b/c"), active or not. Under a blank object (a prefab
+        /// that isn't there) a missing part is made as a blank child, as the prefab would have held it.</summary>
         public Transform Find(string path)
         {
             var t = this;
@@ -70,6 +71,7 @@ namespace UnityEngine
                 if (part.Length == 0) continue;
                 Transform next = null;
                 foreach (var c in t.children) if (c.gameObject.name == part) { next = c; break; }
+                if (next == null && t.gameObject.blank) next = Blanks.Child(t.gameObject, part, t.gameObject.depth).transform;
                 if (next == null) return null;
                 t = next;
             }

@@ -11,7 +11,7 @@ namespace UnityEngine.U2D
         public SpriteAtlas() { }
 
         /// <summary>An atlas of these sprites (the stand-in's asset loaders make it).</summary>
-        public SpriteAtlas(IEnumerable<Sprite> sprites)
+        internal SpriteAtlas(IEnumerable<Sprite> sprites)
         {
             this.sprites = new Dictionary<string, Sprite>();
             foreach (var s in sprites) this.sprites[s.name] = s;

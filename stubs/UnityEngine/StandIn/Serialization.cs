@@ -53,6 +53,14 @@ namespace UnityEngine.StandIn
             return go;
         }
 
+        /// <summary>A blank child object (active, as scene objects are).</summary>
+        internal static GameObject Child(GameObject parent, string name, int depth)
+        {
+            var go = new GameObject(name) { blank = true, depth = Math.Max(depth, 0) };
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
         /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
@@ -74,6 +82,7 @@ namespace UnityEngine.StandIn
 
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
+            if (type == typeof(string)) return "";
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
@@ -81,11 +90,7 @@ namespace UnityEngine.StandIn
                 if (type.IsAbstract || type.IsInterface) return null;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
-                else
-                {
-                    go = new GameObject(name) { blank = true, depth = depth - 1 };
-                    go.transform.SetParent(owner.transform, false);
-                }
+                else go = Child(owner, name, depth - 1);
                 return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type))
