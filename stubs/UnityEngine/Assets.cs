@@ -10,7 +10,7 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8, RGB24, RGBA32, ARGB32, RGBA4444, ARGB4444, RGB565 }
+    public enum TextureFormat { RGBA32, RGBA4444 }
 
     public class Texture : Object
     {
@@ -23,13 +23,9 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 
-        /// <summary>The image file's bytes, as loaded.</summary>
-        internal byte[] data { get; private set; }
-
-        /// <summary>Keeps the bytes; a PNG's header gives the size.</summary>
+        /// <summary>Decodes nothing: a PNG's header gives the size.</summary>
         public bool LoadImage(byte[] bytes)
         {
-            data = bytes;
             if (bytes == null || bytes.Length < 24 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') return bytes != null && bytes.Length > 0;
             width = (bytes[16] << 24) | (bytes[17] << 16) | (bytes[18] << 8) | bytes[19];
             height = (bytes[20] << 24) | (bytes[21] << 16) | (bytes[22] << 8) | bytes[23];
@@ -46,7 +42,7 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        public float length { get; set; }
+        public float length { get; internal set; }
     }
 
     public class Material : Object { }

@@ -21,8 +21,6 @@ namespace UnityEngine
         internal bool asset;
         private bool active = true;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -36,7 +34,7 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public Scene scene => transform.root.gameObject.inScene;
+        internal Scene RootScene => transform.root.gameObject.inScene;
         public bool activeSelf => active;
 
         public bool activeInHierarchy

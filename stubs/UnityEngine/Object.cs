@@ -36,11 +36,11 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
         public static void DontDestroyOnLoad(Object target) => Scenes.KeepAcrossLoads(target);
 
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false);
         public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, false);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, false);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
             (T)Cloner.Clone(original, parent, worldPositionStays);
+
         /// <summary>The first script or object of that type on an active object.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {

@@ -8,8 +8,6 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-
     public interface ILogger
     {
         bool logEnabled { get; set; }
@@ -24,25 +22,25 @@ namespace UnityEngine
 
         public static ILogger unityLogger { get; } = new ConsoleLogger();
 
-        private static void Write(LogType type, object message)
+        /// <summary>A log line goes to standard output; a warning or an error, with its kind, to standard error.</summary>
+        private static void Write(string kind, object message)
         {
             if (!unityLogger.logEnabled) return;
             var text = message?.ToString() ?? "Null";
-            if (type == LogType.Log) Console.WriteLine(text);
-            else Console.Error.WriteLine($"{type}: {text}");
-            Application.Logged(text, type == LogType.Log ? "" : Environment.StackTrace, type);
+            if (kind == null) Console.WriteLine(text);
+            else Console.Error.WriteLine($"{kind}: {text}");
         }
 
-        public static void Log(object message) => Write(LogType.Log, message);
-        public static void LogWarning(object message) => Write(LogType.Warning, message);
-        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
-        public static void LogError(object message) => Write(LogType.Error, message);
-        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
+        public static void Log(object message) => Write(null, message);
+        public static void LogWarning(object message) => Write("Warning", message);
+        public static void LogWarningFormat(string format, params object[] args) => Write("Warning", string.Format(format, args));
+        public static void LogError(object message) => Write("Error", message);
+        public static void LogException(Exception exception) => Write("Exception", exception);
         /// <summary>Pauses the editor; a player (this stand-in) has no editor, so the call has no effect, as in Unity's players.</summary>
         public static void Break() { }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Android, IPhonePlayer, WebGLPlayer, WindowsEditor, OSXEditor, LinuxEditor }
+    public enum RuntimePlatform { LinuxPlayer, Android, WebGLPlayer }
 
     public static class Application
     {
@@ -59,22 +57,13 @@ namespace UnityEngine
             }
             set
             {
-                persistent = value;
                 PlayerPrefs.Forget();
+                persistent = value;
             }
         }
 
-        public static string temporaryCachePath => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Otogi")).FullName;
-        public static string dataPath => AppContext.BaseDirectory;
         /// <summary>The platform the player reports; the host may set it.</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-        public static event LogCallback logMessageReceived;
-        internal static void Logged(string condition, string stackTrace, LogType type) => logMessageReceived?.Invoke(condition, stackTrace, type);
-
-        /// <summary>There is no browser: the URL is written to the log.</summary>
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
     public static class Time
@@ -97,7 +86,8 @@ namespace UnityEngine
             {
                 if (values != null) return values;
                 values = File.Exists(FilePath)
-                    ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(FilePath)) ?? new Dictionary<string, object>()
+                    ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(FilePath),
+                        new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }) ?? new Dictionary<string, object>()
                     : new Dictionary<string, object>();
                 AppDomain.CurrentDomain.ProcessExit -= OnExit;
                 AppDomain.CurrentDomain.ProcessExit += OnExit;
@@ -107,7 +97,12 @@ namespace UnityEngine
 
         private static void OnExit(object sender, EventArgs e) => Save();
 
-        internal static void Forget() => values = null;
+        /// <summary>Before the data folder changes: saves the values where they were, and reads them afresh next time.</summary>
+        internal static void Forget()
+        {
+            Save();
+            values = null;
+        }
 
         public static void SetInt(string key, int value) => Values[key] = (long)value;
         public static void SetFloat(string key, float value) => Values[key] = (double)value;

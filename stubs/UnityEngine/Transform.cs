@@ -37,7 +37,7 @@ namespace UnityEngine
             var world = position;
             if (parentTransform != null)
             {
-                gameObject.inScene = gameObject.scene;
+                gameObject.inScene = gameObject.RootScene;
                 parentTransform.children.Remove(this);
             }
             else SceneManagement.Scenes.RootRemoved(gameObject);
