@@ -169,6 +169,9 @@ namespace UnityEngine
     {
         private float stateStartedAt = Player.Time;
 
+        /// <summary>Starts the named state from its beginning.</summary>
+        public void Play(string stateName) => stateStartedAt = Player.Time;
+
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
             new AnimatorStateInfo { normalizedTime = Player.Time - stateStartedAt };
     }
