@@ -142,24 +142,7 @@ namespace UnityEngine
     /// <summary>Work that finishes in a later frame (a scene load, a request, ...).</summary>
     public class AsyncOperation : YieldInstruction
     {
-        private Action<AsyncOperation> completedHandlers;
-
         public bool isDone { get; private set; }
-        public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value(this); else completedHandlers += value; }
-            remove => completedHandlers -= value;
-        }
-
-        internal void Complete()
-        {
-            if (isDone) return;
-            progress = 1f;
-            isDone = true;
-            completedHandlers?.Invoke(this);
-        }
+        internal void Complete() => isDone = true;
     }
 }

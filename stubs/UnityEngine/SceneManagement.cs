@@ -46,16 +46,14 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
-            var op = new AsyncOperation { progress = 0.9f };
-            void Finish()
+            var op = new AsyncOperation();
+            Player.Post(() =>
             {
-                if (!op.allowSceneActivation) { Player.Post(Finish); return; }
                 var scene = Scenes.Load(sceneName, mode);
                 if (mode == LoadSceneMode.Single) SetActiveScene(scene);
                 op.Complete();
                 sceneLoaded?.Invoke(scene, mode);
-            }
-            Player.Post(Finish);
+            });
             return op;
         }
 
