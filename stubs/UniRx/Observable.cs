@@ -95,9 +95,35 @@ namespace UniRx
 
         public static ReadOnlyReactiveProperty<T> ToReadOnlyReactiveProperty<T>(this IObservable<T> source) => new ReadOnlyReactiveProperty<T>(source);
 
-        // Tasks
+        /// <summary>`await` of an observable: resumes with its last value once it completes.</summary>
+        public static System.Reactive.Subjects.AsyncSubject<T> GetAwaiter<T>(this IObservable<T> source) => Rx.GetAwaiter(source);
+    }
+
+    public static class TaskObservableExtensions
+    {
         public static Task<T> ToTask<T>(this IObservable<T> source, CancellationToken cancellation = default) => RxTasks.ToTask(source, cancellation);
         public static IObservable<T> ToObservable<T>(this Task<T> task) => RxTasks.ToObservable(task);
         public static IObservable<Unit> ToObservable(this Task task) => Rx.Select(RxTasks.ToObservable(task), _ => Unit.Default);
+    }
+
+    /// <summary>
+    /// UniRx's Subscribe, for files that import UniRx but not System. Where System is imported too, System.Reactive's
+    /// System.ObservableExtensions.Subscribe of the same shape is chosen (the last parameter here is optional, and C#
+    /// prefers the overload that needs no default argument), so the two never clash; these hand on to it.
+    /// </summary>
+    public static class ObservableExtensions
+    {
+        public struct NotPassed { }
+
+        public static IDisposable Subscribe<T>(this IObservable<T> source, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source);
+        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source, onNext);
+        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source, onNext, onError);
+        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source, onNext, onCompleted);
+        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source, onNext, onError, onCompleted);
     }
 }
