@@ -32,16 +32,16 @@ namespace UniRx
     public sealed class ObservableDestroyTrigger : MonoBehaviour
     {
         readonly List<IDisposable> disposables = new List<IDisposable>();
-        bool destroyed;
+        bool gone;
 
         internal void Add(IDisposable disposable)
         {
-            if (destroyed) disposable.Dispose(); else disposables.Add(disposable);
+            if (gone) disposable.Dispose(); else disposables.Add(disposable);
         }
 
         void OnDestroy()
         {
-            destroyed = true;
+            gone = true;
             foreach (var d in disposables) d.Dispose();
             disposables.Clear();
         }
