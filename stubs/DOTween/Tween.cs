@@ -156,7 +156,7 @@ namespace DG.Tweening
                 if (!tween.sequenced && !tween.killed && !tween.completed)
                 {
                     try { tween.Goto(tween.position + Player.FrameTime); }
-                    catch (Exception e) { tween.killed = true; Console.Error.WriteLine(e); }
+                    catch (Exception e) { tween.killed = true; UnityEngine.Debug.LogException(e); }
                 }
             }
             tweens.RemoveAll(t => t.sequenced || t.killed || t.completed);

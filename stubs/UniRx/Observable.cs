@@ -45,11 +45,11 @@ namespace UniRx
             });
         }
 
-        /// <summary>Waits for every source to complete and emits their last values together.</summary>
+        /// <summary>Waits for every source to complete and emits their last values (default where none) together.</summary>
         public static IObservable<T[]> WhenAll<T>(params IObservable<T>[] sources)
         {
             if (sources.Length == 0) return Rx.Return(new T[0]);
-            return Rx.Select(Rx.Zip(sources.Select(s => Rx.LastAsync(s))), list => list.ToArray());
+            return Rx.Select(Rx.Zip(sources.Select(s => Rx.LastOrDefaultAsync(s))), list => list.ToArray());
         }
 
         public static IObservable<T[]> WhenAll<T>(IEnumerable<IObservable<T>> sources) => WhenAll(sources.ToArray());

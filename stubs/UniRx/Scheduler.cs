@@ -76,7 +76,7 @@ namespace UniRx
             {
                 if (item.Cancelled) continue;
                 try { item.Run(); }
-                catch (Exception e) { Console.Error.WriteLine(e); }
+                catch (Exception e) { UnityEngine.Debug.LogException(e); }
             }
         }
     }
