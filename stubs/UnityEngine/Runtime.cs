@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's runtime services (not Unity): Debug (to the console), Application, Time (the
-// Player's simulated clock), Screen, PlayerPrefs (a file under persistentDataPath), and the inspector attributes.
+// Player's simulated clock), PlayerPrefs (a file under persistentDataPath), and the inspector attributes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,8 +8,6 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-
     public interface ILogger
     {
         bool logEnabled { get; set; }
@@ -23,30 +21,26 @@ namespace UnityEngine
         }
 
         public static ILogger unityLogger { get; } = new ConsoleLogger();
-        public static bool isDebugBuild => true;
 
-        private static void Write(LogType type, object message)
+        /// <summary>A log line goes to standard output; a warning or an error, with its kind, to standard error.</summary>
+        private static void Write(string kind, object message)
         {
             if (!unityLogger.logEnabled) return;
             var text = message?.ToString() ?? "Null";
-            if (type == LogType.Log) Console.WriteLine(text);
-            else Console.Error.WriteLine($"{type}: {text}");
-            Application.Logged(text, type == LogType.Log ? "" : Environment.StackTrace, type);
+            if (kind == null) Console.WriteLine(text);
+            else Console.Error.WriteLine($"{kind}: {text}");
         }
 
-        public static void Log(object message) => Write(LogType.Log, message);
-        public static void Log(object message, Object context) => Write(LogType.Log, message);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
-        public static void LogWarning(object message) => Write(LogType.Warning, message);
-        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
-        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
-        public static void LogError(object message) => Write(LogType.Error, message);
-        public static void LogError(object message, Object context) => Write(LogType.Error, message);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
-        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
+        public static void Log(object message) => Write(null, message);
+        public static void LogWarning(object message) => Write("Warning", message);
+        public static void LogWarningFormat(string format, params object[] args) => Write("Warning", string.Format(format, args));
+        public static void LogError(object message) => Write("Error", message);
+        public static void LogException(Exception exception) => Write("Exception", exception);
+        /// <summary>Pauses the editor; a player (this stand-in) has no editor, so the call has no effect, as in Unity's players.</summary>
+        public static void Break() { }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Android, IPhonePlayer, WebGLPlayer, WindowsEditor, OSXEditor, LinuxEditor }
+    public enum RuntimePlatform { LinuxPlayer, Android, WebGLPlayer }
 
     public static class Application
     {
@@ -63,40 +57,20 @@ namespace UnityEngine
             }
             set
             {
-                persistent = value;
                 PlayerPrefs.Forget();
+                persistent = value;
             }
         }
 
-        public static string temporaryCachePath => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Otogi")).FullName;
-        public static string dataPath => AppContext.BaseDirectory;
         /// <summary>The platform the player reports; the host may set it.</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
-
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-        public static event LogCallback logMessageReceived;
-        internal static void Logged(string condition, string stackTrace, LogType type) => logMessageReceived?.Invoke(condition, stackTrace, type);
-
-        /// <summary>There is no browser: the URL is written to the log.</summary>
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
     public static class Time
     {
         public static float time => Player.Time;
-        public static float deltaTime => Player.FrameTime * timeScale;
-        public static float unscaledDeltaTime => Player.FrameTime;
-        public static float timeScale { get; set; } = 1f;
-        public static int frameCount => Player.FrameCount;
+        public static float deltaTime => Player.FrameTime;
         public static float realtimeSinceStartup => Player.RealtimeSinceStartup;
-    }
-
-    /// <summary>The screen's size in pixels, held as values.</summary>
-    public static class Screen
-    {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
     }
 
     /// <summary>Saved settings, kept in PlayerPrefs.json under Application.persistentDataPath.</summary>
@@ -112,7 +86,8 @@ namespace UnityEngine
             {
                 if (values != null) return values;
                 values = File.Exists(FilePath)
-                    ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(FilePath)) ?? new Dictionary<string, object>()
+                    ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(FilePath),
+                        new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }) ?? new Dictionary<string, object>()
                     : new Dictionary<string, object>();
                 AppDomain.CurrentDomain.ProcessExit -= OnExit;
                 AppDomain.CurrentDomain.ProcessExit += OnExit;
@@ -122,7 +97,12 @@ namespace UnityEngine
 
         private static void OnExit(object sender, EventArgs e) => Save();
 
-        internal static void Forget() => values = null;
+        /// <summary>Before the data folder changes: saves the values where they were, and reads them afresh next time.</summary>
+        internal static void Forget()
+        {
+            Save();
+            values = null;
+        }
 
         public static void SetInt(string key, int value) => Values[key] = (long)value;
         public static void SetFloat(string key, float value) => Values[key] = (double)value;
