@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Attribute = Lanvinex.BattleEngine.Models.Attribute;
 using SkillEffectTypes = Lanvinex.BattleEngine.Models.SkillEffectTypes;
+using WeaponCategory = Lanvinex.BattleEngine.Models.WeaponCategory;
 
 public class BattleManager
 {

@@ -6,5 +6,6 @@ public partial class Constant
         WebGL           = 1,
         Android         = 2,
         TorvatraEmulator     = 3,
+        TorvatraAndroid = 4,
     }
 }
