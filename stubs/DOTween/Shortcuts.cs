@@ -33,9 +33,15 @@ namespace DG.Tweening
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
             => DOTween.To(() => target.localScale, v => target.localScale = v, endValue, duration);
 
-        /// <summary>Turns the Euler angles to the end value (FastBeyond360: the full way, past 360).</summary>
+        /// <summary>
+        /// Turns the Euler angles to the end value (FastBeyond360: the full way, past 360). The Transform stand-in
+        /// holds no rotation (the game reads none), so the angles are held by the tween; it runs its time and callbacks.
+        /// </summary>
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
-            => DOTween.To(() => target.eulerAngles, v => target.eulerAngles = v, endValue, duration);
+        {
+            var angles = Vector3.zero;
+            return DOTween.To(() => angles, v => angles = v, endValue, duration);
+        }
 
         /// <summary>Shakes the position around where it starts, less and less, and puts it back at the end.</summary>
         public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness, bool snapping)
