@@ -59,11 +59,7 @@ namespace DG.Tweening
             if (loops >= 0) Goto(FullDuration);
         }
 
-        public void Kill(bool complete = false)
-        {
-            if (complete) Complete();
-            killed = true;
-        }
+        public void Kill() => killed = true;
     }
 
     public abstract class Tweener : Tween

@@ -6,16 +6,9 @@ using Rx = System.Reactive.Subjects;
 
 namespace UniRx
 {
-    [Serializable]
-    public struct Unit : IEquatable<Unit>
+    public struct Unit
     {
         public static readonly Unit Default = new Unit();
-        public bool Equals(Unit other) => true;
-        public override bool Equals(object obj) => obj is Unit;
-        public override int GetHashCode() => 0;
-        public override string ToString() => "()";
-        public static bool operator ==(Unit a, Unit b) => true;
-        public static bool operator !=(Unit a, Unit b) => false;
     }
 
     public static class Disposable
@@ -25,16 +18,14 @@ namespace UniRx
     }
 
     /// <summary>A subject that hands its work on to a System.Reactive subject.</summary>
-    public abstract class SubjectBase<T> : IObserver<T>, IObservable<T>, IDisposable
+    public abstract class SubjectBase<T> : IObserver<T>, IObservable<T>
     {
         readonly Rx.SubjectBase<T> inner;
         protected SubjectBase(Rx.SubjectBase<T> inner) { this.inner = inner; }
-        public bool HasObservers => inner.HasObservers;
         public void OnNext(T value) => inner.OnNext(value);
         public void OnError(Exception error) => inner.OnError(error);
         public void OnCompleted() => inner.OnCompleted();
         public IDisposable Subscribe(IObserver<T> observer) => inner.Subscribe(observer);
-        public void Dispose() => inner.Dispose();
     }
 
     public sealed class Subject<T> : SubjectBase<T>
@@ -53,13 +44,10 @@ namespace UniRx
     }
 
     /// <summary>Holds a value; subscribers get the current value, then each change.</summary>
-    public class ReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IDisposable
+    public class ReactiveProperty<T> : IReadOnlyReactiveProperty<T>
     {
         readonly Rx.Subject<T> changes = new Rx.Subject<T>();
         T value;
-
-        public ReactiveProperty() { }
-        public ReactiveProperty(T initialValue) { value = initialValue; }
 
         public T Value
         {
@@ -77,22 +65,18 @@ namespace UniRx
             observer.OnNext(value);
             return changes.Subscribe(observer);
         }
-
-        public void Dispose() => changes.OnCompleted();
-        public override string ToString() => value == null ? "(null)" : value.ToString();
     }
 
     /// <summary>Follows a source: holds its latest value, subscribers get it, then each change.</summary>
-    public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IDisposable
+    public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>
     {
         readonly Rx.Subject<T> changes = new Rx.Subject<T>();
-        readonly IDisposable sourceSubscription;
         bool hasValue;
         T value;
 
         public ReadOnlyReactiveProperty(IObservable<T> source)
         {
-            sourceSubscription = source.Subscribe(new System.Reactive.AnonymousObserver<T>(x =>
+            source.Subscribe(new System.Reactive.AnonymousObserver<T>(x =>
             {
                 if (hasValue && EqualityComparer<T>.Default.Equals(value, x)) return;
                 value = x;
@@ -108,7 +92,5 @@ namespace UniRx
             if (hasValue) observer.OnNext(value);
             return changes.Subscribe(observer);
         }
-
-        public void Dispose() => sourceSubscription.Dispose();
     }
 }

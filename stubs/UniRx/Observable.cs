@@ -59,15 +59,10 @@ namespace UniRx
         // Operators
         public static IObservable<TR> Select<T, TR>(this IObservable<T> source, Func<T, TR> selector) => Rx.Select(source, selector);
         public static IObservable<TR> SelectMany<T, TR>(this IObservable<T> source, Func<T, IObservable<TR>> selector) => Rx.SelectMany(source, selector);
-        public static IObservable<TR> SelectMany<T, TR>(this IObservable<T> source, IObservable<TR> other) => Rx.SelectMany(source, other);
         public static IObservable<T> Where<T>(this IObservable<T> source, Func<T, bool> predicate) => Rx.Where(source, predicate);
         public static IObservable<T> Do<T>(this IObservable<T> source, Action<T> onNext) => Rx.Do(source, onNext);
         public static IObservable<T> Take<T>(this IObservable<T> source, int count) => Rx.Take(source, count);
-        public static IObservable<T> First<T>(this IObservable<T> source) => Rx.FirstAsync(source);
-        public static IObservable<T> FirstOrDefault<T>(this IObservable<T> source) => Rx.FirstOrDefaultAsync(source);
         public static IObservable<T> Last<T>(this IObservable<T> source) => Rx.LastAsync(source);
-        public static IObservable<T[]> ToArray<T>(this IObservable<T> source) => Rx.ToArray(source);
-        public static IObservable<IList<T>> ToList<T>(this IObservable<T> source) => Rx.ToList(source);
         public static IObservable<T> Repeat<T>(this IObservable<T> source) => Rx.Repeat(source);
         public static IObservable<T> AsObservable<T>(this IObservable<T> source) => Rx.AsObservable(source);
         public static IObservable<Unit> AsUnitObservable<T>(this IObservable<T> source) => Rx.Select(source, _ => Unit.Default);
@@ -115,15 +110,7 @@ namespace UniRx
     {
         public struct NotPassed { }
 
-        public static IDisposable Subscribe<T>(this IObservable<T> source, NotPassed _ = default)
-            => System.ObservableExtensions.Subscribe(source);
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, NotPassed _ = default)
             => System.ObservableExtensions.Subscribe(source, onNext);
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, NotPassed _ = default)
-            => System.ObservableExtensions.Subscribe(source, onNext, onError);
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted, NotPassed _ = default)
-            => System.ObservableExtensions.Subscribe(source, onNext, onCompleted);
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted, NotPassed _ = default)
-            => System.ObservableExtensions.Subscribe(source, onNext, onError, onCompleted);
     }
 }

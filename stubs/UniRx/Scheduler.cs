@@ -19,7 +19,6 @@ namespace UniRx
     public abstract class SchedulerBase : IRxScheduler
     {
         public IDisposable Schedule(Action action) => RxScheduler.Schedule(this, action);
-        public IDisposable Schedule(TimeSpan dueTime, Action action) => RxScheduler.Schedule(this, dueTime, action);
         public abstract DateTimeOffset Now { get; }
         public IDisposable Schedule<TState>(TState state, Func<IRxScheduler, TState, IDisposable> action) => Schedule(state, TimeSpan.Zero, action);
         public IDisposable Schedule<TState>(TState state, DateTimeOffset dueTime, Func<IRxScheduler, TState, IDisposable> action) => Schedule(state, dueTime - Now, action);
