@@ -59,11 +59,7 @@ namespace DG.Tweening
             if (loops >= 0) Goto(FullDuration);
         }
 
-        public void Kill(bool complete = false)
-        {
-            if (complete) Complete();
-            killed = true;
-        }
+        public void Kill() => killed = true;
     }
 
     public abstract class Tweener : Tween
@@ -156,7 +152,7 @@ namespace DG.Tweening
                 if (!tween.sequenced && !tween.killed && !tween.completed)
                 {
                     try { tween.Goto(tween.position + Player.FrameTime); }
-                    catch (Exception e) { Console.Error.WriteLine(e); }
+                    catch (Exception e) { tween.killed = true; UnityEngine.Debug.LogException(e); }
                 }
             }
             tweens.RemoveAll(t => t.sequenced || t.killed || t.completed);

@@ -45,11 +45,11 @@ namespace UniRx
             });
         }
 
-        /// <summary>Waits for every source to complete and emits their last values together.</summary>
+        /// <summary>Waits for every source to complete and emits their last values (default where none) together.</summary>
         public static IObservable<T[]> WhenAll<T>(params IObservable<T>[] sources)
         {
             if (sources.Length == 0) return Rx.Return(new T[0]);
-            return Rx.Select(Rx.Zip(sources.Select(s => Rx.LastAsync(s))), list => list.ToArray());
+            return Rx.Select(Rx.Zip(sources.Select(s => Rx.LastOrDefaultAsync(s))), list => list.ToArray());
         }
 
         public static IObservable<T[]> WhenAll<T>(IEnumerable<IObservable<T>> sources) => WhenAll(sources.ToArray());
@@ -59,15 +59,10 @@ namespace UniRx
         // Operators
         public static IObservable<TR> Select<T, TR>(this IObservable<T> source, Func<T, TR> selector) => Rx.Select(source, selector);
         public static IObservable<TR> SelectMany<T, TR>(this IObservable<T> source, Func<T, IObservable<TR>> selector) => Rx.SelectMany(source, selector);
-        public static IObservable<TR> SelectMany<T, TR>(this IObservable<T> source, IObservable<TR> other) => Rx.SelectMany(source, other);
         public static IObservable<T> Where<T>(this IObservable<T> source, Func<T, bool> predicate) => Rx.Where(source, predicate);
         public static IObservable<T> Do<T>(this IObservable<T> source, Action<T> onNext) => Rx.Do(source, onNext);
         public static IObservable<T> Take<T>(this IObservable<T> source, int count) => Rx.Take(source, count);
-        public static IObservable<T> First<T>(this IObservable<T> source) => Rx.FirstAsync(source);
-        public static IObservable<T> FirstOrDefault<T>(this IObservable<T> source) => Rx.FirstOrDefaultAsync(source);
         public static IObservable<T> Last<T>(this IObservable<T> source) => Rx.LastAsync(source);
-        public static IObservable<T[]> ToArray<T>(this IObservable<T> source) => Rx.ToArray(source);
-        public static IObservable<IList<T>> ToList<T>(this IObservable<T> source) => Rx.ToList(source);
         public static IObservable<T> Repeat<T>(this IObservable<T> source) => Rx.Repeat(source);
         public static IObservable<T> AsObservable<T>(this IObservable<T> source) => Rx.AsObservable(source);
         public static IObservable<Unit> AsUnitObservable<T>(this IObservable<T> source) => Rx.Select(source, _ => Unit.Default);
@@ -95,9 +90,27 @@ namespace UniRx
 
         public static ReadOnlyReactiveProperty<T> ToReadOnlyReactiveProperty<T>(this IObservable<T> source) => new ReadOnlyReactiveProperty<T>(source);
 
-        // Tasks
+        /// <summary>`await` of an observable: resumes with its last value once it completes.</summary>
+        public static System.Reactive.Subjects.AsyncSubject<T> GetAwaiter<T>(this IObservable<T> source) => Rx.GetAwaiter(source);
+    }
+
+    public static class TaskObservableExtensions
+    {
         public static Task<T> ToTask<T>(this IObservable<T> source, CancellationToken cancellation = default) => RxTasks.ToTask(source, cancellation);
         public static IObservable<T> ToObservable<T>(this Task<T> task) => RxTasks.ToObservable(task);
         public static IObservable<Unit> ToObservable(this Task task) => Rx.Select(RxTasks.ToObservable(task), _ => Unit.Default);
+    }
+
+    /// <summary>
+    /// UniRx's Subscribe, for files that import UniRx but not System. Where System is imported too, System.Reactive's
+    /// System.ObservableExtensions.Subscribe of the same shape is chosen (the last parameter here is optional, and C#
+    /// prefers the overload that needs no default argument), so the two never clash; these hand on to it.
+    /// </summary>
+    public static class ObservableExtensions
+    {
+        public struct NotPassed { }
+
+        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source, onNext);
     }
 }
