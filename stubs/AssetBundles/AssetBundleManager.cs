@@ -102,6 +102,13 @@ namespace AssetBundles
 
         public static bool ExistsAssetBundle(string assetBundleName) => manifest.Contains(assetBundleName);
 
+        public static string[] GetAllAssetBundleNames() => manifest.ToArray();
+
+        /// <summary>Whether the server has a version of the bundle that isn't here: bundles aren't kept between runs,
+        /// so any bundle of the manifest that this run hasn't loaded.</summary>
+        public static bool ExistsNewerAssetBundle(string assetBundleName) =>
+            manifest.Contains(assetBundleName) && !loaded.ContainsKey(assetBundleName);
+
         public static AssetBundleLoadAssetOperation LoadAssetBundleAsync(string assetBundleName, LoadOptions loadOptions) =>
             new AssetBundleLoadAssetOperation(LoadBundle(assetBundleName), () => Loaded(assetBundleName));
 
