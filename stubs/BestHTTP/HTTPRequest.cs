@@ -18,7 +18,6 @@ namespace BestHTTP
     public enum HTTPRequestStates
     {
         Initial,
-        Queued,
         Processing,
         Finished,
         Error,
