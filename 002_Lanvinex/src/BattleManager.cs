@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanvinex.BattleEngine.Models;
 using ObjectPool;
+using Albevio.ApiClients;
 using Otogi.ApiClients;
 using UnityEngine;
 using UnityEngine.UI;

@@ -21,6 +21,8 @@ namespace UnityEngine
         internal bool asset;
         private bool active = true;
 
+        public GameObject() : this("New Game Object") { }
+
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
