@@ -203,7 +203,7 @@ public class BattleManager
         };
 
     public Dictionary<Attribute, Dictionary<SkillEffectModifiers, string>> ResistanceEffectList = new Dictionary<Attribute, Dictionary<SkillEffectModifiers, string>> {
-        {Attribute.NonAttribute, new Dictionary<SkillEffectModifiers, string> {
+        {Attribute.None, new Dictionary<SkillEffectModifiers, string> {
             {SkillEffectModifiers.Increase, "95"}, {SkillEffectModifiers.Decrease, "118"}}
         }, {Attribute.Fire, new Dictionary<SkillEffectModifiers, string> {
             {SkillEffectModifiers.Increase, "123"}, {SkillEffectModifiers.Decrease, "128"}}

@@ -115,6 +115,26 @@ namespace Lanvinex.BattleEngine.Models
         DamageMultiplier,
         TriggerAura,
         Resurrect,
+
+        // Named by BattleManager's effect icon and description tables.
+        DamageOverTimeEffect,
+        Stun,
+        TauntEffect,
+        ImmobilityEffect,
+        BlindEffect,
+        CTFillImpededEffect,
+        GrimReaperTagEffect,
+        UsingPreventsEffect,
+        RecoverHitPointEffect,
+        RecoverPowerReductionEffect,
+        DamageReductionEffect,
+        RemainingCTEffect,
+        TrueDamageEffect,
+        GiveTargetConcentratedAttack,
+        RecoveryReductionEffect,
+        EffectWhenReceivingDamageEffect,
+        DodgeCriticalEffect,
+        OverKillEffect,
     }
 
     public enum SkillEffectRangeMode
