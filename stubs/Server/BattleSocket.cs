@@ -15,7 +15,7 @@ namespace Otogi.ServerStandIn
 {
     public static class BattleSocket
     {
-        // Numbered as the client's InboundPacketTypes, OutboundPacketTypes, ControlCommands and ActionTypes.
+        // Numbered as the client's InboundPacketTypes, OutboundPacketTypes, ControlCommands and Commands (the actions).
         private static readonly string[] InboundTypes =
         {
             "Invalid", "Connection_State", "Battle_UiInitializationData", "Battle_Event", "Statictics",
@@ -28,9 +28,9 @@ namespace Otogi.ServerStandIn
         private static readonly string[] ControlCommands = { null, "PrepareForStart", "Start", "DebugMode", "Continue", "Disconnect" };
         private static readonly string[] Actions =
         {
-            null, "Freeze", "Unfreeze", "EndTurnTransition", "EndWaveTransition", "SetSpeed", "SelectTarget", "UseSkill",
-            "UseChainSkill", "UseItem", "UseApItem", "AcceptDefeat", "AcceptVictory", "ConfigureAutoSkill",
-            "ConfigureAutoChainSkill", "NotifyBattleStartAnimationEnded", "SendStamp",
+            null, "Freeze", "Unfreeze", "EndWaveTransition", "EndTurnTransition", "SetSpeed", "SelectTarget", "UseSkill",
+            "UseChainSkill", "UseItem", "UseApItem", "AcceptDefeat", "ConfigureAutoSkill", "ConfigureAutoChainSkill",
+            "NotifyBattleStartAnimationEnded", "SendStamp", "AcceptVictory",
         };
         private const byte AwaitingAuthentication = 1, Authenticated = 3; // ConnectionStates
 

@@ -4,6 +4,7 @@ namespace Lanvinex.BattleEngine.Api
 {
     using Lanvinex.BattleEngine.Models;
     using Lanvinex.BattleEngine.Network;
+    using ActionTypes = Lanvinex.BattleEngine.Models.Commands;
 
     public class ActionApi
     {
