@@ -181,3 +181,9 @@ namespace DG.Tweening
         }
     }
 }
+
+// The game imports DG.Tweening.Core and uses nothing from it; an empty namespace is not kept in the assembly.
+namespace DG.Tweening.Core
+{
+    internal static class NamespaceMarker { }
+}

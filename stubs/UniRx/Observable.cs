@@ -25,6 +25,38 @@ namespace UniRx
         public static IObservable<long> Timer(TimeSpan dueTime, TimeSpan period) => Rx.Timer(dueTime, period, Scheduler.MainThread);
         public static IObservable<long> Interval(TimeSpan period) => Rx.Interval(period, Scheduler.MainThread);
         public static IObservable<T> Merge<T>(params IObservable<T>[] sources) => Rx.Merge(sources);
+        public static IObservable<T> Empty<T>() => Rx.Empty<T>();
+        public static IObservable<T> Throw<T>(Exception error) => Rx.Throw<T>(error);
+
+        /// <summary>Emits the frame count in each frame's Update.</summary>
+        public static IObservable<long> EveryUpdate()
+        {
+            return Rx.Create<long>(observer =>
+            {
+                Action tick = () => observer.OnNext(Player.FrameCount);
+                Player.Update += tick;
+                return Disposable.Create(() => Player.Update -= tick);
+            });
+        }
+
+        /// <summary>Emits 0 in the Update of the frame `dueTimeFrameCount` frames on, then completes.</summary>
+        public static IObservable<long> TimerFrame(int dueTimeFrameCount)
+        {
+            return Rx.Create<long>(observer =>
+            {
+                var frame = Player.FrameCount + Math.Max(0, dueTimeFrameCount);
+                Action tick = null;
+                tick = () =>
+                {
+                    if (Player.FrameCount < frame) return;
+                    Player.Update -= tick;
+                    observer.OnNext(0);
+                    observer.OnCompleted();
+                };
+                Player.Update += tick;
+                return Disposable.Create(() => Player.Update -= tick);
+            });
+        }
 
         /// <summary>Emits once in the next frame's Update, then completes.</summary>
         public static IObservable<Unit> NextFrame(FrameCountType frameCountType = FrameCountType.Update)
@@ -52,9 +84,18 @@ namespace UniRx
             return Rx.Select(Rx.Zip(sources.Select(s => Rx.LastOrDefaultAsync(s))), list => list.ToArray());
         }
 
-        public static IObservable<T[]> WhenAll<T>(IEnumerable<IObservable<T>> sources) => WhenAll(sources.ToArray());
+        public static IObservable<T[]> WhenAll<T>(this IEnumerable<IObservable<T>> sources) => WhenAll(sources.ToArray());
         public static IObservable<Unit> WhenAll(params IObservable<Unit>[] sources) => WhenAll<Unit>(sources).AsUnitObservable();
-        public static IObservable<Unit> WhenAll(IEnumerable<IObservable<Unit>> sources) => WhenAll(sources.ToArray());
+        public static IObservable<Unit> WhenAll(this IEnumerable<IObservable<Unit>> sources) => WhenAll(sources.ToArray());
+
+        public static IObservable<TR> CombineLatest<T1, T2, TR>(this IObservable<T1> first, IObservable<T2> second, Func<T1, T2, TR> selector)
+            => Rx.CombineLatest(first, second, selector);
+        public static IObservable<TR> CombineLatest<T1, T2, T3, TR>(this IObservable<T1> first, IObservable<T2> second, IObservable<T3> third, Func<T1, T2, T3, TR> selector)
+            => Rx.CombineLatest(first, second, third, selector);
+        public static IObservable<IList<T>> CombineLatest<T>(this IEnumerable<IObservable<T>> sources) => Rx.CombineLatest(sources);
+        public static IObservable<IList<T>> CombineLatest<T>(params IObservable<T>[] sources) => Rx.CombineLatest(sources);
+        public static IObservable<TR> Zip<T1, T2, TR>(this IObservable<T1> first, IObservable<T2> second, Func<T1, T2, TR> selector)
+            => Rx.Zip(first, second, selector);
 
         // Operators
         public static IObservable<TR> Select<T, TR>(this IObservable<T> source, Func<T, TR> selector) => Rx.Select(source, selector);
@@ -63,6 +104,19 @@ namespace UniRx
         public static IObservable<T> Do<T>(this IObservable<T> source, Action<T> onNext) => Rx.Do(source, onNext);
         public static IObservable<T> Take<T>(this IObservable<T> source, int count) => Rx.Take(source, count);
         public static IObservable<T> Last<T>(this IObservable<T> source) => Rx.LastAsync(source);
+        public static IObservable<T> First<T>(this IObservable<T> source) => Rx.FirstAsync(source);
+        public static IObservable<T> SkipWhile<T>(this IObservable<T> source, Func<T, bool> predicate) => Rx.SkipWhile(source, predicate);
+        public static IObservable<T> Delay<T>(this IObservable<T> source, TimeSpan dueTime) => Rx.Delay(source, dueTime, Scheduler.MainThread);
+        public static IObservable<TR> WithLatestFrom<T, TOther, TR>(this IObservable<T> source, IObservable<TOther> other, Func<T, TOther, TR> selector)
+            => Rx.WithLatestFrom(source, other, selector);
+
+        /// <summary>When the source completes, goes on with the observable made from its last value (none if it had none).</summary>
+        public static IObservable<TR> ContinueWith<T, TR>(this IObservable<T> source, Func<T, IObservable<TR>> selector)
+            => Rx.SelectMany(Rx.TakeLast(source, 1), selector);
+
+        /// <summary>Emits one Unit when the source completes (its values are dropped).</summary>
+        public static IObservable<Unit> AsSingleUnitObservable<T>(this IObservable<T> source)
+            => Rx.Concat(Rx.IgnoreElements(Rx.Select(source, _ => Unit.Default)), Rx.Return(Unit.Default));
         public static IObservable<T> Repeat<T>(this IObservable<T> source) => Rx.Repeat(source);
         public static IObservable<T> AsObservable<T>(this IObservable<T> source) => Rx.AsObservable(source);
         public static IObservable<Unit> AsUnitObservable<T>(this IObservable<T> source) => Rx.Select(source, _ => Unit.Default);

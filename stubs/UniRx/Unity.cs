@@ -91,6 +91,16 @@ namespace UniRx
             return ((Task)done.Task).GetAwaiter();
         }
 
+        public static IObservable<T> AsObservable<T>(this UnityEvent<T> unityEvent)
+        {
+            return Rx.Create<T>(observer =>
+            {
+                UnityAction<T> call = observer.OnNext;
+                unityEvent.AddListener(call);
+                return Disposable.Create(() => unityEvent.RemoveListener(call));
+            });
+        }
+
         public static IObservable<Unit> AsObservable(this UnityEvent unityEvent)
         {
             return Rx.Create<Unit>(observer =>
@@ -102,8 +112,27 @@ namespace UniRx
         }
     }
 
+    public static class UnityUIComponentExtensions
+    {
+        public static IObservable<Unit> OnClickAsObservable(this UnityEngine.UI.Button button) => button.onClick.AsObservable();
+
+        /// <summary>The current state first, then each change.</summary>
+        public static IObservable<bool> OnValueChangedAsObservable(this UnityEngine.UI.Toggle toggle)
+            => Rx.Defer(() => Rx.StartWith(toggle.onValueChanged.AsObservable(), toggle.isOn));
+
+        /// <summary>The current value first, then each change.</summary>
+        public static IObservable<float> OnValueChangedAsObservable(this UnityEngine.UI.Slider slider)
+            => Rx.Defer(() => Rx.StartWith(slider.onValueChanged.AsObservable(), slider.value));
+    }
+
     public static class DisposableExtensions
     {
+        public static T AddTo<T>(this T disposable, ICollection<IDisposable> container) where T : IDisposable
+        {
+            container.Add(disposable);
+            return disposable;
+        }
+
         public static T AddTo<T>(this T disposable, Component component) where T : IDisposable
         {
             if (component == null) { disposable.Dispose(); return disposable; }
