@@ -6,7 +6,7 @@ using UnityEngine.StandIn;
 
 namespace DG.Tweening
 {
-    public enum Ease { Linear, InSine, OutSine, OutQuad, InBack, OutBack, OutBounce }
+    public enum Ease { Linear, InSine, OutSine, OutQuad, InExpo, OutExpo, InBack, OutBack, OutBounce }
     public enum LoopType { Restart, Yoyo }
 
     public abstract class Tween
@@ -15,8 +15,10 @@ namespace DG.Tweening
         internal int loops = 1;
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
-        internal Action onComplete;
-        internal bool started, completed, killed, sequenced;
+        internal Action onComplete, onStart;
+        internal bool started, completed, killed, sequenced, paused;
+        /// <summary>What the tween moves (a shortcut's component), for DOKill.</summary>
+        internal object target;
 
         internal Tween(float duration)
         {
@@ -32,7 +34,7 @@ namespace DG.Tweening
             if (killed || completed) return;
             position = to;
             if (to < delay) return;
-            if (!started) { started = true; Startup(); }
+            if (!started) { started = true; Startup(); onStart?.Invoke(); }
             var t = to - delay;
             if (loops >= 0 && t >= duration * Math.Max(1, loops))
             {
@@ -52,6 +54,8 @@ namespace DG.Tweening
         }
 
         internal virtual void Startup() { }
+        internal virtual void MakeFrom() { }
+        internal virtual void MakeRelative() { }
         internal abstract void Apply(float p, int loop);
 
         public void Complete()
@@ -60,6 +64,16 @@ namespace DG.Tweening
         }
 
         public void Kill() => killed = true;
+
+        /// <summary>Plays the tween again from its beginning (from the same start values).</summary>
+        public void Restart()
+        {
+            if (killed) return;
+            position = 0;
+            completed = paused = false;
+            TweenRunner.Add(this);
+            Goto(0);
+        }
     }
 
     public abstract class Tweener : Tween
@@ -72,16 +86,36 @@ namespace DG.Tweening
     {
         readonly Func<T> getter;
         readonly Action<T> setter;
-        readonly T end;
         readonly Func<T, T, float, T> lerp;
-        T start;
+        readonly Func<T, T, T> add;
+        T start, end;
+        bool hasStart, relative;
 
-        public ValueTweener(Func<T> getter, Action<T> setter, T end, float duration, Func<T, T, float, T> lerp) : base(duration)
+        public ValueTweener(Func<T> getter, Action<T> setter, T end, float duration, Func<T, T, float, T> lerp, Func<T, T, T> add = null) : base(duration)
         {
-            this.getter = getter; this.setter = setter; this.end = end; this.lerp = lerp;
+            this.getter = getter; this.setter = setter; this.end = end; this.lerp = lerp; this.add = add;
         }
 
-        internal override void Startup() => start = getter();
+        /// <summary>Takes the start value once (a restart plays from the same one); a relative end is an offset from it.</summary>
+        internal override void Startup()
+        {
+            if (hasStart) return;
+            hasStart = true;
+            start = getter();
+            if (relative && add != null) end = add(start, end);
+        }
+
+        internal override void MakeRelative() => relative = true;
+
+        /// <summary>From(): jumps to the end value now and tweens back to the value the target had.</summary>
+        internal override void MakeFrom()
+        {
+            hasStart = true;
+            start = end;
+            end = getter();
+            setter(start);
+        }
+
         internal override void Apply(float p, int loop) => setter(lerp(start, end, Eases.Evaluate(ease, p)));
     }
 
@@ -110,6 +144,7 @@ namespace DG.Tweening
         public Sequence Append(Tween t) { lastStart = duration; return Add(t, lastStart); }
         public Sequence Join(Tween t) => Add(t, lastStart);
         public Sequence AppendCallback(Action callback) => Add(new CallbackTween(callback), duration);
+        public Sequence AppendInterval(float interval) { duration += Math.Max(0, interval); return this; }
 
         internal override void Apply(float p, int loop)
         {
@@ -123,7 +158,7 @@ namespace DG.Tweening
     {
         public static Sequence Sequence() => new Sequence();
         public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration)
-            => new ValueTweener<float>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t);
+            => new ValueTweener<float>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t, (a, b) => a + b);
         public static Tweener To(Func<long> getter, Action<long> setter, long endValue, float duration)
             => new ValueTweener<long>(getter, setter, endValue, duration, (a, b, t) => (long)Math.Round(a + (b - a) * (double)t));
     }
@@ -133,7 +168,20 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
+        public static T SetLoops<T>(this T t, int loops) where T : Tween => t.SetLoops(loops, LoopType.Restart);
         public static T OnComplete<T>(this T t, Action action) where T : Tween { t.onComplete = action; return t; }
+        public static T OnStart<T>(this T t, Action action) where T : Tween { t.onStart = action; return t; }
+        /// <summary>Keeps the tween after it completes, so that it can be restarted (every tween here can be).</summary>
+        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween => t;
+        /// <summary>The end value is an offset from the start value (for tweens of numbers and vectors).</summary>
+        public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween
+        {
+            if (isRelative) t.MakeRelative();
+            return t;
+        }
+        public static T From<T>(this T t) where T : Tweener { t.MakeFrom(); return t; }
+        public static T Pause<T>(this T t) where T : Tween { t.paused = true; return t; }
+        public static T Play<T>(this T t) where T : Tween { t.paused = false; return t; }
     }
 
     /// <summary>Advances the playing tweens in each frame's Update.</summary>
@@ -143,13 +191,25 @@ namespace DG.Tweening
 
         static TweenRunner() => Player.Update += Tick;
 
-        public static void Add(Tween tween) => tweens.Add(tween);
+        public static void Add(Tween tween)
+        {
+            if (!tweens.Contains(tween)) tweens.Add(tween);
+        }
+
+        /// <summary>Kills the playing tweens of that target; returns how many.</summary>
+        public static int Kill(object target)
+        {
+            var n = 0;
+            foreach (var t in tweens)
+                if (!t.killed && !t.completed && ReferenceEquals(t.target, target)) { t.killed = true; n++; }
+            return n;
+        }
 
         static void Tick()
         {
             foreach (var tween in tweens.ToArray())
             {
-                if (!tween.sequenced && !tween.killed && !tween.completed)
+                if (!tween.sequenced && !tween.killed && !tween.completed && !tween.paused)
                 {
                     try { tween.Goto(tween.position + Player.FrameTime); }
                     catch (Exception e) { tween.killed = true; UnityEngine.Debug.LogException(e); }
@@ -169,6 +229,8 @@ namespace DG.Tweening
                 case Ease.Linear: return t;
                 case Ease.InSine: return 1 - (float)Math.Cos(t * Math.PI / 2);
                 case Ease.OutSine: return (float)Math.Sin(t * Math.PI / 2);
+                case Ease.InExpo: return t <= 0 ? 0 : (float)Math.Pow(2, 10 * (t - 1));
+                case Ease.OutExpo: return t >= 1 ? 1 : 1 - (float)Math.Pow(2, -10 * t);
                 case Ease.InBack: return t * t * ((s + 1) * t - s);
                 case Ease.OutBack: t -= 1; return t * t * ((s + 1) * t + s) + 1;
                 case Ease.OutBounce:
