@@ -36,6 +36,8 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Rect rect { get; private set; }
+        /// <summary>The sprite's extent in world units (100 pixels to a unit), centred on it.</summary>
+        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0));
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { rect = rect, name = texture?.name };
     }
@@ -136,6 +138,18 @@ namespace UnityEngine
             return asset;
         }
 
+        /// <summary>Loads as Load does; the request completes in the next frame.</summary>
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var request = new ResourceRequest();
+            Player.Post(() =>
+            {
+                request.asset = Load(path, type);
+                request.Complete();
+            });
+            return request;
+        }
+
         /// <summary>Nothing is cached, so there is nothing to unload; the operation completes in the next frame.</summary>
         public static AsyncOperation UnloadUnusedAssets()
         {
@@ -145,18 +159,65 @@ namespace UnityEngine
         }
     }
 
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
     /// <summary>Makes no sound: a clip "plays" for its length on the simulated clock (a looping one until stopped).</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
-        private float playingUntil = -1;
+        public bool playOnAwake = true;
+        public float panStereo, spatialBlend;
+        public Audio.AudioMixerGroup outputAudioMixerGroup;
+        private float playingUntil = -1, startedAt, pausedAt = -1;
 
-        public bool isPlaying => Player.Time < playingUntil;
+        public bool isPlaying => pausedAt < 0 && Player.Time < playingUntil;
 
-        public void Play() => playingUntil = clip == null ? -1 : loop ? float.MaxValue : Player.Time + clip.length;
-        public void Stop() => playingUntil = -1;
+        public void Play()
+        {
+            pausedAt = -1;
+            startedAt = Player.Time;
+            playingUntil = clip == null ? -1 : loop ? float.MaxValue : Player.Time + clip.length;
+        }
+
+        public void Stop() { playingUntil = -1; pausedAt = -1; }
+
+        /// <summary>Holds the play position until UnPause.</summary>
+        public void Pause()
+        {
+            if (isPlaying) pausedAt = Player.Time;
+        }
+
+        public void UnPause()
+        {
+            if (pausedAt < 0) return;
+            var paused = Player.Time - pausedAt;
+            startedAt += paused;
+            if (playingUntil < float.MaxValue) playingUntil += paused;
+            pausedAt = -1;
+        }
+
+        /// <summary>The play position in the clip, in seconds (0 when not playing).</summary>
+        public float time
+        {
+            get
+            {
+                if (playingUntil < 0 || clip == null) return 0;
+                var t = (pausedAt >= 0 ? pausedAt : Math.Min(Player.Time, playingUntil)) - startedAt;
+                return loop && clip.length > 0 ? t % clip.length : Math.Min(t, clip.length);
+            }
+            set
+            {
+                if (playingUntil < 0) return;
+                var now = pausedAt >= 0 ? pausedAt : Player.Time;
+                startedAt = now - value;
+                if (!loop && clip != null) playingUntil = startedAt + clip.length;
+            }
+        }
 
         public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f)
         {
@@ -164,22 +225,87 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Plays no clips: its current state runs on the simulated clock as if each state lasted one second.</summary>
+    /// <summary>The states and clips of an Animator (art that isn't here).</summary>
+    public class RuntimeAnimatorController : Object { }
+
+    /// <summary>Plays no clips: its current state runs on the simulated clock as if each state lasted one second
+    /// (`speed` times faster).</summary>
     public class Animator : Behaviour
     {
         private float stateStartedAt = Player.Time;
+        private int stateHash;
+
+        public float speed { get; set; } = 1f;
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+
+        public static int StringToHash(string name) => StableHash(name);
+
+        internal static int StableHash(string name)
+        {
+            unchecked
+            {
+                var h = (int)2166136261;
+                foreach (var c in name ?? "") h = (h ^ c) * 16777619;
+                return h;
+            }
+        }
 
         /// <summary>Starts the named state from its beginning.</summary>
-        public void Play(string stateName) => stateStartedAt = Player.Time;
+        public void Play(string stateName) => Play(StringToHash(stateName), -1, 0f);
+
+        /// <summary>Starts the state at a point of it (0..1).</summary>
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            stateHash = stateNameHash;
+            stateStartedAt = Player.Time - normalizedTime / Math.Max(speed, 1e-4f);
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo { normalizedTime = Player.Time - stateStartedAt };
+            new AnimatorStateInfo { normalizedTime = (Player.Time - stateStartedAt) * speed, fullPathHash = stateHash };
     }
 
     public struct AnimatorStateInfo
     {
         /// <summary>The state's time in loops (1 = one full play).</summary>
         public float normalizedTime { get; internal set; }
+        public int fullPathHash { get; internal set; }
+    }
+
+    /// <summary>The legacy animation player: a clip "plays" for one second on the simulated clock.</summary>
+    public class Animation : Behaviour
+    {
+        private string playing;
+        private float until = -1;
+
+        public bool isPlaying => playing != null && Player.Time < until;
+        public bool IsPlaying(string name) => isPlaying && playing == name;
+
+        public bool Play(string animation)
+        {
+            playing = animation;
+            until = Player.Time + 1f;
+            return true;
+        }
+    }
+
+    public class Renderer : Component
+    {
+        public int sortingOrder { get; set; }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+        public Color color { get; set; } = Color.white;
+    }
+
+    /// <summary>Draws no particles: counts those emitted.</summary>
+    public class ParticleSystem : Component
+    {
+        public int particleCount { get; private set; }
+        public void Emit(int count) => particleCount += count;
     }
 
     public sealed class AnimationEvent
@@ -187,12 +313,43 @@ namespace UnityEngine
         public int intParameter;
     }
 
-    public class Camera : Behaviour { }
+    /// <summary>Renders nothing; an orthographic camera maps screen points to the world by its size and viewport.</summary>
+    public class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+        /// <summary>The viewport on the screen (0..1).</summary>
+        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
+
+        /// <summary>The first enabled camera tagged MainCamera.</summary>
+        public static Camera main
+        {
+            get
+            {
+                foreach (var go in GameObject.All.ToArray())
+                    if (go.tag == "MainCamera" && go.activeInHierarchy)
+                        foreach (var c in go.GetComponents<Camera>()) if (c.enabled) return c;
+                return null;
+            }
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            var w = Screen.width * rect.width;
+            var h = Screen.height * rect.height;
+            var unitsPerPixel = 2 * orthographicSize / Math.Max(h, 1);
+            var x = (position.x - Screen.width * rect.x - w / 2) * unitsPerPixel;
+            var y = (position.y - Screen.height * rect.y - h / 2) * unitsPerPixel;
+            return transform.position + new Vector3(x, y, position.z);
+        }
+    }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
     public class Canvas : Behaviour
     {
         public RenderMode renderMode;
+        public Camera worldCamera { get; set; }
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
     }
 }

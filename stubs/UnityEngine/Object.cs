@@ -41,6 +41,18 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
             (T)Cloner.Clone(original, parent, worldPositionStays);
 
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            Instantiate(original, position, rotation, null);
+
+        /// <summary>A copy placed at that world position and rotation, under the parent.</summary>
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+        {
+            var copy = (T)Cloner.Clone(original, parent, false);
+            var t = Cloner.TransformOf(copy);
+            if (t != null) { t.position = position; t.rotation = rotation; }
+            return copy;
+        }
+
         /// <summary>The first script or object of that type on an active object.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {

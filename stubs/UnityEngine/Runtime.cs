@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's runtime services (not Unity): Debug (to the console), Application, Time (the
-// Player's simulated clock), PlayerPrefs (a file under persistentDataPath), and the inspector attributes.
+// Player's simulated clock), PlayerPrefs (a file under persistentDataPath), Screen, Input, and the attributes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,25 +22,30 @@ namespace UnityEngine
 
         public static ILogger unityLogger { get; } = new ConsoleLogger();
 
-        /// <summary>A log line goes to standard output; a warning or an error, with its kind, to standard error.</summary>
-        private static void Write(string kind, object message)
+        /// <summary>A log line goes to standard output; a warning or an error, with its kind, to standard error;
+        /// then to Application.logMessageReceived.</summary>
+        private static void Write(LogType type, object message)
         {
             if (!unityLogger.logEnabled) return;
             var text = message?.ToString() ?? "Null";
-            if (kind == null) Console.WriteLine(text);
-            else Console.Error.WriteLine($"{kind}: {text}");
+            if (type == LogType.Log) Console.WriteLine(text);
+            else Console.Error.WriteLine($"{type}: {text}");
+            Application.Logged(text, type);
         }
 
-        public static void Log(object message) => Write(null, message);
-        public static void LogWarning(object message) => Write("Warning", message);
-        public static void LogWarningFormat(string format, params object[] args) => Write("Warning", string.Format(format, args));
-        public static void LogError(object message) => Write("Error", message);
-        public static void LogException(Exception exception) => Write("Exception", exception);
+        public static void Log(object message) => Write(LogType.Log, message);
+        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
+        public static void LogWarning(object message) => Write(LogType.Warning, message);
+        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
+        public static void LogError(object message) => Write(LogType.Error, message);
+        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
         /// <summary>Pauses the editor; a player (this stand-in) has no editor, so the call has no effect, as in Unity's players.</summary>
         public static void Break() { }
     }
 
     public enum RuntimePlatform { LinuxPlayer, Android, WebGLPlayer }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
 
     public static class Application
     {
@@ -64,6 +69,49 @@ namespace UnityEngine
 
         /// <summary>The platform the player reports; the host may set it.</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+
+        /// <summary>The player's own folder (read-only data).</summary>
+        public static string dataPath => AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+
+        /// <summary>A folder for cached files (created on first use).</summary>
+        public static string temporaryCachePath
+        {
+            get
+            {
+                var path = Path.Combine(Path.GetTempPath(), "Otogi");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        /// <summary>Called with each message that Debug logs.</summary>
+        public static event LogCallback logMessageReceived;
+
+        internal static void Logged(string text, LogType type) => logMessageReceived?.Invoke(text, Environment.StackTrace, type);
+
+        /// <summary>A player has no browser here: the address is logged.</summary>
+        public static void OpenURL(string url) => Debug.Log($"OpenURL: {url}");
+    }
+
+    /// <summary>The screen's size in pixels; the host may set it.</summary>
+    public static class Screen
+    {
+        public static int width { get; set; } = 1136;
+        public static int height { get; set; } = 640;
+    }
+
+    /// <summary>The keyboard and mouse: no device is attached; the host presses keys through UnityEngine.StandIn.Keys.</summary>
+    public static class Input
+    {
+        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+
+        public static Vector3 mousePosition { get; internal set; }
+        public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+        public static bool GetMouseButtonDown(int button) => button == 0 && down.Contains(KeyCode.Mouse0);
     }
 
     public static class Time
@@ -125,10 +173,55 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class TooltipAttribute : Attribute
+    {
+        public readonly string tooltip;
+        public TooltipAttribute(string tooltip) => this.tooltip = tooltip;
+    }
+
+    /// <summary>Marks the components a script needs on its object (the stand-in does not add them).</summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public readonly Type m_Type0;
+        public RequireComponent(Type requiredComponent) => m_Type0 = requiredComponent;
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class DisallowMultipleComponent : Attribute { }
+
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute
     {
         public readonly string header;
         public HeaderAttribute(string header) => this.header = header;
+    }
+}
+
+namespace UnityEngine.StandIn
+{
+    /// <summary>For the host: presses and releases keys (and the mouse button, KeyCode.Mouse0 at a position).
+    /// A key pressed or released counts as down or up until the end of the frame.</summary>
+    public static class Keys
+    {
+        static Keys() => Player.EndOfFrame += () => { Input.down.Clear(); Input.up.Clear(); };
+
+        public static void Press(KeyCode key)
+        {
+            if (Input.held.Add(key)) Input.down.Add(key);
+        }
+
+        public static void Release(KeyCode key)
+        {
+            if (Input.held.Remove(key)) Input.up.Add(key);
+        }
+
+        public static void Click(Vector3 position)
+        {
+            Input.mousePosition = position;
+            Press(KeyCode.Mouse0);
+            Release(KeyCode.Mouse0);
+        }
     }
 }

@@ -22,6 +22,20 @@ namespace UnityEngine
         public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
         public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 
+        [SerializeField] private Vector3 m_LocalEulerAngles;
+        public Vector3 localEulerAngles { get => m_LocalEulerAngles; set => m_LocalEulerAngles = value; }
+
+        /// <summary>The world rotation (the parents' angles added to the local ones).</summary>
+        public Quaternion rotation
+        {
+            get => Quaternion.Euler(parentTransform == null ? m_LocalEulerAngles : parentTransform.rotation.eulerAngles + m_LocalEulerAngles);
+            set => m_LocalEulerAngles = parentTransform == null ? value.eulerAngles : value.eulerAngles - parentTransform.rotation.eulerAngles;
+        }
+
+        public Vector3 forward => rotation * Vector3.forward;
+
+        public void Rotate(Vector3 eulers) => m_LocalEulerAngles = m_LocalEulerAngles + eulers;
+
         public Vector3 position
         {
             get => parentTransform == null ? m_LocalPosition : parentTransform.position + m_LocalPosition;
@@ -93,5 +107,8 @@ namespace UnityEngine
 
         public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Vector2 sizeDelta { get => m_SizeDelta; set => m_SizeDelta = value; }
+
+        /// <summary>The rectangle in its own space: its size, centred on the pivot.</summary>
+        public Rect rect => new Rect(-m_SizeDelta.x / 2, -m_SizeDelta.y / 2, m_SizeDelta.x, m_SizeDelta.y);
     }
 }

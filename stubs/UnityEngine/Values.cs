@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine's value types and math helpers (not Unity): vectors, quaternion, color, rect, Mathf, Random.
+// Stand-in for UnityEngine's value types and math helpers (not Unity): vectors, quaternion, color, rect, bounds, Mathf,
+// Random, and the engine's plain enums (TextAnchor, KeyCode).
 using System;
 
 namespace UnityEngine
@@ -34,6 +35,12 @@ namespace UnityEngine
 
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
+        public static Vector3 right => new Vector3(1, 0, 0);
+        public static Vector3 forward => new Vector3(0, 0, 1);
+
+        public float magnitude => (float)Math.Sqrt(sqrMagnitude);
+        public float sqrMagnitude => x * x + y * y + z * z;
+        public static Vector3 Normalize(Vector3 v) => v.magnitude > 1e-5f ? v / v.magnitude : zero;
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -56,6 +63,13 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
         public static Color white => new Color(1, 1, 1);
+        public static Color black => new Color(0, 0, 0);
+        public static Color red => new Color(1, 0, 0);
+        public static Color green => new Color(0, 1, 0);
+        public static Color blue => new Color(0, 0, 1);
+        public static Color yellow => new Color(1, 0.92156863f, 0.015686275f);
+        public static Color cyan => new Color(0, 1, 1);
+        public static Color gray => new Color(0.5f, 0.5f, 0.5f);
 
         public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
         public static bool operator !=(Color x, Color y) => !(x == y);
@@ -66,12 +80,55 @@ namespace UnityEngine
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
+    /// <summary>A color of bytes (0..255).</summary>
+    public struct Color32
+    {
+        public byte r, g, b, a;
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
+        public static implicit operator Color32(Color c) =>
+            new Color32((byte)Math.Round(Mathf.Clamp01(c.r) * 255), (byte)Math.Round(Mathf.Clamp01(c.g) * 255), (byte)Math.Round(Mathf.Clamp01(c.b) * 255), (byte)Math.Round(Mathf.Clamp01(c.a) * 255));
+    }
+
+    /// <summary>A rotation, held as Euler angles in degrees (applied z, then x, then y).</summary>
+    public struct Quaternion
+    {
+        public Vector3 eulerAngles;
+
+        public static Quaternion identity => default;
+        public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
+        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
+
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            const double rad = Math.PI / 180;
+            double cz = Math.Cos(q.eulerAngles.z * rad), sz = Math.Sin(q.eulerAngles.z * rad);
+            double cx = Math.Cos(q.eulerAngles.x * rad), sx = Math.Sin(q.eulerAngles.x * rad);
+            double cy = Math.Cos(q.eulerAngles.y * rad), sy = Math.Sin(q.eulerAngles.y * rad);
+            double x = v.x * cz - v.y * sz, y = v.x * sz + v.y * cz, z = v.z;
+            double y2 = y * cx - z * sx, z2 = y * sx + z * cx;
+            return new Vector3((float)(x * cy + z2 * sy), (float)y2, (float)(-x * sy + z2 * cy));
+        }
+    }
+
     public struct Rect
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
         public Vector2 size => new Vector2(width, height);
+        public Vector2 center => new Vector2(x + width / 2, y + height / 2);
     }
+
+    public struct Bounds
+    {
+        public Vector3 center, size;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+    }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+    public enum KeyCode { None, Alpha1, Alpha2, M, UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0 }
 
     public static class Mathf
     {
