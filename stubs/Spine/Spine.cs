@@ -1,6 +1,29 @@
-// Stand-in for Spine's Unity runtime (Spine.Unity), not Spine: the game imports the namespace; nothing in it is called yet.
-// An empty namespace is not kept in the assembly, so it holds one internal marker type.
+// Stand-in for Spine's Unity runtime (Spine, Spine.Unity), not Spine: a skeleton draws nothing; its animation
+// state holds the animation set on each track.
+using System.Collections.Generic;
+
+namespace Spine
+{
+    public class TrackEntry
+    {
+        public int TrackIndex { get; internal set; }
+        public string AnimationName { get; internal set; }
+        public bool Loop { get; set; }
+    }
+
+    public class AnimationState
+    {
+        private readonly Dictionary<int, TrackEntry> tracks = new Dictionary<int, TrackEntry>();
+
+        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
+            => tracks[trackIndex] = new TrackEntry { TrackIndex = trackIndex, AnimationName = animationName, Loop = loop };
+    }
+}
+
 namespace Spine.Unity
 {
-    internal static class NamespaceMarker { }
+    public class SkeletonAnimation : UnityEngine.MonoBehaviour
+    {
+        public Spine.AnimationState AnimationState { get; } = new Spine.AnimationState();
+    }
 }

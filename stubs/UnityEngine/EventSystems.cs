@@ -15,11 +15,13 @@ namespace UnityEngine.EventSystems
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 
-    public enum EventTriggerType { PointerDown, PointerUp, PointerClick }
+    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
 
     /// <summary>Runs the callbacks of its entries for the pointer events it receives.</summary>
-    public class EventTrigger : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
+    public class EventTrigger : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
     {
         [Serializable]
         public class TriggerEvent : UnityEvent<BaseEventData> { }
@@ -43,21 +45,26 @@ namespace UnityEngine.EventSystems
         public void OnPointerClick(PointerEventData eventData) => Execute(EventTriggerType.PointerClick, eventData);
         public void OnPointerDown(PointerEventData eventData) => Execute(EventTriggerType.PointerDown, eventData);
         public void OnPointerUp(PointerEventData eventData) => Execute(EventTriggerType.PointerUp, eventData);
+        public void OnPointerEnter(PointerEventData eventData) => Execute(EventTriggerType.PointerEnter, eventData);
+        public void OnPointerExit(PointerEventData eventData) => Execute(EventTriggerType.PointerExit, eventData);
     }
 }
 
 namespace UnityEngine.StandIn
 {
-    /// <summary>The host's finger: a tap is pointer down, up and click on the enabled handlers of an active object.</summary>
+    /// <summary>The host's finger: a tap is pointer enter, down, up, click and exit (as a touch is) on the enabled
+    /// handlers of an active object.</summary>
     public static class Pointer
     {
         public static void Tap(GameObject target)
         {
             if (target == null || !target.activeInHierarchy) return;
             var data = new PointerEventData();
+            foreach (var h in Handlers<IPointerEnterHandler>(target)) h.OnPointerEnter(data);
             foreach (var h in Handlers<IPointerDownHandler>(target)) h.OnPointerDown(data);
             foreach (var h in Handlers<IPointerUpHandler>(target)) h.OnPointerUp(data);
             foreach (var h in Handlers<IPointerClickHandler>(target)) h.OnPointerClick(data);
+            foreach (var h in Handlers<IPointerExitHandler>(target)) h.OnPointerExit(data);
         }
 
         private static IEnumerable<T> Handlers<T>(GameObject target)

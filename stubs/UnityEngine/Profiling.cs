@@ -14,7 +14,12 @@ namespace UnityEngine.Profiling
     {
         private readonly Stopwatch watch = new Stopwatch();
 
-        public static CustomSampler Create(string name) => new CustomSampler { name = name };
+        public static CustomSampler Create(string name)
+        {
+            var sampler = new CustomSampler { name = name };
+            Recorder.Named(sampler);
+            return sampler;
+        }
 
         public void Begin() => watch.Restart();
 
@@ -27,6 +32,17 @@ namespace UnityEngine.Profiling
 
     public sealed class Recorder
     {
+        private static readonly System.Collections.Generic.Dictionary<string, Sampler> named = new System.Collections.Generic.Dictionary<string, Sampler>();
+
+        /// <summary>The recorder of the sampler of that name. The engine's own samplers (rendering, ...) don't run in
+        /// this player, so for those names the recorder is not valid.</summary>
+        public static Recorder Get(string samplerName) =>
+            named.TryGetValue(samplerName, out var s) ? s.recorder : new Recorder { isValid = false };
+
+        internal static void Named(Sampler sampler) => named[sampler.name] = sampler;
+
+        public bool isValid { get; private set; } = true;
+
         /// <summary>The length of the last Begin..End, in nanoseconds.</summary>
         public long elapsedNanoseconds { get; internal set; }
     }

@@ -19,6 +19,19 @@ namespace UnityEngine.U2D
 
         public int spriteCount => sprites?.Count ?? 0;
 
+        /// <summary>Copies the sprites into the array (as many as fit); returns how many it copied.</summary>
+        public int GetSprites(Sprite[] target)
+        {
+            var n = 0;
+            if (sprites != null)
+                foreach (var s in sprites.Values)
+                {
+                    if (n >= target.Length) break;
+                    target[n++] = s;
+                }
+            return n;
+        }
+
         public Sprite GetSprite(string name)
         {
             if (sprites == null) return Sprite.Create(new Texture2D(0, 0) { name = name }, new Rect(0, 0, 0, 0), Vector2.zero);

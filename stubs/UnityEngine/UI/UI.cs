@@ -17,6 +17,15 @@ namespace UnityEngine.UI
 
         /// <summary>Sizes the element to its content (an Image to its sprite).</summary>
         public virtual void SetNativeSize() { }
+
+        /// <summary>Fills the mesh that would be drawn (nothing is drawn: the mesh is cleared).</summary>
+        protected virtual void OnPopulateMesh(VertexHelper vh) => vh.Clear();
+    }
+
+    /// <summary>The vertices of a graphic's mesh (none are made: nothing is drawn).</summary>
+    public class VertexHelper
+    {
+        public void Clear() { }
     }
 
     public class MaskableGraphic : Graphic { }
@@ -26,12 +35,26 @@ namespace UnityEngine.UI
         [SerializeField] private string m_Text = "";
 
         public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
+
+        /// <summary>Nothing is laid out: every character of the text counts as visible.</summary>
+        public TextGenerator cachedTextGenerator => new TextGenerator(m_Text.Length);
+    }
+
+    public class TextGenerator
+    {
+        internal TextGenerator(int visible) => characterCountVisible = visible;
+        public int characterCountVisible { get; }
     }
 
     public class Image : MaskableGraphic
     {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+
         [SerializeField] private Sprite m_Sprite;
         [SerializeField] private float m_FillAmount = 1f;
+        [SerializeField] private Type m_Type;
+
+        public Type type { get => m_Type; set => m_Type = value; }
 
         public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
@@ -45,7 +68,9 @@ namespace UnityEngine.UI
     public class RawImage : MaskableGraphic
     {
         [SerializeField] private Texture m_Texture;
+        [SerializeField] private Rect m_UVRect = new Rect(0, 0, 1, 1);
         public Texture texture { get => m_Texture; set => m_Texture = value; }
+        public Rect uvRect { get => m_UVRect; set => m_UVRect = value; }
 
         public override void SetNativeSize()
         {
@@ -127,11 +152,20 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
+        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+
         [Serializable]
         public class OnChangeEvent : UnityEvent<string> { }
 
         [SerializeField] private string m_Text = "";
+        [SerializeField] private Graphic m_Placeholder;
+        [SerializeField] private ContentType m_ContentType;
         public OnChangeEvent onValueChanged = new OnChangeEvent();
+
+        /// <summary>Shown while the text is empty.</summary>
+        public Graphic placeholder { get => m_Placeholder; set => m_Placeholder = value; }
+        /// <summary>What may be typed (held; the host types the text as it is).</summary>
+        public ContentType contentType { get => m_ContentType; set => m_ContentType = value; }
 
         public string text
         {
@@ -149,7 +183,10 @@ namespace UnityEngine.UI
     public class Scrollbar : Selectable
     {
         [SerializeField] private RectTransform m_HandleRect;
+        [SerializeField] private float m_Value;
         public RectTransform handleRect { get => m_HandleRect; set => m_HandleRect = value; }
+        /// <summary>The handle's position, 0..1.</summary>
+        public float value { get => m_Value; set => m_Value = Mathf.Clamp01(value); }
     }
 
     public class ScrollRect : MonoBehaviour
@@ -162,7 +199,51 @@ namespace UnityEngine.UI
     /// <summary>Lays out nothing; holds its settings.</summary>
     public class GridLayoutGroup : MonoBehaviour
     {
+        public enum Corner { UpperLeft, UpperRight, LowerLeft, LowerRight }
+
         [SerializeField] private int m_ConstraintCount = 2;
+        [SerializeField] private Corner m_StartCorner;
+        [SerializeField] private TextAnchor m_ChildAlignment;
         public int constraintCount { get => m_ConstraintCount; set => m_ConstraintCount = value; }
+        public Corner startCorner { get => m_StartCorner; set => m_StartCorner = value; }
+        public TextAnchor childAlignment { get => m_ChildAlignment; set => m_ChildAlignment = value; }
+    }
+
+    /// <summary>Lays out nothing; holds its sizes.</summary>
+    public class LayoutElement : MonoBehaviour
+    {
+        public float minWidth { get; set; } = -1;
+        public float minHeight { get; set; } = -1;
+    }
+
+    /// <summary>Scales nothing; holds its settings.</summary>
+    public class CanvasScaler : MonoBehaviour
+    {
+        /// <summary>0 matches the reference width, 1 the height.</summary>
+        public float matchWidthOrHeight { get; set; }
+    }
+
+    /// <summary>A text effect: holds its color.</summary>
+    public class Shadow : MonoBehaviour
+    {
+        [SerializeField] private Color m_EffectColor = new Color(0, 0, 0, 0.5f);
+        public Color effectColor { get => m_EffectColor; set => m_EffectColor = value; }
+    }
+
+    public class Outline : Shadow { }
+
+    /// <summary>A list of options to choose one from; it holds them.</summary>
+    public class Dropdown : Selectable
+    {
+        [Serializable]
+        public class OptionData
+        {
+            public string text;
+            public OptionData(string text) => this.text = text;
+        }
+
+        [SerializeField] private System.Collections.Generic.List<OptionData> m_Options = new System.Collections.Generic.List<OptionData>();
+
+        public System.Collections.Generic.List<OptionData> options { get => m_Options; set => m_Options = value; }
     }
 }
