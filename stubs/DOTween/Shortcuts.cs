@@ -29,8 +29,9 @@ namespace DG.Tweening
             => new ValueTweener<Vector3>(getter, setter, endValue, duration, Lerp, (a, b) => a + b);
 
         /// <summary>A tween of one axis of a vector (the others keep their values as they are then).</summary>
-        internal static Tweener ToAxis(Func<Vector3> getter, Action<Vector3> setter, int axis, float endValue, float duration)
-            => new ValueTweener<float>(() => Axis(getter(), axis), v => setter(WithAxis(getter(), axis, v)), endValue, duration,
+        /// <summary>(snapping: to whole numbers.)</summary>
+        internal static Tweener ToAxis(Func<Vector3> getter, Action<Vector3> setter, int axis, float endValue, float duration, bool snapping = false)
+            => new ValueTweener<float>(() => Axis(getter(), axis), v => setter(WithAxis(getter(), axis, snapping ? (float)Math.Round(v) : v)), endValue, duration,
                 (a, b, t) => a + (b - a) * t, (a, b) => a + b);
 
         static float Axis(Vector3 v, int axis) => axis == 0 ? v.x : axis == 1 ? v.y : v.z;
@@ -55,8 +56,8 @@ namespace DG.Tweening
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
             => DOTween.ToAxis(() => target.localPosition, v => target.localPosition = v, 0, endValue, duration).On(target);
 
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
-            => DOTween.ToAxis(() => target.localPosition, v => target.localPosition = v, 1, endValue, duration).On(target);
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+            => DOTween.ToAxis(() => target.localPosition, v => target.localPosition = v, 1, endValue, duration, snapping).On(target);
 
         public static Tweener DOScale(this Transform target, float endValue, float duration)
             => target.DOScale(new Vector3(endValue, endValue, endValue), duration);
@@ -151,15 +152,15 @@ namespace DG.Tweening
             return DOTween.To(() => angles, v => angles = v, endValue, duration);
         }
 
-        /// <summary>Shakes the position around where it starts, less and less, and puts it back at the end.</summary>
-        public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness, bool snapping)
+        /// <summary>Shakes the position around where it starts, less and less (or evenly, without fadeOut), and puts it back at the end.</summary>
+        public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness, bool snapping, bool fadeOut = true)
         {
             var random = new System.Random();
             return new ValueTweener<Vector3>(() => target.position, v => target.position = v, default, duration, (start, _, t) =>
             {
                 if (t >= 1) return start;
                 var angle = random.NextDouble() * 2 * Math.PI;
-                var offset = new Vector3((float)Math.Cos(angle), (float)Math.Sin(angle), 0) * (strength * (1 - t));
+                var offset = new Vector3((float)Math.Cos(angle), (float)Math.Sin(angle), 0) * (strength * (fadeOut ? 1 - t : 1));
                 if (snapping) offset = new Vector3((float)Math.Round(offset.x), (float)Math.Round(offset.y), 0);
                 return start + offset;
             }).SetEase(Ease.Linear);

@@ -1,8 +1,19 @@
-// Stand-in for the Ixteren Unity library (not the library): the game imports these namespaces and uses nothing from them.
-// An empty namespace is not kept in the assembly, so each holds one internal marker type.
+// Stand-in for the Ixteren Unity library (not the library): of Ixteren.Unity.Utils the game calls ForEach on
+// sequences; of Ixteren.Unity.Services it uses nothing (an empty namespace is not kept in the assembly, so it holds
+// one internal marker type).
+using System;
+using System.Collections.Generic;
+
 namespace Ixteren.Unity.Utils
 {
-    internal static class NamespaceMarker { }
+    public static class EnumerableExtensions
+    {
+        /// <summary>Runs the action on each element, in order.</summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source) action(item);
+        }
+    }
 }
 
 namespace Ixteren.Unity.Services

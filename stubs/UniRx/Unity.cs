@@ -101,6 +101,13 @@ namespace UniRx
             });
         }
 
+        /// <summary>`await` of an AsyncOperation: resumes in the frame loop once it is done.</summary>
+        public static TaskAwaiter GetAwaiter(this AsyncOperation operation)
+        {
+            IEnumerator Wait() { yield return operation; }
+            return Wait().GetAwaiter();
+        }
+
         public static IObservable<Unit> AsObservable(this UnityEvent unityEvent)
         {
             return Rx.Create<Unit>(observer =>

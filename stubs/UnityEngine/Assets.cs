@@ -252,6 +252,7 @@ namespace UnityEngine
 
         /// <summary>Starts the named state from its beginning.</summary>
         public void Play(string stateName) => Play(StringToHash(stateName), -1, 0f);
+        public void Play(string stateName, int layer, float normalizedTime) => Play(StringToHash(stateName), layer, normalizedTime);
 
         /// <summary>Starts the state at a point of it (0..1).</summary>
         public void Play(int stateNameHash, int layer, float normalizedTime)
@@ -305,6 +306,7 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public int particleCount { get; private set; }
+        public float playbackSpeed { get; set; } = 1f;
         public void Emit(int count) => particleCount += count;
     }
 

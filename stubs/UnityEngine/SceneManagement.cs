@@ -20,6 +20,12 @@ namespace UnityEngine.SceneManagement
         public bool IsValid() => data != null;
         public GameObject[] GetRootGameObjects() => data?.roots.Select(t => t.gameObject).ToArray() ?? new GameObject[0];
 
+        public void GetRootGameObjects(List<GameObject> rootGameObjects)
+        {
+            rootGameObjects.Clear();
+            rootGameObjects.AddRange(GetRootGameObjects());
+        }
+
         public static bool operator ==(Scene a, Scene b) => a.data == b.data;
         public static bool operator !=(Scene a, Scene b) => a.data != b.data;
         public bool Equals(Scene other) => data == other.data;
