@@ -123,8 +123,8 @@ namespace DG.Tweening
         public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration)
             => DOTween.To(() => target.sizeDelta, v => target.sizeDelta = v, endValue, duration).On(target);
 
-        public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration)
-            => DOTween.ToAxis(() => target.anchoredPosition, v => target.anchoredPosition = v, 0, endValue, duration).On(target);
+        public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
+            => DOTween.ToAxis(() => target.anchoredPosition, v => target.anchoredPosition = v, 0, endValue, duration, snapping).On(target);
 
         public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration)
             => DOTween.ToAxis(() => target.anchoredPosition, v => target.anchoredPosition = v, 1, endValue, duration).On(target);

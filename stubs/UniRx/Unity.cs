@@ -101,11 +101,11 @@ namespace UniRx
             });
         }
 
-        /// <summary>`await` of an AsyncOperation: resumes in the frame loop once it is done.</summary>
-        public static TaskAwaiter GetAwaiter(this AsyncOperation operation)
+        /// <summary>`await` of an AsyncOperation (or of its awaiter): resumes in the frame loop once it is done.</summary>
+        public static AsyncOperationAwaiter GetAwaiter(this AsyncOperation operation)
         {
             IEnumerator Wait() { yield return operation; }
-            return Wait().GetAwaiter();
+            return new AsyncOperationAwaiter(Wait().GetAwaiter());
         }
 
         public static IObservable<Unit> AsObservable(this UnityEvent unityEvent)
@@ -117,6 +117,16 @@ namespace UniRx
                 return Disposable.Create(() => unityEvent.RemoveListener(call));
             });
         }
+    }
+
+    public readonly struct AsyncOperationAwaiter : INotifyCompletion
+    {
+        readonly TaskAwaiter inner;
+        internal AsyncOperationAwaiter(TaskAwaiter inner) { this.inner = inner; }
+        public bool IsCompleted => inner.IsCompleted;
+        public void GetResult() => inner.GetResult();
+        public void OnCompleted(Action continuation) => inner.OnCompleted(continuation);
+        public AsyncOperationAwaiter GetAwaiter() => this;
     }
 
     public static class UnityUIComponentExtensions

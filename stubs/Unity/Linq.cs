@@ -18,6 +18,8 @@ namespace Unity.Linq
             foreach (Transform child in origin.transform) yield return child.gameObject;
         }
 
+        public static GameObject[] ToArray(this IEnumerable<GameObject> source) => new List<GameObject>(source).ToArray();
+
         /// <summary>The object and all objects under it, depth first.</summary>
         public static IEnumerable<GameObject> DescendantsAndSelf(this GameObject origin)
         {

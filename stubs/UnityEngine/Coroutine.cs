@@ -143,6 +143,8 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; private set; }
+        /// <summary>0 until done, then 1 (work here completes at once, in a later frame).</summary>
+        public float progress => isDone ? 1f : 0f;
         internal void Complete() => isDone = true;
     }
 }
