@@ -101,6 +101,8 @@ namespace UniRx
         // Operators
         public static IObservable<TR> Select<T, TR>(this IObservable<T> source, Func<T, TR> selector) => Rx.Select(source, selector);
         public static IObservable<TR> SelectMany<T, TR>(this IObservable<T> source, Func<T, IObservable<TR>> selector) => Rx.SelectMany(source, selector);
+        /// <summary>For each value of the source, subscribes to `other` and passes its values on.</summary>
+        public static IObservable<TR> SelectMany<T, TR>(this IObservable<T> source, IObservable<TR> other) => Rx.SelectMany(source, _ => other);
         public static IObservable<T> Where<T>(this IObservable<T> source, Func<T, bool> predicate) => Rx.Where(source, predicate);
         public static IObservable<T> Do<T>(this IObservable<T> source, Action<T> onNext) => Rx.Do(source, onNext);
         public static IObservable<T> Take<T>(this IObservable<T> source, int count) => Rx.Take(source, count);
@@ -167,5 +169,8 @@ namespace UniRx
 
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, NotPassed _ = default)
             => System.ObservableExtensions.Subscribe(source, onNext);
+
+        public static IDisposable Subscribe<T>(this IObservable<T> source, NotPassed _ = default)
+            => System.ObservableExtensions.Subscribe(source);
     }
 }
