@@ -65,14 +65,15 @@ namespace UnityEngine.StandIn
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
-        /// of the object (a ScrollRect's content, a Scrollbar's handle); the engine's other values keep their defaults.</summary>
+        /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
+        /// other values keep their defaults.</summary>
         internal static void Fill(object target, int depth, GameObject owner)
         {
             if (depth <= 0) return;
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
-                if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType)) continue;
+                if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
                 var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
