@@ -91,6 +91,23 @@ namespace UniRx
             return ((Task)done.Task).GetAwaiter();
         }
 
+        public static IObservable<T> AsObservable<T>(this UnityEvent<T> unityEvent)
+        {
+            return Rx.Create<T>(observer =>
+            {
+                UnityAction<T> call = observer.OnNext;
+                unityEvent.AddListener(call);
+                return Disposable.Create(() => unityEvent.RemoveListener(call));
+            });
+        }
+
+        /// <summary>`await` of an AsyncOperation (or of its awaiter): resumes in the frame loop once it is done.</summary>
+        public static AsyncOperationAwaiter GetAwaiter(this AsyncOperation operation)
+        {
+            IEnumerator Wait() { yield return operation; }
+            return new AsyncOperationAwaiter(Wait().GetAwaiter());
+        }
+
         public static IObservable<Unit> AsObservable(this UnityEvent unityEvent)
         {
             return Rx.Create<Unit>(observer =>
@@ -102,8 +119,37 @@ namespace UniRx
         }
     }
 
+    public readonly struct AsyncOperationAwaiter : INotifyCompletion
+    {
+        readonly TaskAwaiter inner;
+        internal AsyncOperationAwaiter(TaskAwaiter inner) { this.inner = inner; }
+        public bool IsCompleted => inner.IsCompleted;
+        public void GetResult() => inner.GetResult();
+        public void OnCompleted(Action continuation) => inner.OnCompleted(continuation);
+        public AsyncOperationAwaiter GetAwaiter() => this;
+    }
+
+    public static class UnityUIComponentExtensions
+    {
+        public static IObservable<Unit> OnClickAsObservable(this UnityEngine.UI.Button button) => button.onClick.AsObservable();
+
+        /// <summary>The current state first, then each change.</summary>
+        public static IObservable<bool> OnValueChangedAsObservable(this UnityEngine.UI.Toggle toggle)
+            => Rx.Defer(() => Rx.StartWith(toggle.onValueChanged.AsObservable(), toggle.isOn));
+
+        /// <summary>The current value first, then each change.</summary>
+        public static IObservable<float> OnValueChangedAsObservable(this UnityEngine.UI.Slider slider)
+            => Rx.Defer(() => Rx.StartWith(slider.onValueChanged.AsObservable(), slider.value));
+    }
+
     public static class DisposableExtensions
     {
+        public static T AddTo<T>(this T disposable, ICollection<IDisposable> container) where T : IDisposable
+        {
+            container.Add(disposable);
+            return disposable;
+        }
+
         public static T AddTo<T>(this T disposable, Component component) where T : IDisposable
         {
             if (component == null) { disposable.Dispose(); return disposable; }
