@@ -1,4 +1,5 @@
 using UnityEngine;
+using Otogi;
 
 namespace Albevio {
     /// <summary>
