@@ -2,6 +2,7 @@ using System;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
+using Otogi;
 
 namespace Albevio
 {
