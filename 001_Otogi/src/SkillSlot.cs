@@ -8,6 +8,7 @@ using Otogi;
 using Otogi.ApiClients;
 using AssetBundles;
 using System.Collections.Generic;
+using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 
 public class SkillSlot : MonoBehaviour
 {
