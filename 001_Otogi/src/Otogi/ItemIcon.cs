@@ -21,7 +21,7 @@ namespace Otogi
         /// </summary>
         public IObservable<Unit> SetItem(ItemType itemType, int itemId = 0, Action onLoaded = null)
         {
-            label.text = string.Empty;
+            SetLabel(string.Empty);
             return Load(OtogiAssetBundleManager.Instance.LoadIcon(itemType, itemId), onLoaded);
         }
 
@@ -30,7 +30,7 @@ namespace Otogi
         /// </summary>
         public IObservable<Unit> SetNoneSprite(ItemType itemType, bool isWeaponSkill = false, string iconText = null)
         {
-            label.text = iconText ?? string.Empty;
+            SetLabel(iconText ?? string.Empty);
             return Load(OtogiAssetBundleManager.Instance.LoadNoneIcon(itemType, isWeaponSkill), null);
         }
 
@@ -42,7 +42,16 @@ namespace Otogi
             loading?.Dispose();
             loading = null;
             sprite = null;
-            label.text = string.Empty;
+            SetLabel(string.Empty);
+        }
+
+        //! AddComponentで付けたアイコン(GachaPerformance)には文字がない
+        private void SetLabel(string text)
+        {
+            if (label != null)
+            {
+                label.text = text;
+            }
         }
 
         private IObservable<Unit> Load(IObservable<Sprite> icon, Action onLoaded)
