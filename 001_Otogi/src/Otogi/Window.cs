@@ -18,9 +18,9 @@ namespace Otogi
         //! 開いている間の購読 閉じると破棄する
         protected CompositeDisposable autoDisposable = new CompositeDisposable();
 
+        //! 派生クラスは開く前にも購読を足す(TicketUseDecideConfirmWindow)ので、ここでは破棄しない
         public virtual void Show(Arguments args = null)
         {
-            autoDisposable.Clear();
             gameObject.SetActive(true);
             transform.SetAsLastSibling();
         }
