@@ -19,6 +19,8 @@ namespace Otogi.Battle.Managements
         BallonAudraWindow = 225,
         BallonAudraWindowMask = 226,
         BallonAudraWindowMaskRed = 227,
+        ItemButtonOpen = 242,
+        ItemButtonClose = 243,
     }
 
     /// <summary>Basicシートの、ステージ初回ミッションのスプライト</summary>
