@@ -52,6 +52,31 @@ namespace Otogi.Battle.Managements
             return Draw(api.BattleObjectManager.GetDamageTextGroup().Weakness, target, healing, Color.green);
         }
 
+        /// <summary>
+        /// スキル効果の結果（ダメージ・回復）をモンスター毎に出し、HPゲージを動かす
+        /// </summary>
+        public IObservable<Unit> DrawSkillEffects(Dictionary<MonsterState, SkillEffectResult[]> monsterEffects)
+        {
+            var draws = new List<IObservable<Unit>>();
+            foreach (var pair in monsterEffects)
+            {
+                foreach (var result in pair.Value)
+                {
+                    var target = result.Monster ?? pair.Key;
+                    if (result.EffectType == SkillEffectResultTypes.Damage)
+                    {
+                        draws.Add(DrawDamage(target, result.EffectValue, result.EffectFlags));
+                    }
+                    else if (result.EffectType == SkillEffectResultTypes.Heal)
+                    {
+                        draws.Add(DrawHealing(target, result.EffectValue));
+                    }
+                }
+                draws.Add(api.BattleMonsterStatusManager.DrawStatus(pair.Key));
+            }
+            return draws.WhenAll();
+        }
+
         /// <summary>取っておいた数字を全部消す</summary>
         public void RemovePool()
         {
