@@ -8,6 +8,7 @@ namespace Otogi.Battle.Managements
         public const string Basic = "Basic";
         public const string Pop = "Pop";
         public const string Etc = "Etc";
+        public const string Number = "Number";
     }
 
     // The sheets name their sprites by number; the numbers below are the places these sprites take in their sheet.
