@@ -99,7 +99,13 @@ namespace Otogi.Battle.Managements
             {
                 return Observable.ReturnUnit();
             }
-            statusObject.gameObject.SetActive((monsterState.Flags & MonsterStateFlags.Dead) != MonsterStateFlags.Dead);
+            var isDead = (monsterState.Flags & MonsterStateFlags.Dead) == MonsterStateFlags.Dead;
+            statusObject.gameObject.SetActive(!isDead);
+            var spine = api.BattleMonsterManager.GetSpine(monsterState);
+            if (isDead && spine != null)
+            {
+                spine.SetActive(false);
+            }
             return statusObject.DrawHp(monsterState.Status.CurrentHPPercent, animationTime);
         }
 
@@ -125,6 +131,15 @@ namespace Otogi.Battle.Managements
             var stageCounter = api.BattleObjectManager.GetMonsterStatusGroup().StageCounter;
             stageCounter.Draw();
             stageCounter.Set(monsterState.AiScenarioState.StageProgress);
+        }
+
+        /// <summary>
+        /// ステージの流れの演出を閉じる
+        /// </summary>
+        public void CloseStageCount()
+        {
+            stageCountEntityId = null;
+            api.BattleObjectManager.GetMonsterStatusGroup().StageCounter.Close(animationTime);
         }
 
         /// <summary>
