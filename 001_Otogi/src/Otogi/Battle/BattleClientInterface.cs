@@ -1,3 +1,5 @@
+using System;
+using Otogi.Battle.Managements.Objects;
 using UniRx;
 using UnityEngine.UI;
 
@@ -36,6 +38,12 @@ namespace Otogi.Battle
         {
             api.CurrentStatus.IsStopUpdate = true;
             SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.BattleResult, SceneStartParameters, new FadeTransition(), false);
+        }
+
+        /// <summary>エフェクトを読み込んで戦場に出す（usePool なら使い回す）</summary>
+        public IObservable<EffectData> GetEffect(string assetBundleName, string assetName, bool usePool)
+        {
+            return api.BattleEffectManager.GetEffect(assetBundleName, assetName, usePool);
         }
 
         /// <summary>報酬のアイテムのアイコンを image に読み込む</summary>
