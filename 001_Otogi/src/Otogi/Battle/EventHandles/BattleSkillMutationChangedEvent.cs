@@ -45,7 +45,7 @@ namespace Otogi.Battle.EventHandles
 			
 			foreach (var args in context.MutationChangedArgs)
 			{
-				if (args.MonsterState.Flags == Lanvinex.Models.MonsterStateFlags.DIED)
+				if (args.MonsterState.Flags == Lanvinex.Models.MonsterStateFlags.Dead)
 				{
 					continue;
 				}

@@ -51,7 +51,7 @@ namespace Otogi.Battle.EventHandles
 
 			for(int i = 0; i < context.SpawnArgs.Count; i++)
 			{
-				if ((context.SpawnArgs[i].MonsterState.Flags & Lanvinex.Models.MonsterStateFlags.DIED) != Lanvinex.Models.MonsterStateFlags.DIED)
+				if ((context.SpawnArgs[i].MonsterState.Flags & Lanvinex.Models.MonsterStateFlags.Dead) != Lanvinex.Models.MonsterStateFlags.Dead)
 				{
 					var spawnArgs = context.SpawnArgs[i];
 					float delay = 0.3f * i;
@@ -180,7 +180,7 @@ namespace Otogi.Battle.EventHandles
 			var posGroup = api.BattleObjectManager.GetMonsterPositionGroup();
 			if(posGroup != null)
 			{
-				var tr = monsterState.Position.Side == Lanvinex.Models.BattlefieldSide.MyField ? posGroup.LeftGroup.SpawnPoint : posGroup.RightGroup.SpawnPoint;
+				var tr = monsterState.Position.Side == Lanvinex.Models.BattlefieldSide.Left ? posGroup.LeftGroup.SpawnPoint : posGroup.RightGroup.SpawnPoint;
 				if(tr != null)
 				{
 					toY = tr.position.y;

@@ -56,17 +56,17 @@ namespace Otogi.Battle.Managements
         /// <summary>
         /// エフェクトの再生（seconds 秒、倍速なら短く）が終わるまで待って隠す
         /// </summary>
-        public IObservable<EffectData> UntilEffectAnimationAsObservable(EffectData effectData, float seconds)
+        public IObservable<Unit> UntilEffectAnimationAsObservable(EffectData effectData, float seconds)
         {
             return Observable.Timer(TimeSpan.FromSeconds(seconds / drawSpeed))
-                .Select(_ =>
+                .Do(_ =>
                 {
                     if (effectData.Obj != null && !effectData.EndTurn.HasValue)
                     {
                         effectData.Obj.SetActive(false);
                     }
-                    return effectData;
-                });
+                })
+                .AsUnitObservable();
         }
 
         /// <summary>
