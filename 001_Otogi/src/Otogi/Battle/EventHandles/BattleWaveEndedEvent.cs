@@ -23,6 +23,8 @@ namespace Otogi.Battle.EventHandles
 
 		public Model CreateContextArguments(Lanvinex.Events.WaveEventArgs eventArguments)
 		{
+			// 次のウェーブのカードになるスキルは、そのウェーブの開始時に集め直す
+			api.BattleSkillCardManager.ActiveSkills.Clear();
 			return new Model { WaveIndex = eventArguments.WaveIndex };
 		}
 

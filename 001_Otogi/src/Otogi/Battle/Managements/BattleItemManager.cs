@@ -134,7 +134,7 @@ namespace Otogi.Battle.Managements
                             return;
                         }
 
-                        if ((target.Flags & MonsterFlag.Dying) == MonsterFlag.Dying)
+                        if ((target.Flags & MonsterStateFlags.Dead) == MonsterStateFlags.Dead)
                         {
                             return;
                         }
@@ -249,7 +249,7 @@ namespace Otogi.Battle.Managements
                 return;
             }
 
-            if ((monster.Flags & MonsterFlag.Dying) == MonsterFlag.Dying)
+            if ((monster.Flags & MonsterStateFlags.Dead) == MonsterStateFlags.Dead)
             {
                 SetSelectButton(monsterSkillData, false);
                 return;

@@ -29,6 +29,12 @@ namespace Otogi.Battle.Managements
             api = battleClientApi;
         }
 
+        /// <summary>戦場に出ているモンスター全員</summary>
+        public IEnumerable<MonsterData> GetMonsterDatas()
+        {
+            return monsters.Values;
+        }
+
         public BattleObjectManager.MonsterPositionData GetMonsterPositionData(MonsterState monsterState)
         {
             return monsterState == null || monsterState.Position == null ? null : api.BattleObjectManager.GetMonsterPosition(monsterState.Position);

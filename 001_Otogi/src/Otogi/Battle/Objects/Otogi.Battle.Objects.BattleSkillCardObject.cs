@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using Lanvinex.BattleEngine.Models;
+using SkillEffect = Lanvinex.BattleEngine.Models.SkillEffect;
 using Otogi.Battle.Managements;
 using UniRx;
 using UnityEngine;
@@ -152,7 +153,7 @@ namespace Otogi.Battle.Objects
                     SkillEffect effect = SkillState.SkillRef.Effects.OrderBy(e => e.Order).FirstOrDefault();
                     if (effect != null)
                     {
-                        string powerType = $"{SkillState.SkillRef.Name} ({global::Global.BattleMng.AttributeMap[(int)effect.Attribute]})";
+                        string powerType = $"{SkillState.SkillRef.Name} ({(global::Global.BattleMng.AttributeMap[(int)effect.Attribute])})";
                         global::Global.TxtMng.ReplaceNewLine(SkillState.SkillRef.Description);
                     }
                 });
