@@ -81,6 +81,10 @@ namespace Otogi.Battle.Managements
                     var spine = UnityEngine.Object.Instantiate(prefab, positionData.Position);
                     spine.transform.localPosition = Vector3.zero;
                     spine.SetActive(isActive && reason != MonsterSpawnReason.Summoned);
+                    foreach (var animator in spine.GetComponentsInChildren<Animator>())
+                    {
+                        animator.speed = api.BattleAnimationManager.Speed;
+                    }
                     monsters[monsterState.EntityId] = new MonsterData { MonsterState = monsterState, Spine = spine };
                     return spine;
                 })

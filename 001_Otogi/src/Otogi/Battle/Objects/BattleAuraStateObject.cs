@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lanvinex.BattleEngine.Models;
+using SkillEffectTypes = Lanvinex.BattleEngine.Models.SkillEffectTypes;
 using Otogi.Battle.Managements;
 
 namespace Otogi.Battle.Objects
@@ -227,7 +228,7 @@ namespace Otogi.Battle.Objects
 
             if (isBoss)
             {
-                if (battleSize == BattleSizes.Twelve)
+                if (battleSize == BattleSizes.TwelveMonsterBattle)
                 {
                     content.constraintCount = 16;
                     corner = GridLayoutGroup.Corner.UpperLeft;
