@@ -135,13 +135,13 @@ namespace Otogi.Battle
                 eventApi.BattleEndedEvent.Execute,
             };
 
-            // 一つの描画が終わって（何も流さずに終わっても）から次を描く
+            // 一つの描画が終わって（何も流さずに終わっても）から次を描く。最後にチェインのゲージを今の点数に合わせる。
             var drawing = Observable.Return(context);
             foreach (var step in steps)
             {
                 drawing = drawing.SelectMany(c => Observable.WhenAll(step(c)).Select(_ => c));
             }
-            return drawing;
+            return drawing.SelectMany(c => Observable.WhenAll(api.BattleChainSkillManager.UpdateGage()).Select(_ => c));
         }
     }
 }
