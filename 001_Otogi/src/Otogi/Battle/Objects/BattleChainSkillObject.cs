@@ -1,4 +1,5 @@
 using System;
+using Albevio;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
