@@ -315,11 +315,11 @@ namespace Otogi.Battle.Managements
         {
             switch(position.Side)
             {
-                case BattlefieldSide.RIGHT:
+                case BattlefieldSide.Right:
                     return monsterPositionGroup.RightPosition[position.Value -1];
-                case BattlefieldSide.LEFT:
+                case BattlefieldSide.Left:
                     return monsterPositionGroup.LeftPosition[position.Value -1];
-                case BattlefieldSide.MIDDLE:
+                case BattlefieldSide.Middle:
                     return monsterPositionGroup.MiddlePosition[position.Value -1];
             }
             return null;
