@@ -34,6 +34,12 @@ namespace Otogi.Battle.Managements
         public IObservable<Unit> DrawDamage(MonsterState target, long damage, CalculationResultFlag flags)
         {
             var group = api.BattleObjectManager.GetDamageTextGroup();
+            // ダメージを記録するバトル（スコアアタックなど）なら合計を進める
+            if (api.RecordedDamage.HasValue && !target.MonsterRef.IsPlayer)
+            {
+                api.RecordedDamage += damage;
+                group.Record.Set(api.RecordedDamage.Value);
+            }
             if ((flags & CalculationResultFlag.Miss) == CalculationResultFlag.Miss)
             {
                 return Draw(group.Miss, target, null, Color.white);
