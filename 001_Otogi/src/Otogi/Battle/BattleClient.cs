@@ -4,6 +4,7 @@ using System.Linq;
 using Arms;
 using Lanvinex.BattleEngine;
 using Lanvinex.BattleEngine.Events;
+using Lanvinex.BattleEngine.Events.SpecialAction;
 using Lanvinex.BattleEngine.Models;
 using UniRx;
 using UnityEngine;
@@ -485,7 +486,7 @@ namespace Otogi.Battle
 			#endregion
 			switch (this.battleEngine.BattleMode)
 			{
-				case BattleModes.Raid:
+				case BattleModes.RaidBattle:
 				{
 					if (this.battleEngine.Api.Raid.TurnTimeLeftMilliseconds.HasValue)
 					{
@@ -505,7 +506,7 @@ namespace Otogi.Battle
 					}
 					break;
 				}
-				case BattleModes.Phase:
+				case BattleModes.PhasedTurnBattle:
 				{
 					if (this.battleEngine.Api.Phase.TurnTimeLeftMilliseconds.HasValue)
 					{
@@ -647,7 +648,7 @@ namespace Otogi.Battle
 					this.battleEngine.BattleState.CurrentWaveNumber - 1);
 			}
 
-			if (this.battleEngine.BattleMode == BattleModes.Raid)
+			if (this.battleEngine.BattleMode == BattleModes.RaidBattle)
 			{
 				battleTurnTimerObject.SetTransform(this.battleEngine.BattleMode);
 				battleTurnTimerObject.Set();
@@ -672,7 +673,7 @@ namespace Otogi.Battle
 				}
 			}
 
-			if (this.battleEngine.BattleMode == BattleModes.Phase)
+			if (this.battleEngine.BattleMode == BattleModes.PhasedTurnBattle)
 			{
 				this.battleClientEventApi.BattlePhaseChangedEvent.DrawPhases(Phases.BOSS)
 					.Subscribe()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Albevio;
 
 using Ixteren.Unity.Services;
 using Ixteren.Unity.Utils;

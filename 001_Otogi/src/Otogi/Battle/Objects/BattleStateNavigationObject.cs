@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lanvinex.BattleEngine.Api;
 using Lanvinex.BattleEngine.Models;
+using SkillEffectTypes = Lanvinex.BattleEngine.Models.SkillEffectTypes;
 using DG.Tweening;
 using Otogi.Battle.Managements;
 using System.Linq;
