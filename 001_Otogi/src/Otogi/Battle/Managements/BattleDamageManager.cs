@@ -42,20 +42,20 @@ namespace Otogi.Battle.Managements
             }
             if ((flags & CalculationResultFlag.Miss) == CalculationResultFlag.Miss)
             {
-                return Draw(group.Miss, target, null, Color.white);
+                return Draw(group.Miss, target, null, Color.white, true);
             }
             if ((flags & CalculationResultFlag.Critical) == CalculationResultFlag.Critical)
             {
-                return Draw(group.Critical, target, damage, Color.yellow);
+                return Draw(group.Critical, target, damage, Color.yellow, true);
             }
-            var prefab = (flags & CalculationResultFlag.Effective) == CalculationResultFlag.Effective ? group.Weakness : group.Critical;
-            return Draw(prefab, target, damage, Color.white);
+            var isWeakness = (flags & CalculationResultFlag.Effective) == CalculationResultFlag.Effective;
+            return Draw(group.Weakness, target, damage, Color.white, isWeakness);
         }
 
         /// <summary>回復量をモンスターの上に出す</summary>
         public IObservable<Unit> DrawHealing(MonsterState target, long healing)
         {
-            return Draw(api.BattleObjectManager.GetDamageTextGroup().Weakness, target, healing, Color.green);
+            return Draw(api.BattleObjectManager.GetDamageTextGroup().Weakness, target, healing, Color.green, false);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Otogi.Battle.Managements
             pools.Clear();
         }
 
-        private IObservable<Unit> Draw(BattleDamageObject prefab, MonsterState target, long? value, Color color)
+        private IObservable<Unit> Draw(BattleDamageObject prefab, MonsterState target, long? value, Color color, bool withLabel)
         {
             var positionData = api.BattleMonsterManager.GetMonsterPositionData(target);
             if (positionData == null || prefab == null)
@@ -114,7 +114,7 @@ namespace Otogi.Battle.Managements
                     .GetComponent<BattleDamageObject>();
                 pool.Add(damageObject);
             }
-            return damageObject.Show(value, color, positionData.Position.position, drawTime);
+            return damageObject.Show(value, color, positionData.Position.position, drawTime, withLabel);
         }
     }
 }

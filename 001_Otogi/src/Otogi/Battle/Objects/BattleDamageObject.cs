@@ -18,8 +18,9 @@ namespace Otogi.Battle.Objects
 
         /// <summary>
         /// position に数字（ミスの時は null で文字だけ）を出し、duration かけて浮かべて消す。消えたら流れる。
+        /// withLabel でない時は文字を出さない（普通のダメージや回復）。
         /// </summary>
-        public IObservable<Unit> Show(long? value, Color color, Vector3 position, float duration)
+        public IObservable<Unit> Show(long? value, Color color, Vector3 position, float duration, bool withLabel)
         {
             var subject = new ReplaySubject<Unit>();
             gameObject.SetActive(true);
@@ -27,6 +28,7 @@ namespace Otogi.Battle.Objects
             number.text = value.HasValue ? value.Value.ToString() : string.Empty;
             number.color = color;
             label.color = Color.white;
+            label.enabled = withLabel;
             DOTween.Sequence()
                 .Append(transform.DOMove(position + new Vector3(0, 0.5f, 0), duration))
                 .Join(DOTween.To(() => number.color.a, a =>
