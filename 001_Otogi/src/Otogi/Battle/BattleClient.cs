@@ -479,7 +479,7 @@ namespace Otogi.Battle
 		private void BattleEngine_DataReceived(object sender, EventArgs e)
 		{
 			#region LoopTimeAttack
-			if ((this.api.BattleEngine.BattleFeatures & BattleFeatures.TimeAttack) == BattleFeatures.TimeAttack)
+			if ((this.api.BattleEngine.BattleFeatures & BattleFeatures.ShowBattleTimeLeftClock) == BattleFeatures.ShowBattleTimeLeftClock)
 			{
 				this.battleTimeAttackObject.Set(this.battleEngine.Api.Time.BattleTimeLeft);
 			}
@@ -818,7 +818,7 @@ namespace Otogi.Battle
 
 			switch (eventArguments.ActionType)
 			{
-				case CombatActionTypes.Attack:
+				case CombatActionTypes.NormalAttack:
 					this.currentEventContext.AttackArgs.Enqueue(this.battleClientEventApi.BattleAttackeEvent.CreateContextArguments(eventArguments));
 					break;
 				default:

@@ -431,7 +431,7 @@ namespace Otogi.Battle
         /// <param name="api"></param>
         public BattleTimeAttackObject GetTimeAttackObject(BattleClientApi api)
         {
-            if ((api.BattleEngine.BattleFeatures & BattleFeatures.TimeAttacken) != BattleFeatures.TimeAttacken) return null;
+            if ((api.BattleEngine.BattleFeatures & BattleFeatures.ShowBattleTimeLeftClock) != BattleFeatures.ShowBattleTimeLeftClock) return null;
             var uiAttackTimer = api.BattleObjectManager.GetTimerGroup().Attack;
             uiAttackTimer.Initialized(api);
             return uiAttackTimer;

@@ -50,7 +50,7 @@ namespace Otogi.Battle.Objects
 				{
 					if(result.SkillEffectRef.SkillEffectType == SkillEffectTypes.OPERATION || result.SkillEffectRef.SkillEffectType == SkillEffectTypes.COMBO)
 					{
-						if(result.SkillEffectRef.Power == 100 && result.SkillEffectRef.SkillEffectModifier == SkillEffectModifiers.MINUS)
+						if(result.SkillEffectRef.Power == 100 && result.SkillEffectRef.SkillEffectModifier == SkillEffectModifiers.Decrease)
 						{
 							queue.Enqueue(OperationDisplayText(ID_IS_CANT_OPERATION, api.BattleSpriteManager,time));
 						}
@@ -134,14 +134,14 @@ namespace Otogi.Battle.Objects
 			int arrowDistance = 0;
 			Vector3 pos = new Vector3(0,0,0);
 
-			if(result.SkillEffectRef.SkillEffectModifier == SkillEffectModifiers.MINUS)
+			if(result.SkillEffectRef.SkillEffectModifier == SkillEffectModifiers.Decrease)
 			{
 				gageId = 97;
 				arrowId = 100;
 				arrowDistance = 10;
 				pos = new Vector3(42.4f,-3.6f);
 			}
-			else if(result.SkillEffectRef.SkillEffectModifier == SkillEffectModifiers.PLUS)
+			else if(result.SkillEffectRef.SkillEffectModifier == SkillEffectModifiers.Increase)
 			{
 				gageId = 98;
 				arrowId = 101;
