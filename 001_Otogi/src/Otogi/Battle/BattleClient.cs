@@ -4,6 +4,7 @@ using System.Linq;
 using Arms;
 using Lanvinex.BattleEngine;
 using Lanvinex.BattleEngine.Events;
+using Lanvinex.BattleEngine.Events.SpecialAction;
 using Lanvinex.BattleEngine.Models;
 using UniRx;
 using UnityEngine;
@@ -478,14 +479,14 @@ namespace Otogi.Battle
 		private void BattleEngine_DataReceived(object sender, EventArgs e)
 		{
 			#region LoopTimeAttack
-			if ((this.api.BattleEngine.BattleFeatures & BattleFeatures.TimeAttack) == BattleFeatures.TimeAttack)
+			if ((this.api.BattleEngine.BattleFeatures & BattleFeatures.ShowBattleTimeLeftClock) == BattleFeatures.ShowBattleTimeLeftClock)
 			{
 				this.battleTimeAttackObject.Set(this.battleEngine.Api.Time.BattleTimeLeft);
 			}
 			#endregion
 			switch (this.battleEngine.BattleMode)
 			{
-				case BattleModes.Raid:
+				case BattleModes.RaidBattle:
 				{
 					if (this.battleEngine.Api.Raid.TurnTimeLeftMilliseconds.HasValue)
 					{
@@ -505,7 +506,7 @@ namespace Otogi.Battle
 					}
 					break;
 				}
-				case BattleModes.Phase:
+				case BattleModes.PhasedTurnBattle:
 				{
 					if (this.battleEngine.Api.Phase.TurnTimeLeftMilliseconds.HasValue)
 					{
@@ -647,7 +648,7 @@ namespace Otogi.Battle
 					this.battleEngine.BattleState.CurrentWaveNumber - 1);
 			}
 
-			if (this.battleEngine.BattleMode == BattleModes.Raid)
+			if (this.battleEngine.BattleMode == BattleModes.RaidBattle)
 			{
 				battleTurnTimerObject.SetTransform(this.battleEngine.BattleMode);
 				battleTurnTimerObject.Set();
@@ -672,7 +673,7 @@ namespace Otogi.Battle
 				}
 			}
 
-			if (this.battleEngine.BattleMode == BattleModes.Phase)
+			if (this.battleEngine.BattleMode == BattleModes.PhasedTurnBattle)
 			{
 				this.battleClientEventApi.BattlePhaseChangedEvent.DrawPhases(Phases.BOSS)
 					.Subscribe()
@@ -817,7 +818,7 @@ namespace Otogi.Battle
 
 			switch (eventArguments.ActionType)
 			{
-				case CombatActionTypes.Attack:
+				case CombatActionTypes.NormalAttack:
 					this.currentEventContext.AttackArgs.Enqueue(this.battleClientEventApi.BattleAttackeEvent.CreateContextArguments(eventArguments));
 					break;
 				default:
