@@ -170,14 +170,14 @@ namespace Assets.Scripts.GameLogic
                 return false;
             }
 
-            while (firstPoint.Parent.Parent != null)
+            while (firstPoint.Parent != null)
             {
                 tmpPath.Add(new Coord(firstPoint));
                 firstPoint = firstPoint.Parent;
             }
 
             ConstantPath = tmpPath.ToArray();
-            ConstantPath.Reverse();
+            System.Array.Reverse(ConstantPath);
 
             return true;
         }
