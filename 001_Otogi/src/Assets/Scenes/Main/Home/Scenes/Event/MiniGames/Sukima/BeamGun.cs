@@ -1,4 +1,5 @@
 using Assets.Scenes.Main.Home.Scenes.Event.MiniGames.Sukima;
+using Albevio;
 using Otogi;
 using System;
 using UniRx;
