@@ -39,40 +39,40 @@ public class CollaborationMissionReward : MonoBehaviour
 
                 switch ((ItemType)reward.ItemType)
                 {
-                    case ItemType.会心の一撃:
+                    case ItemType.Weapon:
                         itemName.text = MasterDataManager.Instance.MWeapons[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.おまもり:
+                    case ItemType.Accessory:
                         itemName.text = MasterDataManager.Instance.MAccessories[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.使用アイテム:
+                    case ItemType.Item:
                         itemName.text = MasterDataManager.Instance.MItems[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.フード:
+                    case ItemType.Food:
                         itemName.text = MasterDataManager.Instance.MFoods[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.製作素材:
+                    case ItemType.Material:
                         itemName.text = MasterDataManager.Instance.MMaterials[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.レシピ:
+                    case ItemType.Recipe:
                         itemName.text = "製作手冊";
                         break;
-                    case ItemType.ゴールド:
+                    case ItemType.Money:
                         itemName.text = "黃金";
                         break;
-                    case ItemType.ジェム:
+                    case ItemType.Gem:
                         itemName.text = "寶石";
                         break;
-                    case ItemType.スキルパネル:
+                    case ItemType.Skill:
                         itemName.text = MasterDataManager.Instance.MSkills[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.モンスター:
+                    case ItemType.Monster:
                         itemName.text = MasterDataManager.Instance.MMonsters[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.周回用:
+                    case ItemType.Trophy:
                         itemName.text = MasterDataManager.Instance.MTrophies[(int)reward.ItemId].Name;
                         break;
-                    case ItemType.スピリット:
+                    case ItemType.Spirit:
                         itemName.text = MasterDataManager.Instance.MSpirits[(int)reward.ItemId].Name;
                         break;
                     default:

@@ -10,6 +10,6 @@ public class ReserveConfirmWindowCell : MonoBehaviour
 
     public void SetUp(int iconId)
     {
-        icon.SetItem(ItemType.モンスター, iconId);
+        icon.SetItem(ItemType.Monster, iconId);
     }
 }
