@@ -3,6 +3,7 @@ namespace Otogi
     using Otogi.ApiClients;
     using UnityEngine;
     using UnityEngine.UI;
+    using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 
     /// <summary>
     /// モンスターステータスプレハブ
@@ -73,7 +74,7 @@ namespace Otogi
 
         public void ShowMonsterData(UMonsterDetailViewModel monster)
         {
-            this.monsterIcon.SetItem(ItemType.MMonster, monster.MMonster.Id);
+            this.monsterIcon.SetItem(ItemType.Monster, monster.MMonster.Id);
             this.basicViewStatus.NameText.text = monster.MMonster.Name;
             this.basicViewStatus.LevelText.text = $"Lv.{monster.Level}";
 
@@ -135,10 +136,10 @@ namespace Otogi
             }
             else
             {
-                this.equipView.Weapon.SetItem(ItemType.MWeapon, monster.UWeapon.MWeaponId);
+                this.equipView.Weapon.SetItem(ItemType.Weapon, monster.UWeapon.MWeaponId);
                 if (MasterDataManager.Instance.MWeapons[monster.UWeapon.MWeaponId].MSkillId.HasValue)
                 {
-                    this.equipView.WeaponSkill.SetItem(ItemType.MSkill, MasterDataManager.Instance.MWeapons[monster.UWeapon.MWeaponId].MSkillId.Value);
+                    this.equipView.WeaponSkill.SetItem(ItemType.Skill, MasterDataManager.Instance.MWeapons[monster.UWeapon.MWeaponId].MSkillId.Value);
                 }
                 else
                 {
@@ -152,7 +153,7 @@ namespace Otogi
             }
             else
             {
-                this.equipView.Accessory.SetItem(ItemType.MAccessory, monster.UAccessory.MAccessoryId);
+                this.equipView.Accessory.SetItem(ItemType.Accessory, monster.UAccessory.MAccessoryId);
             }
 
             var MMonster = monster.MMonster;

@@ -1,6 +1,7 @@
 using Otogi.ApiClients;
 using UnityEngine;
 using UnityEngine.UI;
+using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 
 namespace Otogi
 {
@@ -114,7 +115,7 @@ namespace Otogi
                 if (MasterDataManager.Instance.MWeapons[monster.UWeapon.MWeaponId].MSkillId != null)
                 {
                     equipView.WeaponSkill.SetItem(
-                        ItemType.WeaponSkill,
+                        ItemType.Skill,
                         (int)MasterDataManager.Instance.MWeapons[monster.UWeapon.MWeaponId].MSkillId);
                 }
                 else
@@ -142,8 +143,8 @@ namespace Otogi
             {
                 subSkillView.Sub1.gameObject.SetActive(true);
                 subSkillView.Sub1.SetSlot(
-                    (int) mMonster.SkillCategory1,
-                    (int) mMonster.SlotRank1,
+                    (SkillCategory) mMonster.SkillCategory1,
+                    (SlotRank) mMonster.SlotRank1,
                     monster.Sub1?.MSkillId);
             }
             else
@@ -156,8 +157,8 @@ namespace Otogi
             {
                 subSkillView.Sub2.gameObject.SetActive(true);
                 subSkillView.Sub2.SetSlot(
-                    (int) mMonster.SkillCategory2,
-                    (int) mMonster.SlotRank2,
+                    (SkillCategory) mMonster.SkillCategory2,
+                    (SlotRank) mMonster.SlotRank2,
                     monster.Sub2?.MSkillId);
             }
             else
@@ -170,8 +171,8 @@ namespace Otogi
             {
                 subSkillView.Sub3.gameObject.SetActive(true);
                 subSkillView.Sub3.SetSlot(
-                    (int) mMonster.SkillCategory3,
-                    (int) mMonster.SlotRank3,
+                    (SkillCategory) mMonster.SkillCategory3,
+                    (SlotRank) mMonster.SlotRank3,
                     monster.Sub3?.MSkillId);
             }
             else
