@@ -1,0 +1,8 @@
+namespace Otogi
+{
+    // 並び替えの基準
+    public enum SortStatusType
+    {
+        Entry,
+    }
+}
