@@ -10,6 +10,9 @@ namespace Otogi.Models
         [JsonProperty(PropertyName = "ce")]
         public int CurrentEvolution { get; set; }
 
+        [JsonProperty(PropertyName = "me")]
+        public int MaxEvolution { get; set; }
+
         [JsonProperty(PropertyName = "a")]
         public Attribute Attribute { get; set; }
 
