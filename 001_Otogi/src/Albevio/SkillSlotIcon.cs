@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Albevio.ApiClients;
+using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 
 namespace Albevio
 {

@@ -8,7 +8,10 @@ namespace Lanvinex.BattleEngine.Models
         Support,
         AttackMagical,
         SupportMagical,
-        Passive
+        Passive,
+        // Albevio.SkillSlotIcon が色分けする区分 (ほかに相当するものがない)
+        Heal,
+        Boths
     }
 
     public enum SkillEffectDurationModes
