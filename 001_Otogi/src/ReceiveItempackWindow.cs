@@ -1,4 +1,4 @@
-using Constant;
+using static Constant;
 using Lanvinex.Responses;
 using Otogi.Animation;
 using Otogi.ApiClients;
