@@ -38,6 +38,14 @@ public partial class Constant
         //禊ぎの試練イベント
         Temple = 9,
         //天魔大戦イベント
-        TenBattle = 10
+        TenBattle = 10,
+        // 名前は001のイベント画面が使うもの (既存に相当するものがない)
+        Collection,
+        EventBattleTower,
+        Fincarnation,
+        RaidAccumulate,
+        RaidBossEvent,
+        RaidProgress,
+        Top30Ranking,
     }
 }

@@ -20,5 +20,7 @@ public partial class Constant
         Trophy = 13,
         Spirit = 14,
         Stamp = 15,
+        // レイドボスのアイコン (RewardPanel) 既存に相当するものがない
+        RaidBoss,
     }
 }

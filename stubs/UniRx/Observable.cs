@@ -59,6 +59,12 @@ namespace UniRx
             });
         }
 
+        /// <summary>Passes each value on `frameCount` frames later (in that frame's Update); completion waits for the values before it.</summary>
+        public static IObservable<T> DelayFrame<T>(this IObservable<T> source, int frameCount, FrameCountType frameCountType = FrameCountType.Update)
+        {
+            return Rx.Concat(Rx.Select(source, value => Rx.Select(TimerFrame(frameCount), _ => value)));
+        }
+
         /// <summary>Emits once in the next frame's Update, then completes.</summary>
         public static IObservable<Unit> NextFrame(FrameCountType frameCountType = FrameCountType.Update)
         {

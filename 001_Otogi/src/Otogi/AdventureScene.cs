@@ -1,7 +1,8 @@
 using System.Linq;
-using Otogi.Battle.BattleClient;
+using static Otogi.Battle.BattleClient;
 using UniRx;
 using UnityEngine;
+using Albevio;
 using Otogi.ApiClients;
 
 namespace Otogi
@@ -51,7 +52,7 @@ namespace Otogi
                         .ObserveOnMainThread())
                 .Subscribe(response =>
                 {
-                    if (TutorialManager.Instance.CurrentStatus != Tutorialstatus.Item99)
+                    if (TutorialManager.Instance.CurrentStatus != Tutorialstatus.TutorialEnd)
                     {
                         // カットシーンの後もチュートリアルが続く場合は次のチュートリアルへ進む
                         TutorialManager.Instance.StartNextTutorial(TutorialManager.Instance.CurrentStatus);

@@ -4,6 +4,7 @@ namespace Otogi
     using System.Collections.Generic;
     using System.Linq;
     using UnityEngine;
+using Albevio;
     using UnityEngine.UI;
     using UniRx;
     using Cysharp.Threading.Tasks;

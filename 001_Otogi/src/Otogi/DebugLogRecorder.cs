@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Collections.Generic;
 using UnityEngine;
+using LogType = UnityEngine.LogType;
 
 #if !FINAL_BUILD
 namespace Otogi

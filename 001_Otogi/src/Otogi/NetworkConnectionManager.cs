@@ -470,10 +470,10 @@ namespace Otogi
                 httpRequest.SetHeader("Accept", "application/Json");
                 switch (EnvironmentManager.Instance.Platform)
                 {
-                    case Constant.OtogiPlatform.Torvatra:
+                    case Constant.OtogiPlatform.TorvatraAndroid:
                         httpRequest.SetHeader("X-Client-Name", "SP");
                         break;
-                    case Constant.OtogiPlatform.Torvatra2:
+                    case Constant.OtogiPlatform.TorvatraEmulator:
                         httpRequest.SetHeader("X-Client-Name", "Emulator");
                         break;
                 }
@@ -745,7 +745,7 @@ namespace Otogi
                 case TitleTransitionReason.NewVersion:
                     transition = Observable.Create<Unit>(observer =>
                     {
-                        if (EnvironmentManager.Instance.Platform == Constant.OtogiPlatform.Torvatra)
+                        if (EnvironmentManager.Instance.Platform == Constant.OtogiPlatform.TorvatraAndroid)
                         {
                             Dialog.Show<NewVersionDialog>(new NewVersionDialog.Arguments(
                     "確認",
@@ -759,7 +759,7 @@ namespace Otogi
                                 { }));
                         }
                         
-                        if (EnvironmentManager.Instance.Platform == Constant.OtogiPlatform.Torvatra2)
+                        if (EnvironmentManager.Instance.Platform == Constant.OtogiPlatform.TorvatraEmulator)
                         {
                             Dialog.ShowOk("確認", "有新版本。\n請前往DMM GAME PLAYER進行更新。")
                             .Subscribe(_ =>

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using Albevio;
 using UnityEngine.UI;
 using UniRx;
 using UniRx.Async;

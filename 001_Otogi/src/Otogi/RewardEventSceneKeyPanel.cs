@@ -21,7 +21,7 @@ namespace Otogi
 				var key = response.Result.FirstOrDefault();
 				if (key != null)
 				{
-					currencyIcon.SetItem(ItemType.UserItem, key.MItemId);
+					currencyIcon.SetItem(ItemType.Item, key.MItemId);
 					currencyQuantity.text = key.Stock.ToString();
 				}
 			}).AddTo(this);

@@ -1,4 +1,5 @@
 using Otogi.ApiClients;
+using Albevio.ApiClients;
 using System;
 using UniRx;
 using UnityEngine;

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using Otogi.ApiClients;
+using Events = Otogi.ApiClients.Events;
 using System;
 using UniRx.Async;
 
@@ -28,7 +29,7 @@ namespace Otogi
 
         public void SettingRewardPanel(EventViewModel eventViewModel, DateTime startDate, DateTime endDate, DateTime exchangeDate)
         {
-            if(eventViewModel.EventType == EventTypes.UnitionBossEvent && eventViewModel.UnisonBoss != null){
+            if(eventViewModel.EventType == EventTypes.UnisonBossEvent && eventViewModel.UnisonBoss != null){
                 unisonTotalPointText.text = eventViewModel.UnisonBoss.CurrentPoints.ToString();
             }
 

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Albevio;
 using UnityEngine.SceneManagement;
 using UniRx;
 using Otogi;
@@ -783,7 +784,7 @@ namespace Otogi
             var startHandlers = new Subject<Unit>();
             startHandlers.Subscribe(_ =>
             {
-                NowLoadingManager.Instance.Hide(NowLoadingManager.Priority.Default);
+                NowLoadingManager.Instance.Hide(NowLoadingManager.Priority.SceneChange);
                 transition?.OnScenStartFinished();
             });
 
@@ -849,7 +850,7 @@ namespace Otogi
             {
                 nowLoadingManager.Aprilfool();
             }
-            nowLoadingManager.Show(NowLoadingManager.Priority.Default).Subscribe().AddTo(this);
+            nowLoadingManager.Show(NowLoadingManager.Priority.SceneChange).Subscribe().AddTo(this);
 
             //! Apkの内部から読み込む
             if (IncludeApkSceneNames.Contains(sceneName))

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Albevio;
 using Otogi.ApiClients;
 using UnityEngine.UI;
 using UniRx;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using Albevio;
 using UnityEngine.UI;
 using DG.Tweening;
 using UniRx;

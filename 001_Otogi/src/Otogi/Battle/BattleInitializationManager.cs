@@ -20,6 +20,7 @@ using Lanvinex.BattleEngine.Events.BattleEvents;
 using Lanvinex.BattleEngine.TurnManagement.BattleSchedulers;
 
 using Otogi.ApiClients;
+using Albevio.ApiClients;
 using Otogi.Battle.Models;
 using Otogi.Battle.Objects;
 using Otogi.Battle.Enums;

@@ -123,8 +123,8 @@ namespace Otogi.Battle
             }
 
             var side = BattleSize == BattleSizes.Half
-                ? BattlefieldSide.Foe
-                : BattlefieldSide.Self;
+                ? BattlefieldSide.Right
+                : BattlefieldSide.Left;
             var leader = BattleEngine.Api.Party.GetPartyLeader(side);
             if (monsterState.ModelId == "-1")
             {

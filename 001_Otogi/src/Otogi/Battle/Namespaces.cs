@@ -13,3 +13,8 @@ namespace Otogi.BattleAi { internal class Namespace { } }
 namespace Otogi.Define { internal class Namespace { } }
 // BattleSpawnedEvent names this class in a using alias and calls nothing on it.
 namespace Otogi.Battle.Utility { public static class PlaybackUtil { } }
+namespace Lanvinex.BattleEngine.Enums { internal class Namespace { } }
+namespace Lanvinex.BattleEngine.Events.BattleEvents { internal class Namespace { } }
+namespace Lanvinex.BattleEngine.TurnManagement.BattleSchedulers { internal class Namespace { } }
+namespace Arms { internal class Namespace { } }
+namespace Otogi.ApiClients.Util { internal class Namespace { } }

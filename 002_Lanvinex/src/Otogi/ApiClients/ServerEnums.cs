@@ -67,6 +67,19 @@ namespace Otogi.ApiClients
     public enum AdventureGroupType { }
 
     public enum WorldAdventureType { }
+
+    /// <summary>
+    /// ミッションを進める出来事（サーバーモデル） 旧EventManagerのConstant.Eventsにレイドの出来事を足したもの
+    /// 旧と同じ名前は同じ値、レイドの出来事は旧の最後(ClearTowerLevel)の後に続く
+    /// </summary>
+    public enum Events
+    {
+        EnemyKill = Constant.Events.EnemyKill,
+        RaidProgress = Constant.Events.ClearTowerLevel + 1,
+        Raid,
+        RaidBossResult,
+        BossDescription,
+    }
 }
 
 namespace Otogi

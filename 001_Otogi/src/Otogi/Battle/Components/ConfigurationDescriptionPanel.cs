@@ -10,6 +10,8 @@ namespace Otogi.Battle.Components
 {
     public class ConfigurationDescriptionPanel : MonoBehaviour
     {
+        private enum TabType { Mission, AppliedEffects }
+
         [SerializeField] private Button missionTab;
         [SerializeField] private Button appliedEffectsTab;
         [SerializeField] private GameObject missionView;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
-using DataManager;
-using DataManager.Entities;
+using Albevio.ApiClients;
 using UnityEngine;
 using UniRx;
 using Otogi.ApiClients;
@@ -9,6 +8,7 @@ using Otogi.ApiClients;
 namespace Otogi.Battle.Managements
 {
 	using ApiClients = Otogi.ApiClients;
+	using BattleClient = Otogi.ApiClients.BattleClient;
 	
 	//APIリクエスト管理クラス
 	public class BattleApiManager

@@ -134,7 +134,7 @@ namespace Otogi.Battle.Objects
 			}
 
 			target.IsActive = true;
-			target.ItemIcon.SetItem(ItemType.STAMP, stampInfo.StampId);
+			target.ItemIcon.SetItem(ItemType.Stamp, stampInfo.StampId);
 			target.Icon.transform.localPosition = position;
 
 			DOTween
@@ -169,7 +169,7 @@ namespace Otogi.Battle.Objects
 			{
 				var stampId = stamp.MStampId;
 				var icon = Object.Instantiate(this.list.icon);
-				icon.SetItem(ItemType.STAMP, stampId);
+				icon.SetItem(ItemType.Stamp, stampId);
 				icon.transform.SetParent(this.list.content);
 				icon.transform.localPosition = new Vector3(0, 0, 0);
 				icon.transform.localScale = new Vector3(1, 1, 1);
@@ -196,7 +196,7 @@ namespace Otogi.Battle.Objects
 					var icon = this.fav.favStampIcons[i];
 					var stampId = favoriteStampIds[i];
 
-					icon.SetItem(ItemType.STAMP, stampId);
+					icon.SetItem(ItemType.Stamp, stampId);
 					icon.gameObject.SetActive(true);
 
 					Global.ButtonMng.SetNonEffectAction(icon.gameObject, 0.5f, () =>

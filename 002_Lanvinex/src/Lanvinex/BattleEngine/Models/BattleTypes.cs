@@ -6,7 +6,13 @@ namespace Lanvinex.BattleEngine.Models
     {
         Unknown = 0,
         SixMonsterBattle,
-        TwelveMonsterBattle
+        TwelveMonsterBattle,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        Party,
+        Half,
+        Small,
+        AUTO,
+        OneWayMulti,
     }
 
     public enum BattleModes
@@ -18,6 +24,12 @@ namespace Lanvinex.BattleEngine.Models
         PhasedTurnBattle,
         TempleBattleTimeAttack,
         RealtimeBattle,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        Sea,
+        Tutorial,
+        TowerBattle,
+        TowerSpaceMapBattle,
+        BOTH,
     }
 
     public enum BattleFeatures
@@ -27,7 +39,9 @@ namespace Lanvinex.BattleEngine.Models
         HasBossWithEnrage = 2,
         VictoryIsAnOption = 4,
         ShowMeter = 8,
-        ShowBattleTimeLeftClock = 16
+        ShowBattleTimeLeftClock = 16,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        Mission = 32,
     }
 
     public enum BattlefieldSide

@@ -4,6 +4,8 @@ namespace Lanvinex.BattleEngine.Models
     {
         Unknown = 0,
         Player = 1,
-        Enemy
+        Enemy,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        BOSS,
     }
 }

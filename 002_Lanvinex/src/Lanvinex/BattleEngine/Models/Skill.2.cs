@@ -11,7 +11,9 @@ namespace Lanvinex.BattleEngine.Models
         Passive,
         // Albevio.SkillSlotIcon が色分けする区分 (ほかに相当するものがない)
         Heal,
-        Boths
+        Boths,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        PowerSeed,
     }
 
     public enum SkillEffectDurationModes
@@ -138,6 +140,13 @@ namespace Lanvinex.BattleEngine.Models
         EffectWhenReceivingDamageEffect,
         DodgeCriticalEffect,
         OverKillEffect,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        Pray,
+        BurningDown,
+        COMBO,
+        OPERATION,
+        FORCED_COOL_TIME_ELAPSED,
+        REMOVE_EFFECT,
     }
 
     public enum SkillEffectRangeMode
@@ -197,6 +206,9 @@ namespace Lanvinex.BattleEngine.Models
         Heal,
         Aura,
         EffectApplied,
-        AuraTransfered
+        AuraTransfered,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        FIX,
+        ABILITY_NULLIFICATION,
     }
 }

@@ -6,6 +6,11 @@ namespace Lanvinex.BattleEngine.Models
         Yellow = 1,
         Red,
         Blue,
-        Green
+        Green,
+        // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
+        White,
+        Purple,
+        Orange,
+        Food,
     }
 }
