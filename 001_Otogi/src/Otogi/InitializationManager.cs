@@ -1,0 +1,54 @@
+using System;
+using Albevio;
+using Otogi.ApiClients;
+using Otogi.TorvatraIntegration;
+using UniRx;
+using UnityEngine;
+
+namespace Otogi
+{
+    /// <summary>
+    /// 起動時の初期化 SceneChangerはInitializedを待ってからエントリーシーンを始める
+    /// 環境設定、サインイン、マスターデータ、アセットバンドル、Globalのマネージャーをこの順で始める
+    /// </summary>
+    public class InitializationManager : SingletonMonoBehaviour<InitializationManager>
+    {
+        //! 初期化が終わったか
+        public bool Initialized { get; private set; }
+
+        private void Start()
+        {
+            //! プレハブから作るマネージャー(子オブジェクトと参照を持つ) Globalより先に作る
+            var network = CreateFromPrefab<NetworkConnectionManager>();
+            CreateFromPrefab<AudioManager>();
+
+            var environment = EnvironmentManager.Instance;
+            environment.Initialize(Constant.OtogiPlatform.TorvatraAndroid, new TorvatraAndroidSdk(), network)
+                .SelectMany(_ => AccountManager.Instance.Initialize(environment.TorvatraSdk))
+                .Do(_ => OtogiApiClientCreator.Instance.NetworkConnectionManager = network)
+                //! サインイン ユーザートークンはOtogiApiClientCreator.UpdateAccessTokenに渡る
+                .SelectMany(_ => AccountManager.Instance.AuthenticateUser())
+                .SelectMany(_ =>
+                {
+                    MasterDataManager.Instance.Initialize(environment.MasterDataUrl, network);
+                    return MasterDataManager.Instance.InitializationCompleted;
+                })
+                .SelectMany(_ => Global.AssetBundleMng.Initialize(environment.AssetUrl, environment.StaticContentUrl, network))
+                .SelectMany(_ => Global.AudioMng.Initialize())
+                .SelectMany(_ => GlobalDataManager.Instance.UpdateAtom())
+                .ObserveOnMainThread()
+                .Subscribe(_ => Initialized = true, Debug.LogException)
+                .AddTo(this);
+        }
+
+        /// <summary>
+        /// Resources/Managers/型名 のプレハブから作り、シーンを跨いで保持する
+        /// </summary>
+        private static T CreateFromPrefab<T>() where T : Component
+        {
+            var manager = Instantiate(Resources.Load<T>("Managers/" + typeof(T).Name));
+            DontDestroyOnLoad(manager.gameObject);
+            return manager;
+        }
+    }
+}
