@@ -17,4 +17,5 @@ namespace Lanvinex.BattleEngine.Enums { internal class Namespace { } }
 namespace Lanvinex.BattleEngine.Events.BattleEvents { internal class Namespace { } }
 namespace Lanvinex.BattleEngine.TurnManagement.BattleSchedulers { internal class Namespace { } }
 namespace Arms { internal class Namespace { } }
+// imported by the Unison event scene and its footer, which use nothing from it
 namespace Otogi.ApiClients.Util { internal class Namespace { } }
