@@ -15,9 +15,6 @@ System.Reflection.Assembly.Load("Otogi"); // the game assembly, as Unity loads i
 Player.Bind();
 SceneManager.LoadScene(args.Length > 0 ? args[0] : "Startup");
 Player.RunFrame();
-// The entry scene also holds the game's SceneChanger (scene data is not in the source): it starts the entry
-// scene once InitializationManager is done (SceneChanger.InitializeEntrySceneCoroutine).
-Otogi.SceneChanger.CreateInstance();
 
 string line;
 while ((line = Console.ReadLine()) != null)

@@ -25,8 +25,10 @@ namespace Otogi
             StopAllCoroutines();
         }
 
+        //! シーンから始めたときも SceneChanger を生成する (最初の使用で生成される)
         protected virtual void Start()
         {
+            SceneChanger.CreateInstance();
         }
     }
 }
