@@ -21,6 +21,7 @@ namespace Otogi
             //! プレハブから作るマネージャー(子オブジェクトと参照を持つ) Globalより先に作る
             var network = CreateFromPrefab<NetworkConnectionManager>();
             CreateFromPrefab<AudioManager>();
+            var nowLoading = CreateFromPrefab<NowLoadingManager>();
 
             var environment = EnvironmentManager.Instance;
             environment.Initialize(Constant.OtogiPlatform.TorvatraAndroid, new TorvatraAndroidSdk(), network)
@@ -34,6 +35,7 @@ namespace Otogi
                     return MasterDataManager.Instance.InitializationCompleted;
                 })
                 .SelectMany(_ => Global.AssetBundleMng.Initialize(environment.AssetUrl, environment.StaticContentUrl, network))
+                .SelectMany(_ => nowLoading.Initialize())
                 .SelectMany(_ => Global.AudioMng.Initialize())
                 .SelectMany(_ => GlobalDataManager.Instance.UpdateAtom())
                 .ObserveOnMainThread()
