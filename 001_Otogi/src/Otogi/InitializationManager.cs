@@ -9,7 +9,7 @@ namespace Otogi
 {
     /// <summary>
     /// 起動時の初期化 SceneChangerはInitializedを待ってからエントリーシーンを始める
-    /// 環境設定、サインイン、マスターデータ、アセットバンドル、Globalのマネージャーをこの順で始める
+    /// 環境設定、サインイン、マスターデータ、アセットバンドル、Globalのマネージャー、ユーザー情報をこの順で始める
     /// </summary>
     public class InitializationManager : SingletonMonoBehaviour<InitializationManager>
     {
