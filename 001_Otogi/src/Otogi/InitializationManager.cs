@@ -9,7 +9,7 @@ namespace Otogi
 {
     /// <summary>
     /// 起動時の初期化 SceneChangerはInitializedを待ってからエントリーシーンを始める
-    /// 環境設定、サインイン、マスターデータ、アセットバンドル、Globalのマネージャーをこの順で始める
+    /// 環境設定、サインイン、マスターデータ、アセットバンドル、Globalのマネージャー、ユーザー情報をこの順で始める
     /// </summary>
     public class InitializationManager : SingletonMonoBehaviour<InitializationManager>
     {
@@ -21,6 +21,7 @@ namespace Otogi
             //! プレハブから作るマネージャー(子オブジェクトと参照を持つ) Globalより先に作る
             var network = CreateFromPrefab<NetworkConnectionManager>();
             CreateFromPrefab<AudioManager>();
+            var nowLoading = CreateFromPrefab<NowLoadingManager>();
 
             var environment = EnvironmentManager.Instance;
             environment.Initialize(Constant.OtogiPlatform.TorvatraAndroid, new TorvatraAndroidSdk(), network)
@@ -34,6 +35,7 @@ namespace Otogi
                     return MasterDataManager.Instance.InitializationCompleted;
                 })
                 .SelectMany(_ => Global.AssetBundleMng.Initialize(environment.AssetUrl, environment.StaticContentUrl, network))
+                .SelectMany(_ => nowLoading.Initialize())
                 .SelectMany(_ => Global.AudioMng.Initialize())
                 .SelectMany(_ => GlobalDataManager.Instance.UpdateAtom())
                 .ObserveOnMainThread()
