@@ -1,0 +1,50 @@
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Otogi.Tests
+{
+    // The game started once for the tests of the "game" collection, as the example starts it: the server stand-in
+    // in-process on a copy of example/data (tests may add answers to Data), OTOGI_SERVER pointing at it, the entry
+    // scene Startup, frames run until the Title scene is active.
+    public sealed class StartedGame : IDisposable
+    {
+        private readonly StringWriter log = new StringWriter();
+        private readonly Otogi.ServerStandIn.RunningServer server;
+
+        public StartedGame()
+        {
+            var root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "example", "data"))) root = Path.GetDirectoryName(root);
+            Data = Directory.CreateTempSubdirectory("otogi-data").FullName;
+            foreach (var file in Directory.GetFiles(Path.Combine(root, "example", "data"), "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(Data, Path.GetRelativePath(Path.Combine(root, "example", "data"), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            server = Otogi.ServerStandIn.ServerStandIn.Start(0, Data, log);
+            Environment.SetEnvironmentVariable("OTOGI_SERVER", server.Url);
+
+            System.Reflection.Assembly.Load("Otogi"); // the game assembly, as the host loads it
+            Player.Bind();
+            SceneManager.LoadScene("Startup");
+            ReachedTitle = Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 60);
+        }
+
+        public string Data { get; }
+        public bool ReachedTitle { get; }
+
+        /// <summary>What the server stand-in printed so far.</summary>
+        public string Printed => log.ToString();
+
+        public void Dispose()
+        {
+            server.Dispose();
+            Environment.SetEnvironmentVariable("OTOGI_SERVER", null);
+        }
+    }
+
+    [CollectionDefinition("game")]
+    public class GameCollection : ICollectionFixture<StartedGame> { }
+}
