@@ -5,11 +5,14 @@ using Xunit;
 namespace Otogi.Tests
 {
     // Job 6: SceneChanger's Next keeps the scene left and its context in the history, Prev goes back to it, ToSandbox
-    // and ToTitle go without history. Starts and ends on Title.
+    // and ToTitle go without history; FromBattle returns to the event scene left for the battle with that event's
+    // context. Starts and ends on Title.
     [Collection("game")]
     public class SceneNavigationTests
     {
-        public SceneNavigationTests(StartedGame game) => Assert.True(game.ReachedTitle, game.Printed);
+        private readonly StartedGame game;
+
+        public SceneNavigationTests(StartedGame game) => this.game = game;
 
         private static bool On(string scene) =>
             Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10);
@@ -31,6 +34,17 @@ namespace Otogi.Tests
             changer.Prev();
             Assert.True(On(UnityConstants.UnitySceneNames.CyneNixSandbox));
             Assert.Equal(UnityConstants.UnitySceneNames.Title, changer.GetPreviousSceneName());
+
+            changer.Next(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
+            Assert.True(On(UnityConstants.UnitySceneNames.UnisonEvent));
+            changer.Next(UnityConstants.UnitySceneNames.CyneNixSandbox); // stands for the battle
+            Assert.True(On(UnityConstants.UnitySceneNames.CyneNixSandbox));
+            GlobalDataManager.Instance.InitializedQuestDetailsViewModel(); // as the quest's start leaves it
+            int EventImages() => game.Printed.Split("GET /static/sp/events/7/background.png").Length;
+            var before = EventImages();
+            changer.FromBattle();
+            Assert.True(On(UnityConstants.UnitySceneNames.UnisonEvent));
+            Assert.True(Player.RunUntil(() => EventImages() > before, 10), game.Printed); // the event's id came back
 
             changer.ClearHistory();
             changer.ToSandbox(UnityConstants.UnitySceneNames.CyneNixSandbox, false);

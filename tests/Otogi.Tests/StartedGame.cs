@@ -10,6 +10,7 @@ namespace Otogi.Tests
     public sealed class StartedGame : IDisposable
     {
         private readonly StringWriter log = new StringWriter();
+        private readonly TextWriter printing; // the server prints from its own threads
         private readonly Otogi.ServerStandIn.RunningServer server;
 
         public StartedGame()
@@ -23,7 +24,8 @@ namespace Otogi.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
-            server = Otogi.ServerStandIn.ServerStandIn.Start(0, Data, log);
+            printing = TextWriter.Synchronized(log);
+            server = Otogi.ServerStandIn.ServerStandIn.Start(0, Data, printing);
             Environment.SetEnvironmentVariable("OTOGI_SERVER", server.Url);
 
             System.Reflection.Assembly.Load("Otogi"); // the game assembly, as the host loads it
@@ -36,7 +38,7 @@ namespace Otogi.Tests
         public bool ReachedTitle { get; }
 
         /// <summary>What the server stand-in printed so far.</summary>
-        public string Printed => log.ToString();
+        public string Printed { get { lock (printing) return log.ToString(); } }
 
         public void Dispose()
         {
