@@ -1,6 +1,7 @@
 // Stand-in for the game server (not the real server): answers each HTTP request with the JSON file for its path
 // under the data folder (`GET /api/UItems?x=1` -> DIR/api/UItems.json; another method -> DIR/api/UItems.POST.json
-// first, then the plain one), 404 where there is none, and prints each request and its body. A WebSocket request
+// first, then the plain one), 404 where there is none, and prints each request and its body. DIR/api/UItems.status
+// beside them sets the answer's status code (first line) and headers (the other lines, "Name: value"). A WebSocket request
 // goes to BattleSocket, which plays the battle server.
 //   dotnet run --project stubs/Server -- --port 5080 --data DIR
 // Tests start it in-process with ServerStandIn.Start(0, dir, log) on a free loopback port.
@@ -63,6 +64,16 @@ namespace Otogi.ServerStandIn
 
             var file = Path.Combine(dataDir, request.Path.Value.Trim('/'));
             var answer = new[] { $"{file}.{request.Method}.json", $"{file}.json" }.FirstOrDefault(File.Exists);
+            if (File.Exists($"{file}.status"))
+            {
+                // DIR/api/X.status: the status code on its first line, then header lines ("Name: value")
+                var lines = File.ReadAllLines($"{file}.status").Where(l => l.Trim().Length > 0).ToArray();
+                context.Response.StatusCode = int.Parse(lines[0].Trim());
+                foreach (var header in lines.Skip(1).Select(l => l.Split(':', 2)))
+                    context.Response.Headers[header[0].Trim()] = header[1].Trim();
+                log.WriteLine($"  -> {lines[0].Trim()} {string.Join(", ", lines.Skip(1))}".TrimEnd());
+                if (answer == null || context.Response.StatusCode == StatusCodes.Status304NotModified) return;
+            }
             if (answer == null)
             {
                 log.WriteLine($"  -> 404 (no {file}.json)");

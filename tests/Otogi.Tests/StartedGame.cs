@@ -33,6 +33,7 @@ namespace Otogi.Tests
         }
 
         public string Data { get; }
+        public string Url => server.Url;
         public bool ReachedTitle { get; }
 
         /// <summary>What the server stand-in printed so far.</summary>

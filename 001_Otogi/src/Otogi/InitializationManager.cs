@@ -22,6 +22,7 @@ namespace Otogi
             var network = CreateFromPrefab<NetworkConnectionManager>();
             CreateFromPrefab<AudioManager>();
             var nowLoading = CreateFromPrefab<NowLoadingManager>();
+            CreateFromPrefab<SceneFadePanel>(); //! FadeTransitionのフェード(ApplicationBaseシーンの部品)
 
             var environment = EnvironmentManager.Instance;
             environment.Initialize(Constant.OtogiPlatform.TorvatraAndroid, new TorvatraAndroidSdk(), network)

@@ -1,6 +1,7 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
-// blank object named after the field. Instantiate copies an object tree with its components' serialized fields;
+// blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -98,7 +99,7 @@ namespace UnityEngine.StandIn
             {
                 if (type.IsAbstract) return null;
                 Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
-                    : type == typeof(TextAsset) ? new TextAsset(new byte[0])
+                    : type == typeof(TextAsset) ? Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0])
                     : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
                     : (Object)Serialized.New(type);
                 art.name = name;
