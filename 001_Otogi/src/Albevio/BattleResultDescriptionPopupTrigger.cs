@@ -3,6 +3,7 @@ using UnityEngine.EventSystems;
 using System;
 using UniRx;
 using DG.Tweening;
+using Otogi;
 namespace Albevio
 {
     /// <summary>

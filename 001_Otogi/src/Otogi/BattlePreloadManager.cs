@@ -20,7 +20,7 @@ namespace Otogi
 
         public IObservable<Unit> StartLoad()
         {
-            NowLoadingManager.Instance.Show(NowLoadingManager.Priority.Main)
+            NowLoadingManager.Instance.Show(NowLoadingManager.Priority.BattleStart)
                             .Subscribe()
                             .AddTo(this);
             var subject = new Subject<Unit>();

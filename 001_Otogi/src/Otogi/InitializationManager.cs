@@ -23,6 +23,7 @@ namespace Otogi
             CreateFromPrefab<AudioManager>();
             var nowLoading = CreateFromPrefab<NowLoadingManager>();
             CreateFromPrefab<SceneFadePanel>(); //! FadeTransitionのフェード(ApplicationBaseシーンの部品)
+            Operation.Start("PopManager", null, PopManager.LoadPopManager, _ => Global.PopMng = PopManager.Instance);
 
             var environment = EnvironmentManager.Instance;
             environment.Initialize(Constant.OtogiPlatform.TorvatraAndroid, new TorvatraAndroidSdk(), network)
