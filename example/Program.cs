@@ -4,6 +4,8 @@
 //   tap PATH        tap the object at that path of names (a button's onClick, or its pointer-click handlers)
 //   type PATH TEXT  type TEXT into the InputField at that path
 //   screen          print the active objects as an indented tree
+//   next SCENE [FIELD=VALUE ...]  go to SCENE through SceneChanger.Next, as a button of the game does, with the
+//                   scene's Arguments (its nested class) holding those values, e.g. next UnisonEvent EventId=3
 //   quit
 using System.Text;
 using UnityEngine;
@@ -48,12 +50,42 @@ while ((line = Console.ReadLine()) != null)
             foreach (var root in World.Roots) Print(root, 0, tree);
             Console.Write(tree);
             break;
+        case "next" when words.Length > 1:
+            Next(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray());
+            Player.RunFrame();
+            break;
         case "quit":
             return;
         default:
-            Console.WriteLine("commands: wait N, tap PATH, type PATH TEXT, screen, quit");
+            Console.WriteLine("commands: wait N, tap PATH, type PATH TEXT, next SCENE [FIELD=VALUE ...], screen, quit");
             break;
     }
+}
+
+// SceneChanger.Instance.Next(scene, arguments) through reflection: the host doesn't compile against the game.
+static void Next(string[] words)
+{
+    var game = System.Reflection.Assembly.Load("Otogi");
+    var sceneType = game.GetTypes().FirstOrDefault(t => t.Name == words[0] + "Scene" && typeof(MonoBehaviour).IsAssignableFrom(t))
+        ?? game.GetTypes().FirstOrDefault(t => t.Name == words[0] && typeof(MonoBehaviour).IsAssignableFrom(t));
+    var argumentsType = sceneType?.GetNestedType("Arguments");
+    object context = null;
+    if (argumentsType != null && words.Length > 1)
+    {
+        context = Activator.CreateInstance(argumentsType);
+        foreach (var pair in words.Skip(1).Select(w => w.Split('=', 2)))
+        {
+            var field = argumentsType.GetField(pair[0]);
+            var property = argumentsType.GetProperty(pair[0]);
+            var type = field?.FieldType ?? property?.PropertyType;
+            if (type == null) { Console.WriteLine($"{argumentsType.FullName} has no {pair[0]}"); continue; }
+            var value = type.IsEnum ? Enum.Parse(type, pair[1]) : Convert.ChangeType(pair[1], Nullable.GetUnderlyingType(type) ?? type);
+            if (field != null) field.SetValue(context, value); else property.SetValue(context, value);
+        }
+    }
+    var changer = game.GetType("Otogi.SceneChanger");
+    var instance = changer.GetProperty("Instance").GetValue(null);
+    changer.GetMethod("Next").Invoke(instance, new[] { words[0], context, null, true });
 }
 
 // The active object at a path of names from a root, e.g. Title/Canvas/StartButton.

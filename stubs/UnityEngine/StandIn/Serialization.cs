@@ -1,6 +1,7 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
-// blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
+// blank object named after the field (a field of a game script's type that an object above it holds gets that
+// one); a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
@@ -90,6 +91,10 @@ namespace UnityEngine.StandIn
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
+                // A link back to a script of the game above it (a footer's scene) is that script, not a second one.
+                if (type.Assembly != typeof(Object).Assembly)
+                    for (var t = owner.transform; t != null; t = t.parent)
+                        foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
                 else go = Child(owner, name, depth - 1);
