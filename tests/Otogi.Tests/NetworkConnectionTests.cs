@@ -53,6 +53,7 @@ namespace Otogi.Tests
                     Assert.Equal(message, Dialog().transform.Find("messageLabel").GetComponent<Text>().text);
                     Pointer.Tap(Dialog().transform.Find("okButton").gameObject);
                     Assert.True(Player.RunUntil(() => titleLoads > loads && SceneManager.GetActiveScene().name == "Title", 20), status);
+                    Assert.True(Player.RunUntil(() => !UnityEngine.Object.FindObjectOfType<FadePanel>(), 5), $"{status}: the fade stays"); // Title's start fades it in
                     Player.RunUntil(() => Player.Time > since + 11, 20); // one forced return per 10 seconds
                 }
 
