@@ -22,5 +22,9 @@ public partial class Constant
         Stamp = 15,
         // レイドボスのアイコン (RewardPanel) 既存に相当するものがない
         RaidBoss,
+        // ユーザーの持つモンスター・精霊・スキル (一覧の種類 MonsterListScene.SelectedType など) 既存に相当するものがない
+        UMonster,
+        USpirit,
+        USkill,
     }
 }

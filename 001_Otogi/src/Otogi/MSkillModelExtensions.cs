@@ -1,5 +1,6 @@
 using UnityEngine;
 using Otogi.ApiClients;
+using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 
 namespace Otogi
 {
@@ -9,15 +10,15 @@ namespace Otogi
 		{
 			switch (skillCategory)
 			{
-				case SkillCategory.ATTACK:
+				case SkillCategory.Attack:
 					return Color.red;
-				case SkillCategory.DFENSE:
+				case SkillCategory.Boths:
 					return Color.blue;
-				case SkillCategory.BUFF:
+				case SkillCategory.Support:
 					return new Color(163f / 255f, 58f / 255f, 255f / 255f);
-				case SkillCategory.DEBUFF:
+				case SkillCategory.SupportMagical:
 					return new Color(255f / 255f, 48f / 255f, 255f / 255f);
-				case SkillCategory.RECOVERY:
+				case SkillCategory.Heal:
 					return Color.green;
 				default:
 					return Color.white;

@@ -13,7 +13,7 @@ namespace Otogi
     public class OrganizationDungeonConfirmation : Window
     {
         [SerializeField]
-        private OrganizationDungeonPresetMonsterData[] monsterData;
+        private OrganizationPresetMonsterData[] monsterData;
         [SerializeField]
         private Button closeButton;
         [SerializeField]

@@ -147,7 +147,7 @@ namespace Otogi
             if(type == ItemType.Skill || type == ItemType.Monster)
             {
                 skillDescriptionPopupTrigger.gameObject.SetActive(true);
-                skillDescriptionPopupTrigger.Initialize(skillName, skillDescription.ReplaceUnityTextNewReline(), tipPosition: skillDescPosition)
+                skillDescriptionPopupTrigger.Initialize(skillName, skillDescription.ReplaceUnityTextNewReline(), null, skillDescPosition)
                 .Subscribe()
                 .AddTo(this);
             }

@@ -6,7 +6,6 @@ using Otogi.ApiClients;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using Constant;
 using Attribute = Constant.Attribute;
 
 namespace Otogi
@@ -145,7 +144,7 @@ namespace Otogi
 						return 
 							MasterDataManager.Instance.MSpirits[us.MSpiritId].Attribute ==  selectedSpiritSlot.Attribute 
 							||
-							(MasterDataManager.Instance.MSpirits[us.MSpiritId].Attribute == Attribute.Special && MasterDataManager.Instance.MSpirits[us.MSpiritId].Flags == SpiritFlags.Upgradable);
+							(MasterDataManager.Instance.MSpirits[us.MSpiritId].Attribute == Attribute.Special && MasterDataManager.Instance.MSpirits[us.MSpiritId].Flags == SpiritFlags.CanBeUsedAsAnyAttribute);
 					}).ToArray();
 			}else{
 				foreach (var slot in slotsData)

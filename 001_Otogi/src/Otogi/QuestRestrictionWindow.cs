@@ -29,7 +29,7 @@ namespace Otogi
                 if (icons.Length > i)
                 {
                     icons[i].gameObject.SetActive(true);
-                    icons[i].SetItem(ApiClients.ItemType.Monster, errorStatus.ErrorStatus.TargetsId[i]);
+                    icons[i].SetItem(ItemType.Monster, errorStatus.ErrorStatus.TargetsId[i]);
                 }
             }
 
@@ -41,8 +41,7 @@ namespace Otogi
                     OrganizationScene.SavePartyCategoriesCount = position;
                     SceneChanger.Instance.Next(
                         UnityConstants.UnitySceneNames.Organization,
-                        fadeTransition: new FadeTransition(FadeTransition.Control.Auto),
-                        destroyGameObject: true);
+                        transition: new FadeTransition(FadeTransition.Control.Auto));
                 }).AddTo(autoDisposable);
 
             canselButton.OnClickAsObservableWithEffect().Take(1)

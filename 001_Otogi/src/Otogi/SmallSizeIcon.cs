@@ -1,4 +1,3 @@
-using StringExtensionCSharp;
 using System;
 using System.Collections;
 using System.Collections.Generic;
