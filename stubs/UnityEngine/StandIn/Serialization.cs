@@ -82,6 +82,20 @@ namespace UnityEngine.StandIn
             }
         }
 
+        /// <summary>Scene data links a part to the scene's one object: a game component that an ancestor holds, or
+        /// that an ancestor's child named after the field holds (the scene script's panel that its footer also names).</summary>
+        private static Component Linked(Type type, string name, GameObject owner)
+        {
+            for (var t = owner.transform; t != null; t = t.parent)
+            {
+                foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+                foreach (Transform child in t)
+                    if (child.name == name)
+                        foreach (var c in child.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+            }
+            return null;
+        }
+
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
@@ -90,6 +104,7 @@ namespace UnityEngine.StandIn
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
+                if (type.Assembly != typeof(Object).Assembly && Linked(type, name, owner) is Component linked) return linked;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
                 else go = Child(owner, name, depth - 1);
