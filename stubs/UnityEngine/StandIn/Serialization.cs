@@ -1,6 +1,7 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
-// blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
+// blank object named after the field (a field of a game script's type that an object above it holds gets that
+// one); a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
