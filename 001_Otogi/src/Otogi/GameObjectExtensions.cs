@@ -11,8 +11,8 @@ namespace Otogi
         {
             for (var parent = gameObject.transform.parent; parent != null; parent = parent.parent)
             {
-                var found = parent.GetComponent<T>();
-                if (found != null) return found;
+                var found = parent.GetComponents<T>();
+                if (found.Length > 0) return found[0];
             }
             return null;
         }

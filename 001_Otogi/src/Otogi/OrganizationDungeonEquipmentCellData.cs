@@ -35,7 +35,7 @@ namespace Otogi
             button.onClick.RemoveAllListeners();
             button.OnClickAsObservableWithEffect().Where(_ => !equipped).Subscribe(_ =>
             {
-                var page = gameObject.FindObjectOfTypeFromAncestors<OrganizationMonsterEquipmentPage>();
+                var page = FindObjectOfType<OrganizationMonsterEquipmentPage>();
                 if (isRemove)
                 {
                     OrganizationEquipmentStatus.SelectUId = null;
@@ -46,7 +46,7 @@ namespace Otogi
                     OrganizationEquipmentStatus.SetStatus(type, data);
                 }
                 OrganizationEquipmentCharacters.Show(isRemove ? null : EquippedMMonsterId(data), page.TargetUMonster);
-                gameObject.FindObjectOfTypeFromAncestors<OrganizationDungeonEquipmentListPanel>().RefreshContent();
+                FindObjectOfType<OrganizationDungeonEquipmentListPanel>().RefreshContent();
                 ChangeActiveSelectImage(true);
                 page.Select(isRemove ? null : data);
             }).AddTo(this);

@@ -16,6 +16,9 @@ namespace Otogi
     public class OrganizationMonsterEquipmentPage : OrganizationPageBase
     {
         [SerializeField] private OrganizationDungeonEquipmentListPanel listPanel;
+        [SerializeField] private OrganizationDungeonEquipmentStatus organizationEquipmentStatus;
+        [SerializeField] private OrganizationDungeonEquipmentCharacters organizationEquipmentCharacters;
+        [SerializeField] private RespondToLayoutElement respond;
         [SerializeField] private Button applyButton;
         [SerializeField] private Button backButton;
         [SerializeField] private DungeonConfirmApplyEquipmentWindow confirmApplyWindow;
@@ -47,6 +50,19 @@ namespace Otogi
                         OrganizationScene.ChangeMonsterDetailPage(OrganizationScene.CurrentUPartyCategoryId, uPartyPosition);
                     }
                 }).AddTo(this);
+        }
+
+        //! 一覧とステータスはページと一緒に出し入れする
+        private void OnEnable() => SetActiveParts(true);
+
+        private void OnDisable() => SetActiveParts(false);
+
+        private void SetActiveParts(bool active)
+        {
+            listPanel.gameObject.SetActive(active);
+            respond.gameObject.SetActive(active);
+            organizationEquipmentStatus.gameObject.SetActive(false);
+            organizationEquipmentCharacters.gameObject.SetActive(active);
         }
 
         public override async void OnHomeButtonClick()

@@ -17,6 +17,11 @@ namespace Otogi
         public static int SavePartyCategoriesCount;
 
         [SerializeField] private IconCreator iconCreator;
+        //! 装備ページの部品 (装備ページとその一覧が同じ名前で指す)
+        [SerializeField] private OrganizationDungeonEquipmentStatus organizationEquipmentStatus;
+        [SerializeField] private OrganizationDungeonEquipmentCharacters organizationEquipmentCharacters;
+        [SerializeField] private RespondToLayoutElement respond;
+        [SerializeField] private OrganizationDungeonEquipmentListPanel listPanel;
         [SerializeField] private Button backButton;
         [SerializeField] private OrganizationTopPage topPage;
         [SerializeField] private OrganizationMonsterListPage monsterListPage;

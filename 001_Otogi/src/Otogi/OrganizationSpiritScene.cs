@@ -15,7 +15,11 @@ namespace Otogi
     {
         [SerializeField] private Button backButton;
         [SerializeField] private OrganizationSpiritsHeader header;
+        //! スロットパネルのヘッダー (スロットパネルが同じ名前で指す)
+        [SerializeField] private OrganizationUPartiesHeader slotsHeader;
         [SerializeField] private OrganizationSpiritsPanel spiritsPanel;
+        //! 精霊一覧の中身 (一覧パネルが同じ名前で指す)
+        [SerializeField] private RespondToLayoutElement respond;
         [SerializeField] private OrganizationSpiritsListPanel listPanel;
 
         private List<USpiritViewModel2> uSpirits = new List<USpiritViewModel2>();
@@ -77,6 +81,7 @@ namespace Otogi
         {
             header.SetViewType(viewType);
             spiritsPanel.gameObject.SetActive(viewType == OrganizationSpiritsHeader.ViewType.Slot);
+            slotsHeader.gameObject.SetActive(viewType == OrganizationSpiritsHeader.ViewType.Slot);
         }
     }
 }

@@ -68,14 +68,14 @@ namespace UnityEngine.StandIn
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
-        /// other values keep their defaults.</summary>
+        /// other values keep their defaults. The engine's links are there at any depth: they are parts of the object.</summary>
         internal static void Fill(object target, int depth, GameObject owner)
         {
-            if (depth <= 0) return;
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
+                if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
                 var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
