@@ -11,6 +11,7 @@ namespace Otogi
     /// </summary>
     public class OrganizationDungeonScene : OrganizationScene
     {
+        [SerializeField] private OrganizationDungeonBackgroundCanvas dungeonBackgroundCanvas;
         [SerializeField] private Button nextPresetButton;
         [SerializeField] private Text presetNameText;
         [SerializeField] private Button saveButton;
@@ -28,6 +29,7 @@ namespace Otogi
         public override void SceneAwake(object context, object result, Transition transition)
         {
             base.SceneAwake(context, result, transition);
+            backgroundCanvas.gameObject.SetActive(false);
             confirmation.gameObject.SetActive(false);
             LoadPresets();
             nextPresetButton.OnClickAsObservableWithEffect().Where(_ => presets.Length > 0).Subscribe(_ =>

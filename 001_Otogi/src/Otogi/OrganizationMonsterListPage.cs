@@ -119,6 +119,8 @@ namespace Otogi
             this.SelectUParty(uPartyPosition);
             List<UMonsterDetailViewModel> uMonsterDetailViewModels = await this.OrganizationScene.UserData.GetOrDownloadUMonsters();
             var uPartyCategory = this.OrganizationScene.UserData.UpartyCategories[uPartyCategoryId];
+            this.organizationMonsterListPageHeader = this.organizationMonsterListPageHeader ?? Instantiate(this.organizationUPartiesHeaderPrefab, this.transform).gameObject.AddComponent<OrganizationMonsterListPageHeader>();
+            this.organizationMonsterListPageHeader.Setup(uPartyCategory.UParties);
             var addList = new List<UMonsterDetailViewModel>() { new UMonsterDetailViewModel() { Id = 0 } };
             uMonsterDetailViewModels = this.sortManager.GetSortList(uMonsterDetailViewModels);
 

@@ -23,6 +23,7 @@ namespace Otogi
         [SerializeField] private RespondToLayoutElement respond;
         [SerializeField] private OrganizationDungeonEquipmentListPanel listPanel;
         [SerializeField] private Button backButton;
+        [SerializeField] protected OrganizationBackgroundCanvas backgroundCanvas;
         [SerializeField] private OrganizationTopPage topPage;
         [SerializeField] private OrganizationMonsterListPage monsterListPage;
         [SerializeField] private OrganizationMonsterDetailPage monsterDetailPage;
