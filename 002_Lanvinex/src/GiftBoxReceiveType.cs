@@ -33,6 +33,8 @@ public partial class Constant
         /// <summary>
         /// その他
         /// </summary>
+        // 精霊 (PresentSceneFooter の精霊ボタン、既存に相当するものがない)
+        Spirits = 5,
         Etc = 99,
     }
 }

@@ -4,7 +4,7 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace Albevio
+namespace Otogi
 {
     /// <summary>
     /// 裝備中的數據

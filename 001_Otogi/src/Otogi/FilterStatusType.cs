@@ -1,15 +1,10 @@
 namespace Otogi
 {
-    // 並べ替えに使うステータス (FilterStatusTypeReference のボタン)
+    // 売却一覧の並べ替え (FilterStatusTypeReference のボタン)
     public enum FilterStatusType
     {
         Rarity,
         Level,
-        Hp,
-        Offence,
-        Defence,
-        Magic,
-        Heal,
-        Speed,
+        New,
     }
 }

@@ -1,9 +1,9 @@
 namespace Otogi
 {
-    // 絞り込みの切り替え (FilterSwitchTypeReference のボタン: お気に入り・編成中を含めるか)
+    // 売却一覧に含めるかの切り替え (FilterSwitchTypeReference のボタン: お気に入り・編成保存中)
     public enum FilterSwitchType
     {
         Favorite,
-        Equipped,
+        Preset,
     }
 }

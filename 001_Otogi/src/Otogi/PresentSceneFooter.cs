@@ -58,7 +58,7 @@ public class PresentSceneFooter : MonoBehaviour
                         switch (result)
                         {
                             case YesNoDialog.Result.Yes:
-                                PostReceiveType(GiftBoxReceiveType.Hero);
+                                PostReceiveType(GiftBoxReceiveType.Monsters);
                                 break;
                             default:
                                 SettingEnableButtons();
@@ -83,7 +83,7 @@ public class PresentSceneFooter : MonoBehaviour
                         switch (result)
                         {
                             case YesNoDialog.Result.Yes:
-                                PostReceiveType(GiftBoxReceiveType.Echo);
+                                PostReceiveType(GiftBoxReceiveType.Spirits);
                                 break;
                             default:
                                 SettingEnableButtons();
@@ -107,7 +107,7 @@ public class PresentSceneFooter : MonoBehaviour
                         switch (result)
                         {
                             case YesNoDialog.Result.Yes:
-                                PostReceiveType(GiftBoxReceiveType.Skill);
+                                PostReceiveType(GiftBoxReceiveType.Skills);
                                 break;
                             default:
                                 SettingEnableButtons();
@@ -131,7 +131,7 @@ public class PresentSceneFooter : MonoBehaviour
                         switch (result)
                         {
                             case YesNoDialog.Result.Yes:
-                                PostReceiveType(GiftBoxReceiveType.Weapon);
+                                PostReceiveType(GiftBoxReceiveType.Weapons);
                                 break;
                             default:
                                 SettingEnableButtons();
@@ -155,7 +155,7 @@ public class PresentSceneFooter : MonoBehaviour
                         switch (result)
                         {
                             case YesNoDialog.Result.Yes:
-                                PostReceiveType(GiftBoxReceiveType.AdditionalEquip);
+                                PostReceiveType(GiftBoxReceiveType.Accessories);
                                 break;
                             default:
                                 SettingEnableButtons();
@@ -179,7 +179,7 @@ public class PresentSceneFooter : MonoBehaviour
                         switch (result)
                         {
                             case YesNoDialog.Result.Yes:
-                                PostReceiveType(GiftBoxReceiveType.Other);
+                                PostReceiveType(GiftBoxReceiveType.Etc);
                                 break;
                             default:
                                 SettingEnableButtons();
@@ -235,7 +235,7 @@ public class PresentSceneFooter : MonoBehaviour
     {
         // データ有無チェックしながらボタンアクティブ表示を切り替え
         // 精霊登録
-        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Echo] > 0)
+        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Spirits] > 0)
         {
             spiritButton.enabled = true;
             spiritButton.GetComponent<Image>().sprite = buttonSprites.Where(bs => bs.Label == "Spirit").First().OnSprite;
@@ -247,7 +247,7 @@ public class PresentSceneFooter : MonoBehaviour
         }
 
         // キャラ登録
-        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Hero] > 0)
+        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Monsters] > 0)
         {
             charaButton.enabled = true;
             charaButton.GetComponent<Image>().sprite = buttonSprites.Where(bs => bs.Label == "Chara").First().OnSprite;
@@ -259,7 +259,7 @@ public class PresentSceneFooter : MonoBehaviour
         }
 
         // スキル登録
-        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Skill] > 0)
+        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Skills] > 0)
         {
             skillButton.enabled = true;
             skillButton.GetComponent<Image>().sprite = buttonSprites.Where(bs => bs.Label == "Skill").First().OnSprite;
@@ -271,7 +271,7 @@ public class PresentSceneFooter : MonoBehaviour
         }
 
         // 武器登録
-        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Weapon] > 0)
+        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Weapons] > 0)
         {
             weaponButton.enabled = true;
             weaponButton.GetComponent<Image>().sprite = buttonSprites.Where(bs => bs.Label == "Weapon").First().OnSprite;
@@ -283,7 +283,7 @@ public class PresentSceneFooter : MonoBehaviour
         }
 
         // 飾品登録
-        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.AdditionalEquip] > 0)
+        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Accessories] > 0)
         {
             accessoryButton.enabled = true;
             accessoryButton.GetComponent<Image>().sprite = buttonSprites.Where(bs => bs.Label == "Accessory").First().OnSprite;
@@ -295,7 +295,7 @@ public class PresentSceneFooter : MonoBehaviour
         }
 
         // その他登録
-        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Other] > 0)
+        if (presentScene.receiveTypeQuantity[GiftBoxReceiveType.Etc] > 0)
         {
             otherButton.enabled = true;
             otherButton.GetComponent<Image>().sprite = buttonSprites.Where(bs => bs.Label == "Other").First().OnSprite;

@@ -20,7 +20,7 @@ namespace Otogi
             if (iconId != null) Icon.SetItem(itemType, iconId.Value);
             if (level != null)
             {
-                if (itemType == ItemType.skill || itemType == ItemType.chara_story)
+                if (itemType == ItemType.Skill || itemType == ItemType.Monster)
                     Level.text = $"Lv.{level}";
                 else
                     Level.text = string.Empty;

@@ -17,13 +17,16 @@ namespace Otogi
         [SerializeField] private float cellHeight = 100;
 
         private readonly List<GameObject> cells = new List<GameObject>();
+
+        //! 並んでいるセル
+        public List<GameObject> ObjectPool => cells;
         //! 現在のデータでセルを設定し直す処理
         private Action refresh;
 
         /// <summary>
-        /// データの数だけセルを並べ、setupでそれぞれの内容を設定する
+        /// データの数だけセルを並べ、setupでそれぞれの内容を設定する (extraListHeight: 末尾に空けるセルの数、isCenterOn: 中ほどを見せる)
         /// </summary>
-        public void Setting<T>(T[] data, Action<T, GameObject> setup, bool scrollToTop = true, int spacing = 0)
+        public void Setting<T>(T[] data, Action<T, GameObject> setup, bool scrollToTop = true, int spacing = 0, bool isCenterOn = false, int extraListHeight = 0)
         {
             Clear();
             var content = scrollRect.content;
@@ -34,7 +37,7 @@ namespace Otogi
                 ((RectTransform)cell.transform).anchoredPosition = new Vector2(0, -i * (cellHeight + spacing));
                 cells.Add(cell);
             }
-            content.sizeDelta = new Vector2(content.sizeDelta.x, data.Length * (cellHeight + spacing));
+            content.sizeDelta = new Vector2(content.sizeDelta.x, (data.Length + extraListHeight) * (cellHeight + spacing));
             refresh = () =>
             {
                 for (var i = 0; i < data.Length; i++)
@@ -43,7 +46,11 @@ namespace Otogi
                 }
             };
             refresh();
-            if (scrollToTop)
+            if (isCenterOn)
+            {
+                scrollRect.verticalNormalizedPosition = 0.5f;
+            }
+            else if (scrollToTop)
             {
                 ScrollToTop();
             }

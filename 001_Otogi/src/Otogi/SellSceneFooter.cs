@@ -21,21 +21,21 @@ namespace Otogi
 		[SerializeField] private ButtonSpritesData[] buttonSpriteData = null;
 		[SerializeField] private SellSelectedPanel selectedPanel = null;
 
-		private ApiClients.ItemType selectType = ApiClients.ItemType.Monster;
-		private Dictionary<ApiClients.ItemType, Image> buttonMap = null;
-		private Dictionary<ApiClients.ItemType, string> sellDescriptionMap = new Dictionary<ApiClients.ItemType, string>
+		private ItemType selectType = ItemType.Monster;
+		private Dictionary<ItemType, Image> buttonMap = null;
+		private Dictionary<ItemType, string> sellDescriptionMap = new Dictionary<ItemType, string>
 		{
-			{ ApiClients.ItemType.Monster, "角色" },
-			{ ApiClients.ItemType.Spirit, "精靈" },
-			{ ApiClients.ItemType.Skill, "技能"},
-			{ ApiClients.ItemType.Weapon ,"武器"},
-			{ ApiClients.ItemType.Accessory , "飾品" },
+			{ ItemType.Monster, "角色" },
+			{ ItemType.Spirit, "精靈" },
+			{ ItemType.Skill, "技能"},
+			{ ItemType.Weapon ,"武器"},
+			{ ItemType.Accessory , "飾品" },
 		};
 
 		[Serializable]
 		class ButtonSpritesData
 		{
-			public ApiClients.ItemType Type = ApiClients.ItemType.Monster;
+			public ItemType Type = ItemType.Monster;
 			public string TitleText;
 			public Image ButtonImage = null;
 			public Sprite OnSprite = null;
@@ -44,21 +44,21 @@ namespace Otogi
 
 		public void SettingFooterButton()
 		{ 
-			buttonMap = new Dictionary<ApiClients.ItemType, Image>
+			buttonMap = new Dictionary<ItemType, Image>
 			{
-				{ApiClients.ItemType.Monster, charaButton.GetComponent<Image>()},
-				{ApiClients.ItemType.Spirit, spiritButton.GetComponent<Image>()},
-				{ApiClients.ItemType.Skill, skillButton.GetComponent<Image>()},
-				{ApiClients.ItemType.Weapon, weaponButton.GetComponent<Image>()},
-				{ApiClients.ItemType.Accessory, accessoryButton.GetComponent<Image>()},
+				{ItemType.Monster, charaButton.GetComponent<Image>()},
+				{ItemType.Spirit, spiritButton.GetComponent<Image>()},
+				{ItemType.Skill, skillButton.GetComponent<Image>()},
+				{ItemType.Weapon, weaponButton.GetComponent<Image>()},
+				{ItemType.Accessory, accessoryButton.GetComponent<Image>()},
 			};
 
 			charaButton.OnClickWithLock<Unit>(LockScopes.Scene, (unlock, chain) => chain
 				.Do(_ =>
 				{
-					ChangeButtonType(ApiClients.ItemType.Monster);
+					ChangeButtonType(ItemType.Monster);
 				})
-				.SelectMany(sellScene.ViewChanger(ApiClients.ItemType.Monster))
+				.SelectMany(sellScene.ViewChanger(ItemType.Monster))
 				.Do(_ =>
 				{
 					unlock();
@@ -68,9 +68,9 @@ namespace Otogi
 			spiritButton.OnClickWithLock<Unit>(LockScopes.Scene, (unlock, chain) => chain
 				.Do(_ =>
 				{
-					ChangeButtonType(ApiClients.ItemType.Spirit);
+					ChangeButtonType(ItemType.Spirit);
 				})
-				.SelectMany(sellScene.ViewChanger(ApiClients.ItemType.Spirit))
+				.SelectMany(sellScene.ViewChanger(ItemType.Spirit))
 				.Do(_ =>
 				{
 					unlock();
@@ -80,9 +80,9 @@ namespace Otogi
 			weaponButton.OnClickWithLock<Unit>(LockScopes.Scene, (unlock, chain) => chain
 				.Do(_ =>
 				{
-					ChangeButtonType(ApiClients.ItemType.Weapon);
+					ChangeButtonType(ItemType.Weapon);
 				})
-				.SelectMany(sellScene.ViewChanger(ApiClients.ItemType.Weapon))
+				.SelectMany(sellScene.ViewChanger(ItemType.Weapon))
 				.Do(_ =>
 				{
 					unlock();
@@ -92,9 +92,9 @@ namespace Otogi
 			accessoryButton.OnClickWithLock<Unit>(LockScopes.Scene, (unlock, chain) => chain
 				.Do(_ =>
 				{
-					ChangeButtonType(ApiClients.ItemType.Accessory);
+					ChangeButtonType(ItemType.Accessory);
 				})
-				.SelectMany(sellScene.ViewChanger(ApiClients.ItemType.Accessory))
+				.SelectMany(sellScene.ViewChanger(ItemType.Accessory))
 				.Do(_ =>
 				{
 					unlock();
@@ -104,9 +104,9 @@ namespace Otogi
 			skillButton.OnClickWithLock<Unit>(LockScopes.Scene, (unlock, chain) => chain
 				.Do(_ =>
 				{
-					ChangeButtonType(ApiClients.ItemType.Skill);
+					ChangeButtonType(ItemType.Skill);
 				})
-				.SelectMany(sellScene.ViewChanger(ApiClients.ItemType.Skill))
+				.SelectMany(sellScene.ViewChanger(ItemType.Skill))
 				.Do(_ =>
 				{
 					unlock();
@@ -125,7 +125,7 @@ namespace Otogi
 					var dialogMessage = isLegendary
 						? "賣出" + sellDescriptionMap[selectType] + "後將消失，確定嗎？" + "\n" + "<COLOR=RED>※內含★3以上的" + sellDescriptionMap[selectType] + "。</COLOR>"
 						: "賣出" + sellDescriptionMap[selectType] + "後將消失，確定嗎？";
-					if (selectType == ApiClients.ItemType.Skill)
+					if (selectType == ItemType.Skill)
 					{
 						dialogMessage = "賣出" + sellDescriptionMap[selectType] + "後將消失，確定嗎？";
 					}
@@ -149,10 +149,10 @@ namespace Otogi
 					SceneChanger.Instance.Prev(null, new FadeTransition(FadeTransition.Control.Auto));
 				}).AddTo(this);
 
-			ChangeButtonType(ApiClients.ItemType.Monster);
+			ChangeButtonType(ItemType.Monster);
 		}
 
-		private void ChangeButtonType(ApiClients.ItemType type)
+		private void ChangeButtonType(ItemType type)
 		{
 			selectType = type;
 
@@ -170,7 +170,7 @@ namespace Otogi
 			}
 		}
 
-		private void SellResult(ApiClients.ItemType type, int? sellValue)
+		private void SellResult(ItemType type, int? sellValue)
 		{
 			ChangeButtonType(type);
 			if (!sellValue.HasValue)
@@ -183,7 +183,7 @@ namespace Otogi
 					if (!confirmed)
 						return Observable.Empty<ApiClients.SellResultViewModel>();
 					Dialog.Show(new OKDialog.Arguments(string.Format("已賣出。\n獲得黃金 {0}G", sellValue)));
-					if (type == ApiClients.ItemType.Spirit)
+					if (type == ItemType.Spirit)
 					{
 						ApiClients.OtogiApiClientCreator.Instance.GetApiClient<ApiClients.SellClient>()
 							.PostUSpiritsAsync(sellScene.SelectedData.Select(sd => sd.Id))
@@ -206,7 +206,7 @@ namespace Otogi
 							.AddTo(this);
 						 return Observable.Empty<ApiClients.SellResultViewModel>();
 					}
-					else if (type == ApiClients.ItemType.Weapon)
+					else if (type == ItemType.Weapon)
 					{
 						return ApiClients.OtogiApiClientCreator.Instance.GetApiClient<ApiClients.SellClient>()
 							.PostUWeaponsAsync(sellScene.SelectedData.Select(sd => sd.Id))
@@ -214,7 +214,7 @@ namespace Otogi
 							.ObserveOnMainThread()
 							.Select(response => response.Result);
 					}
-					else if (type == ApiClients.ItemType.Accessory)
+					else if (type == ItemType.Accessory)
 					{
 						return ApiClients.OtogiApiClientCreator.Instance.GetApiClient<ApiClients.SellClient>()
 							.PostUAccessoriesAsync(sellScene.SelectedData.Select(sd => sd.Id))
@@ -222,7 +222,7 @@ namespace Otogi
 							.ObserveOnMainThread()
 							.Select(response => response.Result);
 					}
-					else if (type == ApiClients.ItemType.Skill)
+					else if (type == ItemType.Skill)
 					{
 						return ApiClients.OtogiApiClientCreator.Instance.GetApiClient<ApiClients.SellClient>()
 							.PostUSkillAsync(sellScene.SelectedData.Select(sd => sd.Id))
@@ -230,7 +230,7 @@ namespace Otogi
 							.ObserveOnMainThread()
 							.Select(response => response.Result);
 					}
-					else if (type == ApiClients.ItemType.Monster)
+					else if (type == ItemType.Monster)
 					{
 						return ApiClients.OtogiApiClientCreator.Instance.GetApiClient<ApiClients.SellClient>()
 							.PostUMonstersAsync(sellScene.SelectedData.Select(sd => sd.Id))
@@ -252,27 +252,27 @@ namespace Otogi
 				.AddTo(this);
 		}
 
-		IObservable<bool> CheckPreset(ApiClients.ItemType itemType)
+		IObservable<bool> CheckPreset(ItemType itemType)
 		{
 			return Observable.Defer(() => Observable.Return(sellScene.SelectedData.Any(sd => sd.IsPreset)))
 				.SelectMany(isPreset => {
 					if (isPreset) {
 						var kuromaku = "";
 						switch (itemType) {
-						case ApiClients.ItemType.Weapon: {
+						case ItemType.Weapon: {
 							kuromaku = "武器";
 							break;
 						}
-						case ApiClients.ItemType.Accessory: {
+						case ItemType.Accessory: {
 							kuromaku = "飾品";
 							break;
 						}
-						case ApiClients.ItemType.Skill: {
+						case ItemType.Skill: {
 							kuromaku = "技能";
 							break;
 						}
-						case ApiClients.ItemType.Monster:
-						case ApiClients.ItemType.Sniper: {
+						case ItemType.Monster:
+						case ItemType.Monster2: {
 							kuromaku = "角色";
 							break;
 						}

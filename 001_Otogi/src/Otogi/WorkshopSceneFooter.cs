@@ -125,7 +125,7 @@ namespace Otogi
                 .Subscribe(_ =>
                 {
                     // 初始化狀態欄位
-                    statusPanel.InitStatusPanel(ItemType.Equipment);
+                    statusPanel.InitStatusPanel(ItemType.Weapon);
                     ChangeCreateButtonEnable(false);
                     // 製作按鈕狀態設定
                     ChangeButtonType(SelectType.Equipment);
@@ -263,7 +263,7 @@ namespace Otogi
         {
             switch (type)
             {
-                case ItemType.Equipment:
+                case ItemType.Weapon:
                     return MasterDataManager.Instance.MWeapons[mId].Name;
                 case ItemType.Accessory:
                     return MasterDataManager.Instance.MAccessories[mId].Name;
@@ -271,7 +271,7 @@ namespace Otogi
                     return MasterDataManager.Instance.MItems[mId].Name;
                 case ItemType.Food:
                     return MasterDataManager.Instance.MFoods[mId].Name;
-                case ItemType.SkillBook:
+                case ItemType.Skill:
                     return MasterDataManager.Instance.MSkills[mId].Name;
                 case ItemType.Material:
                     return MasterDataManager.Instance.MMaterials[mId].Name;

@@ -17,5 +17,7 @@ namespace Otogi.TorvatraIntegration
         IObservable<T> MakePostRequest<T>(string url, Dictionary<string, string> payload);
 
         IObservable<string> GetDisplayName();
+        //! 支払い画面で購入する (GemShopDialog)
+        IObservable<MakePaymentResult> MakePayment(PaymentRequest requestData);
     }
 }

@@ -4,8 +4,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using Albevio.ApiClients;
+using Otogi.ApiClients;
 
-namespace Albevio.Scenes.Belongings
+namespace Otogi.Scenes.Belongings
 {
     public class BelongingsAccessoryList : MonoBehaviour, IBelongingsContent
     {
@@ -51,7 +52,7 @@ namespace Albevio.Scenes.Belongings
                 return;
             }
 
-            client = AlbevioApiClientCreator.Instance.GetApiClient<UAccessoriesClient>();
+            client = OtogiApiClientCreator.Instance.GetApiClient<UAccessoriesClient>();
             // API
 
             client.GetUAccessoriesAndEquippedMonstersAsync()

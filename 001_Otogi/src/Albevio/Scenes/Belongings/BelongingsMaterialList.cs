@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using Albevio.ApiClients;
+using Otogi.ApiClients;
 
-namespace Albevio.Scenes.Belongings
+namespace Otogi.Scenes.Belongings
 {
     public class BelongingsMaterialList : MonoBehaviour, IBelongingsContent
     {
@@ -38,7 +39,7 @@ namespace Albevio.Scenes.Belongings
                 return;
             }
 
-            var client = AlbevioApiClientCreator.Instance.GetApiClient<UMaterialsClient>();
+            var client = OtogiApiClientCreator.Instance.GetApiClient<UMaterialsClient>();
             // API
 
             client.GetUMaterialsAsync(null).ToObservable().ObserveOnMainThread().Subscribe(resp=>

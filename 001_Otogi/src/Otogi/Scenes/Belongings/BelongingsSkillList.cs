@@ -5,7 +5,7 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using Otogi.ApiClients;
-using Constant;
+using SkillCategory = Lanvinex.BattleEngine.Models.SkillCategory;
 
 namespace Otogi.Scenes.Belongings
 {
@@ -167,17 +167,17 @@ namespace Otogi.Scenes.Belongings
 
             private Dictionary<SkillCategory, string> skillCategoryName = new Dictionary<SkillCategory, string>()
             {
-                { SkillCategory.physical, "攻撃" },
-                { SkillCategory.special, "特殊" },
-                { SkillCategory.magic, "魔法" },
-                { SkillCategory.magic_physical, "補助魔法" },
-                { SkillCategory.passive, "被動" }
+                { SkillCategory.Attack, "攻撃" },
+                { SkillCategory.Support, "特殊" },
+                { SkillCategory.AttackMagical, "魔法" },
+                { SkillCategory.SupportMagical, "補助魔法" },
+                { SkillCategory.Passive, "被動" }
             };
 
             public Dictionary<Constant.Attribute, string> skillAttributeName = new Dictionary<Constant.Attribute, string>()
             {
-                { Constant.Attribute.fire, "火" }, { Constant.Attribute.woods, "樹" }, { Constant.Attribute.water, "水" },
-                { Constant.Attribute.dark, "闇" }, { Constant.Attribute.hikari, "光" }, { Constant.Attribute.none, "無" }
+                { Constant.Attribute.Fire, "火" }, { Constant.Attribute.Tree, "樹" }, { Constant.Attribute.Water, "水" },
+                { Constant.Attribute.Darkness, "闇" }, { Constant.Attribute.Light, "光" }, { Constant.Attribute.None, "無" }
             };
 
             public Dictionary<float, string> EffectRange = new Dictionary<float, string>()
@@ -229,7 +229,7 @@ namespace Otogi.Scenes.Belongings
                     return;
                 }
 
-                MMonster monster =
+                Models.MMonster monster =
                     MasterDataManager.Instance.MMonsters.GetDataById((int)viewModel.MMonsterId);
 
                 equipedMonsterIcon.SetItem(ItemType.Monster, (int)viewModel.MMonsterId);

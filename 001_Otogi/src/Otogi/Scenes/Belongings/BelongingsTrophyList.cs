@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Otogi.ApiClients;
 using Ixteren.Unity.Utils;
-using Constant;
+using static Constant;
 
 namespace Otogi.Scenes.Belongings
 {

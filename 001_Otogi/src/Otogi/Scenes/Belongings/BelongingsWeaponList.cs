@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Assets.Scripts.Utilities.DescriptionPopup;
 using Otogi.ApiClients;
-using Otogi.ApiClients.Extensions;
+using Albevio.ApiClients;
 using Otogi.Models;
 using UniRx;
 using UnityEngine;
