@@ -1,6 +1,7 @@
 using System;
 using UniRx;
 using Otogi.ApiClients;
+using Albevio.ApiClients;
 
 namespace Otogi
 {
