@@ -1,5 +1,6 @@
 using Otogi;
 using Otogi.ApiClients;
+using Albevio.ApiClients;
 using System;
 using System.Collections.Generic;
 using UniRx;

@@ -6,8 +6,9 @@ using UniRx;
 using UnityEngine.UI;
 using Otogi;
 using Otogi.ApiClients;
-using Constant;
+using static Constant;
 using Otogi.Battle;
+using BattleClient = Otogi.Battle.BattleClient;
 using Otogi.Models;
 using UnityConstants;
 
@@ -158,7 +159,7 @@ public class DungeonQuestPanel : MonoBehaviour
 							{
 								// 挑戦回数なしの場合
 								FailedReasons responseFlag = questFlag.Result.FailedConditions;
-								if (responseFlag.HasFlag(FailedReasons.ResourceDP))
+								if (responseFlag.HasFlag(FailedReasons.NotEnoughDungeonPoints))
 								{
 									Dialog.Show<OKDialog>(new OKDialog.Arguments("DP不足\n無法前往關卡。"));
 									return;
@@ -406,8 +407,8 @@ public class DungeonQuestPanel : MonoBehaviour
 
 				// リーダースキルのデータ収集用
 				var uPartyMonster = selectedUPartyCategoryViewModel.UParties[0].UMonster;
-				var monsterData = MasterDataManager.Instance.MMonsters.GetDataById(uPartyMonster.MMonsterId);
-				var skillData = MasterDataManager.Instance.MSkills.GetDataById(monsterData.MLeaderSkillId);
+				var leaderMonsterData = MasterDataManager.Instance.MMonsters.GetDataById(uPartyMonster.MMonsterId);
+				var skillData = MasterDataManager.Instance.MSkills.GetDataById(leaderMonsterData.MLeaderSkillId);
 				skillTabs[0].SetSkillText(skillData.Name, skillData.Description);
 				leaderSkillData = skillData;
 				// 先駆スキル

@@ -1,11 +1,12 @@
 using Cryptography;
 using Otogi;
+using Albevio;
 using Otogi.ApiClients;
 using Otogi.Battle;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using Constant;
+using static Constant;
 
 using System;
 using System.Collections.Generic;
@@ -83,7 +84,7 @@ public class DungeonScene : SceneBase
         header.SetTitle(string.Empty, titleSprite);
 
         header.OnLeftTopButtonClick()
-            .Subscribe(_ => SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.HomeTop, transition: new FadeTransition(), isPermitOverlay: true))
+            .Subscribe(_ => SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.HomeTop, transition: new FadeTransition()))
             .AddTo(this);
     }
 
@@ -165,8 +166,8 @@ public class DungeonScene : SceneBase
         organizationButton.OnClickAsObservableWithEffect().Subscribe(
             _ => SceneChanger.Instance.Next(
                 UnityConstants.UnitySceneNames.OrganizationDungeon,
-                transition: new FadeTransition(),
-                isPermitOverlay: true))
+                transition: new FadeTransition()
+                ))
                 ;
 
 

@@ -66,7 +66,7 @@ public class EpisodeConfirmWindow : AnimationWindow
 
     private void TranslationScene(int id)
     {
-        var args = new AdventureScene.Arguments(id, UnityConstants.UnitySceneNames.Dungeon);
+        var args = new AdventureScene.Arguments(id, UnityConstants.UnitySceneNames.Dungeon, null);
         SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Adventure, args, new FadeTransition());
 
     }

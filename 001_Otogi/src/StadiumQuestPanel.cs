@@ -3,6 +3,7 @@ using System.Linq;
 using System;
 using Otogi.ApiClients;
 using Otogi.Battle;
+using BattleClient = Otogi.Battle.BattleClient;
 using Otogi;
 using Otogi.Models;
 using UnityConstants;
@@ -119,7 +120,7 @@ public class StadiumQuestPanel : MonoBehaviour
                     .Subscribe(canPlayResponse =>
                     {
                         var questFlag = canPlayResponse.Result.FailedConditions;
-                        if (questFlag.HasFlag(Constant.FailedReasons.NotEnoughDp))
+                        if (questFlag.HasFlag(Constant.FailedReasons.NotEnoughDungeonPoints))
                         {
                             Dialog.Show<OKDialog>(new OKDialog.Arguments("DP不足\n無法前往關卡。"));
                             return;

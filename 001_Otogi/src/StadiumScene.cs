@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using Otogi;
+using Albevio;
 using Otogi.ApiClients;
 
 public class StadiumScene : SceneBase
@@ -55,7 +56,7 @@ public class StadiumScene : SceneBase
         outGameHeader.SetLeftTopButtonView(leftTopSprite);
         outGameHeader.OnLeftTopButtonClick().Subscribe(_ =>
         {
-            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.HomeTop, fadeTransition: new FadeTransition(FadeTransition.Control.Auto));
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.HomeTop, transition: new FadeTransition(FadeTransition.Control.Auto));
         }).AddTo(this);
 
         outGameHeader.SetTitle(titleSprite);
@@ -145,7 +146,7 @@ public class StadiumScene : SceneBase
     {
         backButton.OnClickAsObservableWithEffect().Subscribe(_ =>
         {
-            SceneChanger.Instance.Prev(fadeTransition: new FadeTransition(FadeTransition.Control.Auto));
+            SceneChanger.Instance.Prev(transition: new FadeTransition(FadeTransition.Control.Auto));
         }).AddTo(this);
 
         rankingButton.OnClickAsObservableWithEffect().Subscribe(_ =>

@@ -1,6 +1,8 @@
 using System;
+using Otogi;
 using System.Collections;
 using Albevio.ApiClients;
+using Otogi.ApiClients;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

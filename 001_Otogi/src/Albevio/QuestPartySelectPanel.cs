@@ -1,9 +1,9 @@
 using DG.Tweening;
 
 using Albevio.ApiClients;
-using Albevio.Models;
-using Albevio.StreamingAssets;
-using Platform.Battle;
+using Otogi.Models;
+using Otogi.ApiClients;
+using Otogi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -133,7 +133,7 @@ namespace Albevio
 
 				var mSpirit = MasterDataManager.Instance.MSpirits[list.Where(sl => sl.Attribute == attribute).First().USpirit
 					.MSpiritId];
-				spiritImage.SetItem(ItemType.MSpirit, mSpirit.RootMSpiritId);
+				spiritImage.SetItem(ItemType.Spirit, mSpirit.RootMSpiritId);
 				spiritImage.GetComponent<Image>().enabled = true;
 			});
 		}
@@ -219,7 +219,7 @@ namespace Albevio
 										)
 										.Subscribe(response =>
 										{
-											SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Albevio.Battle.BattleClient.SceneStartParameters()
+											SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Otogi.Battle.BattleClient.SceneStartParameters()
 											{
 												BattleId = response.BattleId.Value,
 												LocationId = questListData.SelectedLocationViewModel.Id,
@@ -244,7 +244,7 @@ namespace Albevio
 								)
 								.Subscribe(response =>
 								{
-									SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Albevio.Battle.BattleClient.SceneStartParameters()
+									SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Otogi.Battle.BattleClient.SceneStartParameters()
 									{
 										BattleId = response.BattleId.Value,
 										LocationId = questListData.SelectedLocationViewModel.Id,
@@ -268,7 +268,7 @@ namespace Albevio
 								raidId: questListData.UraidId)
 								.Subscribe(response =>
 								{
-									SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Albevio.Battle.BattleClient.SceneStartParameters()
+									SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Otogi.Battle.BattleClient.SceneStartParameters()
 									{
 										BattleId = response.BattleId.Value,
 										LocationId = questListData.SelectedLocationViewModel.Id,
@@ -289,7 +289,7 @@ namespace Albevio
 								helperUMonsterId: questListData.SelectedQuestHelperUMonsterViewModel?.UMonsterId)
 								.Subscribe(response =>
 								{
-									SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Albevio.Battle.BattleClient.SceneStartParameters()
+									SceneChanger.Instance.ToAdventure(GlobalDataManager.Instance.QuestDetailsViewModel.Value.BeforeMSceneId, UnityConstants.UnitySceneNames.Battle, new Otogi.Battle.BattleClient.SceneStartParameters()
 									{
 										BattleId = response.BattleId.Value,
 										LocationId = questListData.SelectedLocationViewModel.Id,
@@ -348,7 +348,7 @@ namespace Albevio
 				.SelectMany(response => GlobalDataManager.Instance.UpdateAtom().ObserveOnMainThread().Select(_ => response))
 				.Subscribe(response =>
 				{
-					SceneChanger.Instance.ToBattle(new Albevio.Battle.BattleClient.SceneStartParameters()
+					SceneChanger.Instance.ToBattle(new Otogi.Battle.BattleClient.SceneStartParameters()
 					{
 						BattleId = response.Value,
 						IsParticipation = isParticipation,
@@ -399,7 +399,7 @@ namespace Albevio
 				.SelectMany(response => GlobalDataManager.Instance.UpdateAtom().ObserveOnMainThread().Select(_ => response))
 				.Subscribe(response =>
 				{
-					SceneChanger.Instance.ToBattle(new Albevio.Battle.BattleClient.SceneStartParameters()
+					SceneChanger.Instance.ToBattle(new Otogi.Battle.BattleClient.SceneStartParameters()
 					{
 						BattleId = response.Value,
 						IsParticipation = isParticipation,
@@ -464,7 +464,7 @@ namespace Albevio
 				})
 				.Subscribe(_ =>
 				{
-					SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Organization, null, new FadeTransition(FadeTransition.Control.Auto), additive: true);
+					SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Organization, null, new FadeTransition(FadeTransition.Control.Auto));
 				})
 				.AddTo(autoDisposable);
 
@@ -502,13 +502,13 @@ namespace Albevio
 		{
 			currentPartyIndex = index;
 
-			var upsertFoodAndItem = AlbevioApiClientCreator.Instance.GetApiClient<UUsersClient>()
+			var upsertFoodAndItem = OtogiApiClientCreator.Instance.GetApiClient<UUsersClient>()
 				.SetPreferenceAsync("SelectedPartyIndex", new ValueModel() { Value = currentPartyIndex.ToString() })
 				.ToObservable();
 
 			upsertFoodAndItem
-				.CombineLatest(AlbevioApiClientCreator.Instance.GetApiClient<UFoodsClient>().GetUFoodsAsync().ToObservable(),
-							   AlbevioApiClientCreator.Instance.GetApiClient<UItemsClient>().GetUItemsAsync(true).ToObservable(),
+				.CombineLatest(OtogiApiClientCreator.Instance.GetApiClient<UFoodsClient>().GetUFoodsAsync().ToObservable(),
+							   OtogiApiClientCreator.Instance.GetApiClient<UItemsClient>().GetUItemsAsync(true).ToObservable(),
 							   (a, foods, items) => new { a, foods = foods.Result, items = items.Result })
 			.ObserveOnMainThread()
 			.Subscribe(data =>
@@ -526,7 +526,7 @@ namespace Albevio
 					{
 						var UMonsters = selectedUPartyCategoryViewModel.UParties[i].UMonster;
 
-						memberImages[i].SetItem(ItemType.UMonster, UMonsters.MMonsterId);
+						memberImages[i].SetItem(ItemType.Monster, UMonsters.MMonsterId);
 						memberImages[i].GetComponent<Image>().enabled = true;
 					}
 					else
@@ -559,7 +559,7 @@ namespace Albevio
 
 					if (itemModels[i] != null)
 					{
-						itemIcon.SetItem(ItemType.BattleItem, itemModels[i].MItemId);
+						itemIcon.SetItem(ItemType.Item, itemModels[i].MItemId);
 					}
 					else
 					{
@@ -650,7 +650,7 @@ namespace Albevio
 			{
 				if (items[i] != null && items[i].Stock != 0)
 				{
-					this.itemButtons[i].GetComponent<ItemIcon>().SetItem(ItemType.BattleItem, items[i].Id);
+					this.itemButtons[i].GetComponent<ItemIcon>().SetItem(ItemType.Item, items[i].Id);
 					this.itemButtons[i].GetComponent<Image>().enabled = true;
 
 					this.GetEquippedItemViewModel(i).MItemId = items[i].Id;
@@ -814,7 +814,7 @@ namespace Albevio
 
 		private void SetSpirit(List<UPartyViewModel> uPartys)
 		{
-			AlbevioApiClientCreator.Instance.GetApiClient<USpiritSlotsClient>().GetUSpiritSlotsAsync().ToObservable()
+			OtogiApiClientCreator.Instance.GetApiClient<USpiritSlotsClient>().GetUSpiritSlotsAsync().ToObservable()
 				.ObserveOnMainThread()
 				.Subscribe(response =>
 				{

@@ -20,6 +20,22 @@ namespace Otogi
         //! 一覧を開いている間に隠すシーンのフッター
         [SerializeField] private GameObject footerRoot;
 
+        //! セルを押すと開く、パーティを選んで出撃するパネル
+        [SerializeField] private Albevio.QuestPartySelectPanel partySelectPanel;
+
+        /// <summary>出撃までに選んだもの パーティ選択と助っ人選択のパネルが読み書きする</summary>
+        public class QuestListData
+        {
+            public LocationViewModel SelectedLocationViewModel { get; set; }
+            public QuestViewModel SelectedQuestViewModel { get; set; }
+            public UPartyCategoryViewModel SelectedUPartyCategoryViewModel { get; set; }
+            public QuestHelperUMonsterViewModel SelectedQuestHelperUMonsterViewModel { get; set; }
+            //! 救援に入るレイドのID 自分で始めるならnull
+            public int? UraidId { get; set; }
+        }
+
+        public QuestListData QuestData { get; } = new QuestListData();
+
         private readonly List<GameObject> cellGOList = new List<GameObject>();
         private readonly CompositeDisposable autoDisposable = new CompositeDisposable();
         private WorldViewModel tabWorld;
@@ -101,6 +117,16 @@ namespace Otogi
                         var cellGO = Instantiate(templateCellGO, templateCellGO.transform.parent, false);
                         cellGO.transform.Find("TitleLabel").GetComponent<Text>().text = quest.Name;
                         cellGO.transform.Find("APLabel").GetComponent<Text>().text = string.Format("消耗AP：{0}", quest.ApCost);
+                        var selected = quest;
+                        cellGO.GetComponent<Button>().OnClickAsObservableWithEffect()
+                            .Subscribe(_ =>
+                            {
+                                QuestData.SelectedLocationViewModel = Location;
+                                QuestData.SelectedQuestViewModel = selected;
+                                QuestData.UraidId = null;
+                                partySelectPanel.Show(selected, false, false);
+                            })
+                            .AddTo(autoDisposable);
                         cellGO.SetActive(true);
                         cellGOList.Add(cellGO);
                     }

@@ -7,16 +7,16 @@ namespace Otogi
 {
   public static class QuestService
   {
-    public static IObservable<StartQuestViewModel> StartQuest(int locationId, int questId, int uPartyCategoryId, int? supportUMonsterId, RaidParticipationModes? participationMode = null, int? uRaidId = null)
+    public static IObservable<StartQuestViewModel> StartQuest(int locationId, int questId, int uPartyCategoryId, int? helperUMonsterId = null, RaidParticipationModes? raidParticipationMode = null, int? raidId = null)
     {
       return OtogiApiClientCreator.Instance.GetApiClient<QuestClient>()
         .StartQuestAsync(questId, new QuestStartModel
         {
           MLocationId = locationId,
           PlayerPartyCategoryId = uPartyCategoryId,
-          SupportUMonsterId = supportUMonsterId,
-          RaidParticipationMode = participationMode,
-          URaidId = uRaidId,
+          SupportUMonsterId = helperUMonsterId,
+          RaidParticipationMode = raidParticipationMode,
+          URaidId = raidId,
         })
         .Request()
         .Select(response => response.Result);

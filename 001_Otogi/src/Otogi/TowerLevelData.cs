@@ -3,6 +3,7 @@ using Otogi.ApiClients;
 using UnityEngine.UI;
 using System.Linq;
 using System;
+using UniRx;
 
 namespace Otogi
 {
