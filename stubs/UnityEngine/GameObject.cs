@@ -64,6 +64,8 @@ namespace UnityEngine
         internal Component AddComponent(Type type, int fillDepth)
         {
             if (typeof(Transform).IsAssignableFrom(type)) return transform;
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0, fillDepth);
             var c = Attach((Component)Activator.CreateInstance(type, true));
             Blanks.Fill(c, fillDepth, this);
             if (c is Behaviour b) Engine.Added(b);

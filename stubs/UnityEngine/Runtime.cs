@@ -180,7 +180,7 @@ namespace UnityEngine
         public TooltipAttribute(string tooltip) => this.tooltip = tooltip;
     }
 
-    /// <summary>Marks the components a script needs on its object (the stand-in does not add them).</summary>
+    /// <summary>Marks the components a script needs on its object; AddComponent adds them first where missing.</summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {

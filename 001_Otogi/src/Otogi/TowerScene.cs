@@ -10,7 +10,9 @@ namespace Otogi
 {
     /// <summary>
     /// 塔のシーン 戦闘から戻るときは塔のIDと勝敗を受け取る
+    /// 画面の部品はシーンのキャンバスの下にある
     /// </summary>
+    [RequireComponent(typeof(Canvas))]
     public class TowerScene : SceneBase
     {
         /// <summary>塔の種類 コスモスの塔は報酬や表示が他と異なる</summary>
@@ -60,7 +62,10 @@ namespace Otogi
         public override void SceneStart(Subject<Unit> onSceneInitialized)
         {
             var towers = OtogiApiClientCreator.Instance.GetApiClient<TowersClient>();
-            towers.GetTowerDetailsAsync(SceneArguments.TowerId).ToObservable().ObserveOnMainThread()
+            // パーティ選択が使うパーティと精霊も読む
+            GlobalDataManager.Instance.UpdateUPartys()
+                .SelectMany(_ => GlobalDataManager.Instance.UpdateUSpirits())
+                .SelectMany(_ => towers.GetTowerDetailsAsync(SceneArguments.TowerId).ToObservable()).ObserveOnMainThread()
                 .SelectMany(response =>
                 {
                     tower = response.Result;
