@@ -1,4 +1,5 @@
 using Otogi;
+using Albevio;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;

@@ -1,4 +1,5 @@
 using Otogi;
+using Albevio;
 using System.Collections.Generic;
 using System;
 using Otogi.ApiClients;
@@ -146,7 +147,7 @@ public class AprilfoolScene : SceneBase
 
     private void TradeItemSet(UItemViewModel itemViewModel)
     {
-        tradeItemIcon.GetComponent<ItemIcon>().SetItem(ItemType.UItem, itemViewModel.MItemId);
+        tradeItemIcon.GetComponent<ItemIcon>().SetItem(ItemType.Item, itemViewModel.MItemId);
         tradeItemStock.text = itemViewModel.Stock.ToString();
     }
 }

@@ -16,7 +16,7 @@ namespace Otogi
         /// <param name="animator"></param>
         /// <param name="time"></param>
         /// <returns></returns>
-        public static IObservable<Unit> WaitEndAnimationObservable(Animator animator, float time)
+        public static IObservable<Unit> WaitEndAnimationObservable(this Animator animator, float time)
         {
             return WaitEndAnimationEnumerable(animator, time).ToObservable(false);
         }
