@@ -1,7 +1,10 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
+// blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
+// of one of the game's script types that an object above carries points at that script (the scene's own). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -68,7 +71,7 @@ namespace UnityEngine.StandIn
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
         /// other values keep their defaults.</summary>
-        internal static void Fill(object target, int depth, GameObject owner)
+        internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
             if (depth <= 0) return;
             foreach (var f in Serialized.Fields(target.GetType()))
@@ -77,7 +80,8 @@ namespace UnityEngine.StandIn
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
-                var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
+                var value = element != null && f.FieldType == typeof(string) ? element
+                    : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
         }
@@ -85,11 +89,25 @@ namespace UnityEngine.StandIn
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsArray)
+            {
+                var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
+                var array = Array.CreateInstance(type.GetElementType(), lines.Length);
+                for (var i = 0; i < lines.Length; i++)
+                {
+                    var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
+                    if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
+                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), depth, owner), i);
+                }
+                return array;
+            }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
+                if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(Object).Assembly)
+                    for (var t = owner.transform.parent; t != null; t = t.parent)
+                        foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
                 else go = Child(owner, name, depth - 1);
