@@ -67,6 +67,53 @@ namespace Otogi.Tests
         }
 
         [Fact]
+        public void RewardEventShowsKeysAndGivesMissionRewardsOneByOneAndAllAtOnce()
+        {
+            Open(UnityConstants.UnitySceneNames.RewardEvent, new RewardEventScene.Arguments { EventId = 8 });
+            Assert.True(Player.RunUntil(() => Text("RewardEvent/keyPanel/currencyQuantity") == "12", 10), game.Printed);
+            Assert.Equal("Clear 3 quests", Text("RewardEvent/rewardPanel/missionTitleText"));
+
+            Pointer.Tap(Obj("RewardEvent/rewardPanel/rewardButton"));
+            const string content = "RewardEvent/rewardPanel/scrollPanel/respond/scrollRect/Content";
+            Assert.True(Player.RunUntil(() => Obj(content)?.transform.childCount == 3, 10), game.Printed);
+            GameObject Cell(int i) => Obj(content).transform.GetChild(i).gameObject;
+            string Button(int i) => Cell(i).transform.Find("ReceiveButton").GetComponent<Image>().sprite.name;
+            Assert.Equal("Gold Key", Cell(1).transform.Find("ItemName").GetComponent<Text>().text);
+            Assert.Equal("receiveButton", Button(0));
+
+            Pointer.Tap(Cell(0).transform.Find("ReceiveButton").gameObject);
+            Assert.True(Player.RunUntil(() => Obj("OKDialog/messageLabel") != null, 10), game.Printed);
+            Assert.Contains("GET /api/UMissions/SendGift/81", game.Printed);
+            Assert.Equal("獲得 Reward Ticket", Text("OKDialog/messageLabel"));
+            Assert.Equal("receivedButton", Button(0));
+            Pointer.Tap(Obj("OKDialog/okButton"));
+
+            Pointer.Tap(Obj("RewardEvent/rewardPanel/scrollPanel/allReceiveButton"));
+            Assert.True(Player.RunUntil(() => Button(1) == "receivedButton", 10), game.Printed);
+            Assert.Contains("POST /api/Events/8/missions/receiveAll?limitEventTypes=RaidProgress", game.Printed);
+            Assert.Equal("receiveButton", Button(2)); // not completed
+            Assert.False(Obj("RewardEvent/rewardPanel/scrollPanel/allReceiveButton").GetComponent<Button>().interactable);
+
+            Pointer.Tap(Obj("RewardEvent/sceneFooter/MapButton"));
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.CountryMap, 10));
+            Assert.Equal(81, Global.GameData.Map.worldID);
+            BackToTitle();
+        }
+
+        [Fact]
+        public void RewardsAreGreyedAfterTheExchangeEnd()
+        {
+            var ended = File.ReadAllText(Path.Combine(game.Data, "api", "Events", "8.json")).Replace("\"Id\": 8", "\"Id\": 9")
+                .Replace("2030-01-07T23:59:00", "2020-01-07T23:59:00");
+            File.WriteAllText(Path.Combine(game.Data, "api", "Events", "9.json"), ended);
+            Open(UnityConstants.UnitySceneNames.RewardEvent, new RewardEventScene.Arguments { EventId = 9 });
+            Assert.True(Player.RunUntil(() => Obj("RewardEvent/rewardPanel/rewardButton").GetComponent<Image>().color.r < 0.5f, 10), game.Printed);
+            Assert.Equal(89f / 255, Obj("RewardEvent/rewardPanel/nextRewardIcon").GetComponent<Image>().color.g, 3);
+            Assert.Equal("", Text("RewardEvent/rewardPanel/missionTitleText"));
+            BackToTitle();
+        }
+
+        [Fact]
         public void HomeBannersShowTheirImagesAndATapOpensTheEvent()
         {
             Open(UnityConstants.UnitySceneNames.HomeTop, null);

@@ -45,7 +45,7 @@ namespace UnityEngine.StandIn
     internal static class Blanks
     {
         /// <summary>How many levels of fields are filled below a scene's script.</summary>
-        internal const int Depth = 3;
+        internal const int Depth = 5;
 
         /// <summary>A blank asset (a prefab outside any scene).</summary>
         internal static GameObject Asset(string name)
@@ -73,7 +73,7 @@ namespace UnityEngine.StandIn
         /// other values keep their defaults.</summary>
         internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
-            if (depth <= 0) return;
+            if (depth <= 0 && target.GetType().Assembly != typeof(Object).Assembly) return; // the engine's links are always there
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
