@@ -1,8 +1,10 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
-// blank object named after the field (a field of a game script's type that an object above it holds gets that
-// one); a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
+// blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
+// blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
+// of one of the game's script types that an object above carries points at that script (the scene's own). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -43,7 +45,7 @@ namespace UnityEngine.StandIn
     internal static class Blanks
     {
         /// <summary>How many levels of fields are filled below a scene's script.</summary>
-        internal const int Depth = 4;
+        internal const int Depth = 5;
 
         /// <summary>A blank asset (a prefab outside any scene).</summary>
         internal static GameObject Asset(string name)
@@ -69,7 +71,7 @@ namespace UnityEngine.StandIn
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
         /// other values keep their defaults. The engine's links are there at any depth: they are parts of the object.</summary>
-        internal static void Fill(object target, int depth, GameObject owner)
+        internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
             foreach (var f in Serialized.Fields(target.GetType()))
             {
@@ -78,7 +80,8 @@ namespace UnityEngine.StandIn
                 if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
-                var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
+                var value = element != null && f.FieldType == typeof(string) ? element
+                    : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
         }
@@ -100,7 +103,18 @@ namespace UnityEngine.StandIn
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsArray)
+            {
+                var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
+                var array = Array.CreateInstance(type.GetElementType(), lines.Length);
+                for (var i = 0; i < lines.Length; i++)
+                {
+                    var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
+                    if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
+                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), depth, owner), i);
+                }
+                return array;
+            }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
