@@ -114,6 +114,56 @@ namespace Otogi.Tests
         }
 
         [Fact]
+        public void AprilFoolShowsDatesStockAndRankingAndTheIntroLeadsToTheMaze()
+        {
+            var search = Path.Combine(game.Data, "api", "UItems", "search.json");
+            var searchAll = File.ReadAllText(search);
+            File.WriteAllText(search, "[{ \"Id\": 2, \"UUserId\": 1001, \"MItemId\": 401, \"Stock\": 3, \"OverallStock\": 3 }]");
+            try
+            {
+                Open(UnityConstants.UnitySceneNames.Aprilfool, null);
+                Assert.True(Player.RunUntil(() => Text("Aprilfool/tradeItemStock") == "3", 10), game.Printed);
+            }
+            finally { File.WriteAllText(search, searchAll); }
+            Assert.Equal("2026年12月01日(週二)～\n2026年12月31日(週四)23:59まで", Text("Aprilfool/startAndEndDateText"));
+            Assert.Equal("3", Text("Aprilfool/collectionPanel/currency1"));
+            Assert.True(Obj("Aprilfool/startButton").GetComponent<Button>().interactable);
+
+            Pointer.Tap(Obj("Aprilfool/rankingButton"));
+            const string window = "Aprilfool/aprilfoolRankingWindow";
+            Assert.True(Player.RunUntil(() => Obj($"{window}/respondToLayoutElement/scrollRect/Content")?.transform.childCount == 10, 10), game.Printed);
+            Assert.Equal("Player", Text($"{window}/myRankingCell/cellName"));
+            Assert.Equal("11", Text($"{window}/myRankingCell/cellRank"));
+            Assert.Equal("07:01", Text($"{window}/myRankingCell/cellTime")); // 421 seconds
+            var top = Obj($"{window}/respondToLayoutElement/scrollRect/Content").transform;
+            Assert.Equal("Alice", top.GetChild(0).Find("cellName").GetComponent<Text>().text);
+            Assert.Equal("no1", top.GetChild(0).Find("cellRankImage").GetComponent<Image>().sprite.name);
+            Assert.Equal("08:50", top.GetChild(9).Find("cellTime").GetComponent<Text>().text);
+
+            Open(UnityConstants.UnitySceneNames.AprilfoolIntro, null);
+            Assert.True(Player.RunUntil(() => Obj("AprilfoolIntro/pushCosette") != null, 10));
+            Pointer.Tap(Obj("AprilfoolIntro/pushCosette"));
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.GameScene, 10));
+            BackToTitle();
+        }
+
+        [Fact]
+        public void AprilFoolStartIsDisabledAfterTheEventsEndInServerTime()
+        {
+            var info = Path.Combine(game.Data, "api", "Events", "5603.json");
+            var running = File.ReadAllText(info);
+            File.WriteAllText(info, running.Replace("\"EndDate\": \"2026-12-31T23:59:00\"", "\"EndDate\": \"2026-12-11T11:59:00\"")); // server time 12:00
+            try
+            {
+                Open(UnityConstants.UnitySceneNames.Aprilfool, null);
+                Assert.True(Player.RunUntil(() => Text("Aprilfool/startAndEndDateText").Contains("2026年12月11日(週五)11:59"), 10), game.Printed);
+                Assert.False(Obj("Aprilfool/startButton").GetComponent<Button>().interactable);
+            }
+            finally { File.WriteAllText(info, running); }
+            BackToTitle();
+        }
+
+        [Fact]
         public void HomeBannersShowTheirImagesAndATapOpensTheEvent()
         {
             Open(UnityConstants.UnitySceneNames.HomeTop, null);

@@ -12,7 +12,7 @@ namespace Otogi
     public class CollectionPanel : MonoBehaviour
     {
         //! イベントの通貨の順に並んだ所持数の表示
-        [SerializeField] private Text[] stockTexts = new Text[0];
+        [SerializeField] private Text[] stockTexts;
         [SerializeField] private Text eventNameText;
         [SerializeField] private GameObject archievementPanel;
 
