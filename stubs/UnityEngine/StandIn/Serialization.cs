@@ -1,10 +1,10 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
-// blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
+// blank object named after the field (a field of a game script's type that an object above it holds gets that
+// one); a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
 // blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
-// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
-// of one of the game's script types that an object above carries points at that script (the scene's own). Instantiate copies an object tree with its components' serialized fields;
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -105,8 +105,9 @@ namespace UnityEngine.StandIn
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
-                if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(Object).Assembly)
-                    for (var t = owner.transform.parent; t != null; t = t.parent)
+                // A link back to a script of the game above it (a footer's scene) is that script, not a second one.
+                if (type.Assembly != typeof(Object).Assembly)
+                    for (var t = owner.transform; t != null; t = t.parent)
                         foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
