@@ -28,6 +28,7 @@ namespace Otogi.Tests
 
         private BattleClient StartBattle()
         {
+            Console.SetError(new StreamWriter("/tmp/i6/err.txt") { AutoFlush = true });
             var starts = Printed("client Battle_ControlCommand(2) Start(2)");
             SceneChanger.Instance.ToBattle(new BattleClient.SceneStartParameters { BattleId = 7, LocationId = 1, QuestId = 3 });
             Assert.True(On(UnityConstants.UnitySceneNames.Battle));
