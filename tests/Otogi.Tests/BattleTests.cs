@@ -1,4 +1,5 @@
 using Otogi.Battle;
+using UniRx;
 using Otogi.Battle.Objects;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -25,6 +26,23 @@ namespace Otogi.Tests
 
         private static IEnumerable<T> Shown<T>() where T : Component =>
             World.Roots.SelectMany(r => r.GetComponentsInChildren<T>()).Where(c => c.gameObject.activeInHierarchy);
+
+        private void Write(string path, string text)
+        {
+            path = Path.Combine(game.Data, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        // Plays the battle with the frame `name` added after example/data's frames, then removes it.
+        private void With(string name, string frame, Action play)
+        {
+            Write("battle/" + name, frame);
+            try { play(); }
+            finally { File.Delete(Path.Combine(game.Data, "battle", name)); }
+        }
+
+        private static T Find<T>(string name) where T : Component => Shown<T>().FirstOrDefault(c => c.name == name);
 
         private BattleClient StartBattle()
         {
@@ -54,6 +72,43 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Shown<Text>().Any(t => t.name == "wave" && t.text == "1/2"), 20));
             Assert.Contains("NotifyBattleStartAnimationEnded(14)", game.Printed);
             BackToTitle();
+        }
+    
+
+        [Fact]
+        public void VictoryShowsTheResultAndGoesBack()
+        {
+            Write("master/MMaterials.json.json", "[{\"id\": 1, \"n\": \"Oni Horn\"}]");
+            var refreshed = false;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => refreshed = true);
+            Assert.True(Player.RunUntil(() => refreshed, 20));
+            Write("api/Battles/7/victory.POST.json", """
+                {"IsConfirmed": true, "MoneyReward": 300, "UserExperience": {"Current": 40, "ExperienceReward": 25},
+                 "LootRewards": [{"ItemId": 1, "ItemType": 5, "Quantity": 2, "BoxType": 1}],
+                 "Missions": [{"Name": "Win the battle", "IsCompleted": true, "WasCompletedBefore": false}]}
+                """);
+            With("3-victory.txt", """
+                after NotifyBattleStartAnimationEnded
+                packet Battle_Event
+                byte 4      # BattleEnded: Victory
+                byte 1
+                packet Battle_Event
+                byte 54     # UpdateEnd
+                """, () =>
+            {
+                GlobalDataManager.Instance.InitializedQuestDetailsViewModel(); // as the quest's start leaves it
+                StartBattle();
+                Assert.True(On(UnityConstants.UnitySceneNames.BattleResult), game.Printed);
+                Assert.Contains("POST /api/Battles/7/victory", game.Printed);
+                Assert.Equal("EXP +25", Find<Text>("userExperience").text);
+                Assert.Equal("+300", Find<Text>("money").text);
+                Assert.Equal("Oni Hornx2", Find<Text>("loot").text);
+                Assert.Equal("★ Win the battle", Find<Text>("missions").text);
+                Assert.True(Player.RunUntil(() => !Shown<FadePanel>().Any(), 10)); // the fade-in is over
+                Find<Button>("nextButton").onClick.Invoke();
+                Assert.True(On(UnityConstants.UnitySceneNames.WorldMap)); // started from no map or quest scene
+                BackToTitle();
+            });
         }
     }
 }
