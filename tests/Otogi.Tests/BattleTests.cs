@@ -75,6 +75,42 @@ namespace Otogi.Tests
         }
     
 
+        private static float Hp(int entity) =>
+            Shown<BattleStatusObject>().Single(s => s.name.EndsWith("(Clone)") && s.EntityId == entity)
+                .GetComponentsInChildren<Image>().Single(i => i.name == "hpGage").fillAmount;
+
+        [Fact]
+        public void TurnsAttackAndHpGauges()
+        {
+            StartBattle();
+            Assert.True(Player.RunUntil(() => Printed("EndTurnTransition(4)") > 0 && game.Printed.Contains("sent 3-turn2.txt"), 20), game.Printed);
+            Assert.True(Player.RunUntil(() => Shown<Text>().Any(t => t.name == "number" && t.text == "200"), 20)); // the damage number
+            Assert.True(Player.RunUntil(() => Hp(1) == 0.8f, 20));
+            Assert.Equal(1f, Hp(2));
+            BackToTitle();
+        }
+
+        [Fact]
+        public void PlayerActionsAreSent()
+        {
+            StartBattle();
+            Assert.True(Player.RunUntil(() => Shown<BattleSkillCardObject>().Any(c => c.IsReady), 20), game.Printed);
+            var card = Shown<BattleSkillCardObject>().Single(c => c.IsReady);
+            card.GetComponentsInChildren<Button>().Single(b => b.name == "action").onClick.Invoke();
+            Assert.True(Player.RunUntil(() => game.Printed.Contains("UseSkill(7) 00-00-00-01-00-00-00-00-00"), 10), game.Printed);
+
+            var speeds = Printed("SetSpeed(5) 02-");
+            Find<Button>("speed").onClick.Invoke();
+            Assert.True(Player.RunUntil(() => Printed("SetSpeed(5) 02-") > speeds, 10));
+            Assert.Equal("x2", Find<Text>("speedText").text);
+            Find<Button>("speed").onClick.Invoke();
+            Find<Button>("speed").onClick.Invoke(); // 4, then back to 1 for the other tests
+            Find<Toggle>("autoSkill").isOn = true;
+            Assert.True(Player.RunUntil(() => game.Printed.Contains("ConfigureAutoSkill(12) 01-"), 10), game.Printed);
+            Find<Toggle>("autoSkill").isOn = false;
+            BackToTitle();
+        }
+
         [Fact]
         public void VictoryShowsTheResultAndGoesBack()
         {
@@ -87,8 +123,8 @@ namespace Otogi.Tests
                  "LootRewards": [{"ItemId": 1, "ItemType": 5, "Quantity": 2, "BoxType": 1}],
                  "Missions": [{"Name": "Win the battle", "IsCompleted": true, "WasCompletedBefore": false}]}
                 """);
-            With("3-victory.txt", """
-                after NotifyBattleStartAnimationEnded
+            With("9-victory.txt", """
+                after EndTurnTransition
                 packet Battle_Event
                 byte 4      # BattleEnded: Victory
                 byte 1
