@@ -146,5 +146,41 @@ namespace Otogi.Tests
                 BackToTitle();
             });
         }
+    
+
+        [Fact]
+        public void AlmostDefeatedRetireAndDefeat()
+        {
+            With("4-almost.txt", """
+                after EndTurnTransition
+                packet Battle_Event
+                byte 10     # PlayerAlmostDefeated
+                packet Battle_Event
+                byte 54
+                """, () => With("5-defeat.txt", """
+                after AcceptDefeat
+                packet Battle_Event
+                byte 4      # BattleEnded: Defeat
+                byte 2
+                packet Battle_Event
+                byte 54
+                """, () =>
+            {
+                GlobalDataManager.Instance.InitializedQuestDetailsViewModel();
+                StartBattle();
+                Assert.True(Player.RunUntil(() => Find<Image>("FieldFilter")?.enabled == true, 20), game.Printed); // the field darkens
+                Find<Button>("menu").onClick.Invoke();
+                Find<Button>("retire").onClick.Invoke();
+                Find<Button>("no").onClick.Invoke(); // plays on
+                Assert.Null(Find<Button>("yes"));
+                Find<Button>("menu").onClick.Invoke();
+                Find<Button>("retire").onClick.Invoke();
+                Find<Button>("yes").onClick.Invoke();
+                Assert.True(Player.RunUntil(() => game.Printed.Contains("AcceptDefeat(11)"), 10), game.Printed);
+                Assert.True(Player.RunUntil(() => game.Printed.Contains("POST /api/Battles/7/surrender"), 20), game.Printed);
+                Assert.True(On(UnityConstants.UnitySceneNames.WorldMap));
+                BackToTitle();
+            }));
+        }
     }
 }
