@@ -182,5 +182,30 @@ namespace Otogi.Tests
                 BackToTitle();
             }));
         }
+    
+
+        [Fact]
+        public void StampsListedAndSent()
+        {
+            var init = Path.Combine(game.Data, "battle", "init.json");
+            var original = File.ReadAllText(init);
+            Write("api/UStamps.json", """[{"MStampId": 3, "IsInUse": true}, {"MStampId": 4, "IsInUse": true}]""");
+            File.WriteAllText(init, original.Replace("\"BattleMode\": 1", "\"BattleMode\": 9")); // a tower battle has stamps
+            Write("api/UUser/Preferences.json", "{}");
+            var preferences = false;
+            GlobalDataManager.Instance.UpdateUserPreference().Subscribe(_ => preferences = true); // as the party-select panel leaves them
+            Assert.True(Player.RunUntil(() => preferences, 10));
+            try
+            {
+                StartBattle();
+                Assert.Contains("GET /api/UStamps?isInUse=true", game.Printed);
+                var stamps = Shown<BattleStampObject>().Single().GetComponentsInChildren<ItemIcon>(true).Where(i => i.name.EndsWith("(Clone)")).ToArray();
+                Assert.Equal(2, stamps.Length);
+                stamps[1].GetComponent<Button>().onClick.Invoke();
+                Assert.True(Player.RunUntil(() => game.Printed.Contains("SendStamp(15) 00-00-00-04"), 10), game.Printed);
+                BackToTitle();
+            }
+            finally { File.WriteAllText(init, original); Global.BattleMng.StampList = null; }
+        }
     }
 }
