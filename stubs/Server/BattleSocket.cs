@@ -5,7 +5,8 @@
 // Frame file: one item a line, `#` starts a comment. `after NAME` (first) holds the frame back until the client has
 // sent that control command or action (e.g. `after Start`, `after UseSkill`). `packet TYPE` (name or number) starts
 // a packet; its payload follows: `byte N`, `bool true|false`, `int N`, `long N`, `float F` (all big-endian),
-// `string TEXT` (rest of the line), `file NAME` (the text of DIR/battle/NAME as a string).
+// `string TEXT` (rest of the line), `file NAME` (the text of DIR/battle/NAME as a string). `drop` drops the connection
+// (no closing handshake) once the frame is sent.
 using System.Buffers.Binary;
 using System.Globalization;
 using System.Net.WebSockets;
@@ -77,10 +78,14 @@ namespace Otogi.ServerStandIn
                     }
                     for (; authenticated && next < frames.Length; next++)
                     {
-                        var (after, frame) = ReadFrame(frames[next]);
+                        var (after, frame, drop) = ReadFrame(frames[next]);
                         if (after != null && !sent.Contains(after)) break;
                         await Send(socket, frame);
                         print($"battle: sent {Path.GetFileName(frames[next])}");
+                        if (!drop) continue;
+                        print("battle: dropped the connection");
+                        socket.Abort();
+                        return;
                     }
                 }
             }
@@ -121,9 +126,10 @@ namespace Otogi.ServerStandIn
         private static Task Send(WebSocket socket, byte[] frame) =>
             socket.SendAsync(frame, WebSocketMessageType.Binary, true, CancellationToken.None);
 
-        private static (string after, byte[] frame) ReadFrame(string path)
+        private static (string after, byte[] frame, bool drop) ReadFrame(string path)
         {
             string after = null;
+            var drop = false;
             var frame = new MemoryStream();
             byte? type = null;
             var payload = new MemoryStream();
@@ -145,6 +151,7 @@ namespace Otogi.ServerStandIn
                 switch (word)
                 {
                     case "after": after = value; continue;
+                    case "drop": drop = true; continue;
                     case "packet":
                         Flush();
                         var index = Array.IndexOf(InboundTypes, value);
@@ -169,7 +176,7 @@ namespace Otogi.ServerStandIn
                 }
             }
             Flush();
-            return (after, frame.ToArray());
+            return (after, frame.ToArray(), drop);
         }
     }
 }

@@ -2,7 +2,7 @@
 // under the data folder (`GET /api/UItems?x=1` -> DIR/api/UItems.json; another method -> DIR/api/UItems.POST.json
 // first, then the plain one), 404 where there is none, and prints each request and its body. DIR/api/UItems.status
 // beside them sets the answer's status code (first line) and headers (the other lines, "Name: value"). A WebSocket request
-// goes to BattleSocket, which plays the battle server.
+// goes to BattleSocket, which plays the battle server, unless DIR/battle.status (for /battle) refuses it with its status.
 //   dotnet run --project stubs/Server -- --port 5080 --data DIR
 // Tests start it in-process with ServerStandIn.Start(0, dir, log) on a free loopback port.
 using System.Net;
@@ -51,6 +51,13 @@ namespace Otogi.ServerStandIn
             if (context.WebSockets.IsWebSocketRequest)
             {
                 log.WriteLine($"WEBSOCKET {request.Path}{request.QueryString}");
+                var refused = Path.Combine(dataDir, request.Path.Value.Trim('/') + ".status"); // DIR/battle.status: refused with its status
+                if (File.Exists(refused))
+                {
+                    context.Response.StatusCode = int.Parse(File.ReadLines(refused).First().Trim());
+                    log.WriteLine($"  -> {context.Response.StatusCode} (refused)");
+                    return;
+                }
                 using var socket = await context.WebSockets.AcceptWebSocketAsync();
                 await BattleSocket.Run(socket, dataDir, log.WriteLine);
                 return;

@@ -207,5 +207,45 @@ namespace Otogi.Tests
             }
             finally { File.WriteAllText(init, original); Global.BattleMng.StampList = null; }
         }
+    
+
+        // The server drops the battle socket when the skill is used: the client reconnects with the battle's token and
+        // starts again (the stand-in replays the battle from its start); refused (DIR/battle.status), it gives up after
+        // its retries and the network error leads out.
+        [Fact]
+        public void DroppedSocketReconnectsOrLeaves()
+        {
+            With("4-drop.txt", "after UseSkill\ndrop\n", () =>
+            {
+                GlobalDataManager.Instance.InitializedQuestDetailsViewModel();
+                void UseSkill()
+                {
+                    Assert.True(Player.RunUntil(() => Shown<BattleSkillCardObject>().Any(c => c.IsReady), 20), game.Printed);
+                    Shown<BattleSkillCardObject>().First(c => c.IsReady).GetComponentsInChildren<Button>().Single(b => b.name == "action").onClick.Invoke();
+                }
+                StartBattle();
+                var tokens = Printed("token=battle-token-7");
+                var starts = Printed("Start(2)");
+                UseSkill();
+                Assert.True(Player.RunUntil(() => Printed("token=battle-token-7") == tokens + 1 && Printed("Start(2)") == starts + 1, 30), game.Printed);
+                Assert.Contains("battle: dropped the connection", game.Printed);
+                Assert.Equal(UnityConstants.UnitySceneNames.Battle, SceneManager.GetActiveScene().name);
+                BackToTitle();
+
+                StartBattle();
+                Write("battle.status", "503");
+                try
+                {
+                    var refused = Printed("(refused)");
+                    UseSkill();
+                    Assert.True(Player.RunUntil(() => Find<Button>("okButton") != null, 60), game.Printed);
+                    Assert.True(Printed("(refused)") > refused + 10);
+                    Find<Button>("okButton").onClick.Invoke();
+                    Assert.True(On(UnityConstants.UnitySceneNames.WorldMap));
+                }
+                finally { File.Delete(Path.Combine(game.Data, "battle.status")); }
+                BackToTitle();
+            });
+        }
     }
 }

@@ -67,8 +67,14 @@ namespace Otogi.Battle
             var context = pending.Dequeue();
             if (context.ConnectionDropped)
             {
+                // つなぎ直す（初期化データが来たらバトルを再開する）。つなげなければ通信エラーを知らせてバトルを抜ける
                 pending.Clear();
-                api.BattleClientInterface.MoveFromBattleScene();
+                api.Reconnection = true;
+                api.BattleEngine.Reconnect()
+                    .Where(reconnected => !reconnected)
+                    .SelectMany(_ => Dialog.ShowOk("發生網路錯誤。\n請從參加中的分頁再度參加。"))
+                    .Subscribe(_ => api.BattleClientInterface.MoveFromBattleScene())
+                    .AddTo(api.AutoDisposable);
                 return;
             }
 
