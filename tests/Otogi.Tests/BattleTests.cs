@@ -46,13 +46,16 @@ namespace Otogi.Tests
 
         private BattleClient StartBattle()
         {
-            Console.SetError(new StreamWriter("/tmp/i6/err.txt") { AutoFlush = true });
             var starts = Printed("client Battle_ControlCommand(2) Start(2)");
             SceneChanger.Instance.ToBattle(new BattleClient.SceneStartParameters { BattleId = 7, LocationId = 1, QuestId = 3 });
             Assert.True(On(UnityConstants.UnitySceneNames.Battle));
             Assert.True(Player.RunUntil(() => Printed("client Battle_ControlCommand(2) Start(2)") > starts, 20), game.Printed);
             return Shown<BattleClient>().Single();
         }
+
+        // FromBattle goes back to the scene the battle left (Title here) or, with no map chosen yet, to the world map.
+        private static bool LeftBattle() =>
+            On(Global.GameData.Map.worldID == null ? UnityConstants.UnitySceneNames.WorldMap : UnityConstants.UnitySceneNames.Title);
 
         private void BackToTitle()
         {
@@ -142,7 +145,7 @@ namespace Otogi.Tests
                 Assert.Equal("★ Win the battle", Find<Text>("missions").text);
                 Assert.True(Player.RunUntil(() => !Shown<FadePanel>().Any(), 10)); // the fade-in is over
                 Find<Button>("nextButton").onClick.Invoke();
-                Assert.True(On(UnityConstants.UnitySceneNames.WorldMap)); // started from no map or quest scene
+                Assert.True(LeftBattle());
                 BackToTitle();
             });
         }
@@ -178,7 +181,7 @@ namespace Otogi.Tests
                 Find<Button>("yes").onClick.Invoke();
                 Assert.True(Player.RunUntil(() => game.Printed.Contains("AcceptDefeat(11)"), 10), game.Printed);
                 Assert.True(Player.RunUntil(() => game.Printed.Contains("POST /api/Battles/7/surrender"), 20), game.Printed);
-                Assert.True(On(UnityConstants.UnitySceneNames.WorldMap));
+                Assert.True(LeftBattle());
                 BackToTitle();
             }));
         }
@@ -241,7 +244,7 @@ namespace Otogi.Tests
                     Assert.True(Player.RunUntil(() => Find<Button>("okButton") != null, 60), game.Printed);
                     Assert.True(Printed("(refused)") > refused + 10);
                     Find<Button>("okButton").onClick.Invoke();
-                    Assert.True(On(UnityConstants.UnitySceneNames.WorldMap));
+                    Assert.True(LeftBattle());
                 }
                 finally { File.Delete(Path.Combine(game.Data, "battle.status")); }
                 BackToTitle();
