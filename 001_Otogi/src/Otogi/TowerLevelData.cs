@@ -79,7 +79,7 @@ namespace Otogi
 			}
 
 			var doorSprite = doorSprites.Where(sp => sp.TowerType.Equals(towerType)).FirstOrDefault();
-			doorImage.sprite = towerLevel.IsRewardReceived ? doorSprite?.OpenDoor : doorSprite?.CloseDoor;
+			doorImage.sprite = towerLevel.IsRewardReceived ? doorSprite.OpenDoor : doorSprite.CloseDoor;
 
 			received.SetActive (towerLevel.IsRewardReceived);
 

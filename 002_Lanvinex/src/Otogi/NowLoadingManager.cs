@@ -465,7 +465,6 @@ namespace Otogi
 
 			this.tipsTitle.text = this.tips[i].Title;
 			this.tipsBody.text = Global.TxtMng.ReplaceNewLine(this.tips[i].Tips);
-			if (this.tipsCharaSprite.Length == 0) return; // プレハブのキャラ絵がない (スタンドインのプレハブ)
 			this.tipsCharaImage.sprite = this.tipsCharaSprite[j];
 			this.tipsCharaImage.SetNativeSize ();
 			this.tipsCharaImage.transform.localPosition = this.tipsCharaPos[j];
