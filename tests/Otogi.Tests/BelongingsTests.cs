@@ -74,5 +74,66 @@ namespace Otogi.Tests
             Assert.Single(scene.SelectedData);
             Leave();
         }
+
+        [Fact]
+        public void PresentBoxListsAndReceivesAType()
+        {
+            Write("api/UGiftBox/BeforeRecieve/All.json", "{\"ReceiveTypeQuantity\":{\"Weapons\":1},\"Items\":[{\"Id\":9,\"Title\":\"Gift\",\"IfReceived\":false,\"ItemType\":1,\"MGiftItemId\":1,\"Num\":1}]}");
+            Write("api/UGiftBox/RecieveAll/3.POST.json", "{\"IsReceived\":true,\"Result\":[{\"ItemType\":1,\"ItemId\":1,\"Quantity\":1}]}");
+            var atom = System.IO.File.ReadAllText(System.IO.Path.Combine(game.Data, "api/UUser/atom.json")).TrimEnd().TrimEnd('}');
+            Write("api/UUser/atom.json", atom + string.Concat(new[] { "Weapon", "Accessory", "Skill", "Monster", "Spirit" }
+                .Select(p => $",\"Possession{p}\":{{\"Current\":1,\"Max\":100}}")) + "}");
+            var updated = false;
+            GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => updated = true);
+            Assert.True(Player.RunUntil(() => updated, 10));
+            var scene = Enter<PresentScene>(UnityConstants.UnitySceneNames.Present);
+            Assert.True(Player.RunUntil(() => scene.giftBoxData.Count == 1 && scene.receiveTypeQuantity[Constant.GiftBoxReceiveType.Weapons] == 1, 10), game.Printed);
+            scene.GetComponentInChildren<PresentSceneFooter>().transform.Find("weaponButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            YesNoDialog dialog = null;
+            Assert.True(Player.RunUntil(() => (dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>()) != null, 10));
+            dialog.transform.Find("yesButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Printed("POST /api/UGiftBox/RecieveAll/3"), game.Printed);
+            Leave();
+        }
+
+        [Fact]
+        public void WorkshopListsRecipesAndCraftsOne()
+        {
+            Write("api/workshop/recipes.json", "[{\"Id\":5,\"MRecipeId\":5,\"CraftTimeInSeconds\":60,\"IsNew\":true,\"HaveQuantity\":0,\"ItemId\":1,\"ItemType\":1}]");
+            Write("api/workshop/slots.json", "[{\"Id\":1,\"CraftingSlotType\":0,\"IsBeingUsed\":false,\"CraftServerTime\":\"2026-01-01T00:00:00\",\"MotivationMoney\":0,\"ItemId\":0,\"ItemType\":1}]");
+            Write("api/workshop/recipes/5.json", "{\"Id\":5,\"CraftTimeInSeconds\":60,\"HasQuantity\":0,\"Materials\":[{\"Count\":2,\"Order\":1,\"ItemId\":1,\"ItemType\":5}],\"ItemId\":1,\"ItemType\":1}");
+            Write("api/workshop/recipes/5/craft.POST.json", "1");
+            var scene = Enter<WorkshopScene>(UnityConstants.UnitySceneNames.Workshop);
+            WorkshopRecipeData cell = null;
+            Assert.True(Player.RunUntil(() => (cell = scene.GetComponentsInChildren<WorkshopRecipeData>().FirstOrDefault(c => c.Recipe != null)) != null, 10), game.Printed);
+            scene.SelectRecipe(cell.Recipe);
+            Assert.True(Printed("GET /api/workshop/recipes/5"), game.Printed);
+            var status = scene.GetComponentInChildren<WorkshopStatusPanel>();
+            Assert.True(Player.RunUntil(() => status.SelectRecipe != null, 10));
+            scene.GetComponentInChildren<WorkshopSceneFooter>().transform.Find("createButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var window = scene.GetComponentInChildren<WorkshopCraftWindow>();
+            Assert.True(Player.RunUntil(() => window.gameObject.activeInHierarchy, 10));
+            window.transform.Find("craftButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Printed("POST /api/workshop/recipes/5/craft"), game.Printed);
+            Leave();
+        }
+
+        [Fact]
+        public void ReserveSendsTheConfirmedMonsters()
+        {
+            Write("api/UMonsters.json", "[{\"Id\":72,\"MMonsterId\":2,\"Level\":5,\"Fav\":false,\"InsideParty\":false,\"InsidePartyPreset\":false,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"IsHelper\":false}]");
+            Write("api/Reserve/send.POST.json", "{\"PresetsDeleted\":false}");
+            var scene = Enter<ReserveScene>(UnityConstants.UnitySceneNames.Reserve);
+            Assert.True(Player.RunUntil(() => scene.Monsters.Length == 1, 10), game.Printed);
+            scene.GetComponentInChildren<ReserveSelectedPanel>().Toggle(72, 2, 5);
+            scene.transform.Find("reserveButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var window = scene.GetComponentInChildren<ReserveConfirmWindow>();
+            Assert.True(Player.RunUntil(() => window.gameObject.activeInHierarchy, 10));
+            Player.RunUntil(() => false, 0.5f);
+            window.transform.Find("okButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Printed("POST /api/Reserve/send"), game.Printed);
+            Assert.Contains("72", game.Printed.Substring(game.Printed.LastIndexOf("POST /api/Reserve/send")));
+            Leave();
+        }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array's scene data
+// (`{object}.{field}.json`: its [Serializable] elements, or the names of its art), else it is empty. Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -96,10 +97,29 @@ namespace UnityEngine.StandIn
             return null;
         }
 
+        /// <summary>An array's scene data from the Resources file `{object}.{field}.json`, where there is one: its
+        /// [Serializable] elements (their unset fields then filled), or for art the names of blank ones.</summary>
+        private static Array Listed(Type type, string name, int depth, GameObject owner)
+        {
+            var element = type.GetElementType();
+            if (!Serialized.IsSerializableClass(element) && !typeof(Object).IsAssignableFrom(element)) return null;
+            if (!(Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset data)) return null;
+            if (Serialized.IsSerializableClass(element))
+            {
+                var items = (Array)Newtonsoft.Json.JsonConvert.DeserializeObject(data.text, type);
+                foreach (var item in items) Fill(item, depth - 1, owner);
+                return items;
+            }
+            var names = Newtonsoft.Json.JsonConvert.DeserializeObject<string[]>(data.text);
+            var art = Array.CreateInstance(element, names.Length);
+            for (var i = 0; i < names.Length; i++) art.SetValue(Blank(element, names[i], depth, owner), i);
+            return art;
+        }
+
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsArray) return Listed(type, name, depth, owner) ?? Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
