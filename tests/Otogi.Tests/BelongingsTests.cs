@@ -93,6 +93,12 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => (dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>()) != null, 10));
             dialog.transform.Find("yesButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
             Assert.True(Printed("POST /api/UGiftBox/RecieveAll/3"), game.Printed);
+            var possession = scene.GetComponentInChildren<EquipmentPossession>();
+            Assert.Equal("1", possession.WeaponPossession.CurrentLabel.text);
+            Write("api/Markets/0.json", "[{\"Id\":1,\"Buyable\":true,\"MoneyPrice\":120,\"Quantity\":50,\"ItemId\":1,\"ItemType\":8}]");
+            possession.transform.Find("addGemButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Printed("GET /api/Markets/0"), game.Printed);
+            Assert.True(Player.RunUntil(() => UnityEngine.Object.FindObjectOfType<GemShopDialog>() != null, 10));
             Leave();
         }
 
@@ -134,6 +140,59 @@ namespace Otogi.Tests
             Assert.True(Printed("POST /api/Reserve/send"), game.Printed);
             Assert.Contains("72", game.Printed.Substring(game.Printed.LastIndexOf("POST /api/Reserve/send")));
             Leave();
+        }
+
+        [Fact]
+        public void SellKeepsPresetMembersWhenTheWarningIsDeclined()
+        {
+            Write("api/UWeaponsMonsters.json", "[{\"Id\":53,\"MWeaponId\":1,\"Fav\":false,\"Equipped\":false,\"EquippedPreset\":true}]");
+            Write("api/UMonsters.json", "[]");
+            var scene = Enter<SellScene>(UnityConstants.UnitySceneNames.Sell);
+            var footer = scene.GetComponentInChildren<SellSceneFooter>();
+            footer.transform.Find("weaponButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Player.RunUntil(() => scene.Shown.Length == 1 && scene.Shown[0].Id == 53, 10), game.Printed);
+            scene.GetComponentInChildren<SellSelectedPanel>().Toggle(scene.Shown[0]);
+            footer.transform.Find("resultButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Answer(true);
+            Assert.Contains("編組保存", Answer(false)); // the preset warning, declined
+            Player.RunUntil(() => false, 0.5f);
+            Assert.DoesNotContain("/api/Sell/UWeapons?uWeaponIds=53", game.Printed);
+            Leave();
+        }
+
+        [Fact]
+        public void ReserveAndWorkshopAskForASelectionFirst()
+        {
+            Write("api/UMonsters.json", "[]");
+            var reserve = Enter<ReserveScene>(UnityConstants.UnitySceneNames.Reserve);
+            reserve.transform.Find("reserveButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.Equal("選擇預約賣出的角色。", Ok());
+            var workshop = Enter<WorkshopScene>(UnityConstants.UnitySceneNames.Workshop);
+            workshop.GetComponentInChildren<WorkshopSceneFooter>().transform.Find("createButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.Equal("請選擇生產製作手冊。", Ok());
+            Leave();
+        }
+
+        //! answers the open yes/no dialog, returns its message
+        private static string Answer(bool yes)
+        {
+            YesNoDialog dialog = null;
+            Assert.True(Player.RunUntil(() => (dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>()) != null, 10));
+            var message = dialog.transform.Find("messageLabel").GetComponent<UnityEngine.UI.Text>().text;
+            dialog.transform.Find(yes ? "yesButton" : "noButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Player.RunUntil(() => dialog == null, 10));
+            return message;
+        }
+
+        //! closes the open OK dialog, returns its message
+        private static string Ok()
+        {
+            OKDialog dialog = null;
+            Assert.True(Player.RunUntil(() => (dialog = UnityEngine.Object.FindObjectOfType<OKDialog>()) != null, 10));
+            var message = dialog.transform.Find("messageLabel").GetComponent<UnityEngine.UI.Text>().text;
+            dialog.transform.Find("okButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.True(Player.RunUntil(() => dialog == null, 10));
+            return message;
         }
     }
 }

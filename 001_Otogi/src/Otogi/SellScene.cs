@@ -100,7 +100,7 @@ namespace Otogi
             switch (type)
             {
                 case ItemType.Monster:
-                    return creator.GetApiClient<UMonstersClient>().GetUMonstersAsync().ToObservable().Select(r => r.Result
+                    return creator.GetApiClient<UMonstersClient>().GetUMonstersAsync().ToObservable().Select(r => r.Result.Where(m => !m.InsideParty)
                         .Select(m => new SellItemData { Id = m.Id, MId = m.MMonsterId, ItemType = type, Rarity = (int)master.MMonsters[m.MMonsterId].Rarity, Level = m.Level,
                             IsPreset = m.InsidePartyPreset, Fav = m.Fav, WeaponCategory = master.MMonsters[m.MMonsterId].WeaponCategory, Evolved = master.MMonsters[m.MMonsterId].CurrentEvolution > 0 })
                         .ToList());
