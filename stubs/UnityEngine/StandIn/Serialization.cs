@@ -70,20 +70,34 @@ namespace UnityEngine.StandIn
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
-        /// other values keep their defaults.</summary>
+        /// other values keep their defaults. The engine's links are there at any depth: they are parts of the object.</summary>
         internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
-            if (depth <= 0 && target.GetType().Assembly != typeof(Object).Assembly) return; // the engine's links are always there
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
+                if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
                 var value = element != null && f.FieldType == typeof(string) ? element
                     : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
+        }
+
+        /// <summary>Scene data links a part to the scene's one object: a game component that an ancestor holds, or
+        /// that an ancestor's child named after the field holds (the scene script's panel that its footer also names).</summary>
+        private static Component Linked(Type type, string name, GameObject owner)
+        {
+            for (var t = owner.transform; t != null; t = t.parent)
+            {
+                foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+                foreach (Transform child in t)
+                    if (child.name == name)
+                        foreach (var c in child.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+            }
+            return null;
         }
 
         private static object Blank(Type type, string name, int depth, GameObject owner)
@@ -105,10 +119,7 @@ namespace UnityEngine.StandIn
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
-                // A link back to a script of the game above it (a footer's scene) is that script, not a second one.
-                if (type.Assembly != typeof(Object).Assembly)
-                    for (var t = owner.transform; t != null; t = t.parent)
-                        foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+                if (type.Assembly != typeof(Object).Assembly && Linked(type, name, owner) is Component linked) return linked;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
                 else go = Child(owner, name, depth - 1);
