@@ -1,12 +1,20 @@
+using Otogi.ApiClients;
 using UniRx;
+using UnityEngine;
+using UnityEngine.UI;
 
 namespace Otogi
 {
     /// <summary>
     /// 国(ワールド)のマップのシーン 開いたワールドはGlobal.GameData.Mapに覚え、戦闘から戻るときに同じワールドを開き直す
+    /// ワールドのロケーションを並べ、押すとそのロケーションのクエスト一覧のウィンドウを開く
     /// </summary>
     public class CountryMapScene : SceneBase
     {
+        //! ロケーションのボタンの雛形 (名前のText)
+        [SerializeField] private GameObject templateLocationGO;
+        [SerializeField] private QuestListWindow questListWindow;
+
         public class Arguments
         {
             public int WorldID { get; set; }
@@ -33,6 +41,30 @@ namespace Otogi
                 Global.GameData.Map.BackgroundMusicHard = args.BackgroundMusicHard;
             }
             base.SceneAwake(context, result, transition);
+        }
+
+        public override void SceneStart(Subject<Unit> onSceneInitialized)
+        {
+            OtogiApiClientCreator.Instance.GetApiClient<WorldsClient>().GetWorldsDetailsAsync(Global.GameData.Map.worldID.Value).ToObservable()
+                .ObserveOnMainThread()
+                .Subscribe(response =>
+                {
+                    foreach (var location in response.Result.Locations)
+                    {
+                        var locationGO = Instantiate(templateLocationGO, templateLocationGO.transform.parent, false);
+                        locationGO.name = "location" + location.Id;
+                        locationGO.GetComponentInChildren<Text>().text = location.Name;
+                        var locationId = location.Id;
+                        locationGO.GetComponent<Button>().interactable = location.IsUnlocked;
+                        locationGO.GetComponent<Button>().OnClickAsObservableWithEffect()
+                            .Subscribe(_ => questListWindow.Show(new QuestListWindow.Arguments(locationId)))
+                            .AddTo(this);
+                    }
+                    templateLocationGO.SetActive(false);
+                    onSceneInitialized.OnNext(Unit.Default);
+                    onSceneInitialized.OnCompleted();
+                })
+                .AddTo(this);
         }
     }
 }
