@@ -42,9 +42,12 @@ namespace Otogi.Tests
             Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}}]");
             Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
             Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
-            var done = false;
-            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done = true);
-            Assert.True(Player.RunUntil(() => done, 20), game.Printed);
+            var done = 0;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
+            // the parties and spirits that the panels read from GlobalDataManager (the tower loads them itself)
+            GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateUSpirits().Subscribe(_ => done++);
+            Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
         }
 
         private static GameObject Obj(string path)
@@ -65,7 +68,7 @@ namespace Otogi.Tests
         private static void Tap(string path)
         {
             var button = Obj(path);
-            Assert.NotNull(button);
+            Assert.True(button != null, path + ": " + string.Join(" ", World.Roots.Where(r => r.activeInHierarchy).Select(r => r.name)));
             Pointer.Tap(button);
         }
 
@@ -164,6 +167,77 @@ namespace Otogi.Tests
             Assert.True(Got("POST /api/PVP/start"), game.Printed);
             Assert.True(Got("\"UPartyCategoryId\":101}"), game.Printed); // the second party, no rival
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+            BackToTitle();
+        }
+    
+        // The header's values (job 6): AP with its countdown to the next point, BP points, DP hidden outside the dungeon.
+        private void Atom()
+        {
+            Answer("api/UUser/atom.json", "{\"UUserId\":1001,\"TorvatraUserId\":\"1001\",\"Name\":\"Player\",\"CurrentActionPoints\":25,\"ActionPointsRestoredAt\":\"2026-12-11T00:00:00\","
+                + "\"Money\":5000,\"Gem\":10,\"FreeGem\":100,\"Level\":1,\"TotalExp\":0,\"TutorialStatus\":0,\"AcademyStatus\":0,\"HomeViewMMonsterId\":1,\"MasterMute\":false,\"ClientVersion\":0,"
+                + "\"ViewStaminaStatus\":{\"CurrentStamina\":25,\"MaxStamina\":30,\"OriginRestoredAt\":\"2026-12-11T11:59:00\",\"ServerTime\":\"2026-12-11T12:00:00\",\"OriginStamina\":20},"
+                + "\"ViewBattlePointsStatus\":{\"CurrentBattlePoints\":3,\"MaxBattlePoints\":5,\"OriginRestoredAt\":\"2026-12-11T11:50:00\",\"ServerTime\":\"2026-12-11T12:00:00\",\"OriginBattlePoints\":3},"
+                + "\"ViewDungeonPointsStatus\":{\"CurrentDungeonPoints\":6,\"MaxDungeonPoints\":5,\"OriginRestoredAt\":\"2026-12-11T11:50:00\",\"ServerTime\":\"2026-12-11T12:00:00\",\"OriginDungeonPoints\":6},"
+                + string.Join(",", new[] { "Monster", "Spirit", "Skill", "Weapon", "Accessory", "Reserve" }.Select((p, i) => $"\"Possession{p}\":{{\"Current\":{i + 1},\"Max\":100}}")) + "}");
+            var done = false;
+            GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => done = true);
+            Assert.True(Player.RunUntil(() => done, 10), game.Printed);
+        }
+
+        // Job 2 and 6: the stadium's days left and points, the participation reward, the ranking (the top list, then the
+        // own bracket), the header's AP/BP; the quest panel starts the stadium's quest through QuestService.
+        [Fact]
+        public void StadiumShowsPointsRewardRankingAndStartsItsQuest()
+        {
+            Atom();
+            Parties();
+            var end = DateTime.Now.AddDays(10.5).ToString("s");
+            Answer("api/Events/301.json", "{\"Id\":301,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
+                + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"Currency\":[],\"DisplaySpines\":[],\"Stadium\":{\"EndDate\":\"" + end + "\",\"CurrentAchievement\":123456,"
+                + "\"MQuestId\":901,\"Rewards\":[{\"RewardType\":0,\"ItemId\":1,\"ItemType\":8,\"Quantity\":50}]}}");
+            string Entry(int user, int rank, string name) => $"{{\"UUserId\":{user},\"Rank\":{rank},\"Score\":{1000 - rank},\"Level\":30,\"Name\":\"{name}\",\"Introduction\":\"hi\",\"IsFriend\":false,\"MMonsterId\":1,\"Party\":[]}}";
+            Answer("api/Events/301/ranking.json", $"{{\"ThisWeekQuestName\":\"Oni King\",\"PreviousWeekQuestName\":\"Old King\",\"ThisWeekTopPlayers\":[{Entry(2, 1, "Top")},{Entry(3, 2, "Second")}],"
+                + $"\"PreviousWeekTopPlayers\":[],\"ThisWeekUserBracketPlayers\":[{Entry(1001, 57, "Player")}],\"PreviousWeekUserBracketPlayers\":[]}}");
+            Answer("api/Quests/901.json", "{\"Name\":\"Stadium Battle\",\"ApCost\":0,\"BpCost\":1,\"DpCost\":0,\"CanParticipate\":true,\"Type\":2,\"FirstClearReward\":[],"
+                + "\"Missions\":[{\"Name\":\"Win\",\"IsCompleted\":false,\"Reward\":{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}}],\"HasBoss\":true,\"CompleteCount\":0,\"Difficulty\":3,\"IsHelperAllowed\":false,\"IsHidden\":false}");
+            Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            Answer("api/Quests/901/start.POST.json", "{\"BattleId\":555,\"QuestType\":2,\"FailedReason\":0}");
+
+            Open(UnityConstants.UnitySceneNames.Stadium, new CountryMapScene.Arguments { WorldID = 301 });
+            Assert.True(Player.RunUntil(() => Text("Stadium/MyPoint") == "123,456 ", 10), game.Printed);
+            Assert.Equal("10", Text("Stadium/LimitDays"));
+            Assert.True(Player.RunUntil(() => Obj("OKDialog") != null, 10));
+            Assert.StartsWith("已領取參加獎\n", Text("OKDialog/messageLabel"));
+            Assert.EndsWith("×50", Text("OKDialog/messageLabel"));
+            Tap("OKDialog/okButton");
+
+            Assert.Equal("25/30", Text("Stadium/allParameters/apGageValue"));
+            // 10 AP to go at 3 min each, 1 min passed: 2 min to the next; 2 BP at 30 min each, 10 min passed: 20 min
+            int Seconds(string timer) => (int)TimeSpan.ParseExact(Text("Stadium/allParameters/" + timer), "mm\\:ss", null).TotalSeconds;
+            var ap = Seconds("apTimer");
+            Assert.InRange(ap, 100, 120);
+            Assert.InRange(Seconds("bpTimer"), 20 * 60 - 20, 20 * 60);
+            Assert.Equal(new[] { true, true, true, false, false }, Enumerable.Range(1, 5).Select(i => Obj($"Stadium/allParameters/bpPoint{i}").GetComponent<Image>().enabled));
+            var time = Player.Time;
+            ap = Seconds("apTimer");
+            Assert.True(Player.RunUntil(() => Player.Time >= time + 3));
+            Assert.InRange(ap - Seconds("apTimer"), 2, 4); // counts down with the clock
+
+            Tap("Stadium/rankingButton");
+            Assert.True(Player.RunUntil(() => Text("Stadium/rankingWindow/bossName") == "Oni King", 10), game.Printed);
+            string[] Names() => Obj("Stadium/rankingWindow").GetComponentsInChildren<RankingCell>().Select(c => c.transform.Find("playerName").GetComponent<Text>().text).ToArray();
+            Assert.Equal(new[] { "Top", "Second" }, Names());
+            var toggles = Enumerable.Range(0, Obj("Stadium/rankingWindow").transform.childCount).Select(i => Obj("Stadium/rankingWindow").transform.GetChild(i).gameObject).Where(c => c.name == "button").ToArray();
+            Pointer.Tap(toggles[3]); // the own bracket
+            Assert.True(Player.RunUntil(() => Names().SequenceEqual(new[] { "Player" }), 10));
+            Tap("Stadium/rankingWindow/closeButton");
+
+            Tap("Stadium/battleButton");
+            Assert.True(Player.RunUntil(() => Text("Stadium/partySelectPanel/questCell/titleLabel") == "Stadium Battle", 10), game.Printed);
+            Assert.Equal("消耗BP：1", Text("Stadium/partySelectPanel/questCell/costLabel"));
+            Tap("Stadium/partySelectPanel/goButton");
+            Assert.True(Got("POST /api/Quests/901/start"), game.Printed);
+            Assert.True(Got("\"MLocationId\":"), game.Printed);
             BackToTitle();
         }
     }
