@@ -12,9 +12,10 @@ namespace Otogi.Tests
     // the quest list window and the header's AP/BP/DP, on answers each test writes into the data folder. Each test
     // ends on Title.
     [Collection("game")]
-    public class QuestTests
+    public class QuestTests : IDisposable
     {
         private readonly StartedGame game;
+        private readonly Dictionary<string, string> before = new Dictionary<string, string>();
 
         public QuestTests(StartedGame game) => this.game = game;
 
@@ -22,7 +23,19 @@ namespace Otogi.Tests
         {
             var file = Path.Combine(game.Data, path);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
+            if (!before.ContainsKey(file)) before[file] = File.Exists(file) ? File.ReadAllText(file) : null;
             File.WriteAllText(file, json);
+        }
+
+        // Puts the data folder back as the test found it, and the user's data and master data read from it.
+        public void Dispose()
+        {
+            foreach (var (file, text) in before)
+                if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+            var done = 0;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => done++);
+            Player.RunUntil(() => done == 2, 20);
         }
 
         // A leader (monster 1, fire) in each of the seven parties, a spirit in each attribute's slot, their master data.
