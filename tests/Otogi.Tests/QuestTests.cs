@@ -213,7 +213,7 @@ namespace Otogi.Tests
                 + $"\"PreviousWeekTopPlayers\":[],\"ThisWeekUserBracketPlayers\":[{Entry(1001, 57, "Player")}],\"PreviousWeekUserBracketPlayers\":[]}}");
             Answer("api/Quests/901.json", "{\"Name\":\"Stadium Battle\",\"ApCost\":0,\"BpCost\":1,\"DpCost\":0,\"CanParticipate\":true,\"Type\":2,\"FirstClearReward\":[],"
                 + "\"Missions\":[{\"Name\":\"Win\",\"IsCompleted\":false,\"Reward\":{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}}],\"HasBoss\":true,\"CompleteCount\":0,\"Difficulty\":3,\"IsHelperAllowed\":false,\"IsHidden\":false}");
-            Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
             Answer("api/Quests/901/start.POST.json", "{\"BattleId\":555,\"QuestType\":2,\"FailedReason\":0}");
 
             Open(UnityConstants.UnitySceneNames.Stadium, new CountryMapScene.Arguments { WorldID = 301 });
@@ -249,8 +249,77 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("Stadium/partySelectPanel/questCell/titleLabel") == "Stadium Battle", 10), game.Printed);
             Assert.Equal("消耗BP：1", Text("Stadium/partySelectPanel/questCell/costLabel"));
             Tap("Stadium/partySelectPanel/goButton");
+            Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "DP不足\n無法前往關卡。", 10), game.Printed);
+            Assert.DoesNotContain("POST /api/Quests/901/start", game.Printed);
+            Tap("OKDialog/okButton");
+            Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            Tap("Stadium/partySelectPanel/goButton");
             Assert.True(Got("POST /api/Quests/901/start"), game.Printed);
             Assert.True(Got("\"MLocationId\":"), game.Printed);
+            BackToTitle();
+        }
+    
+        private const string Quests = "[{\"Id\":901,\"Name\":\"Stadium Battle\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"Difficulty\":3,\"HasBoss\":true,\"CompleteCount\":0,"
+            + "\"CanParticipate\":true,\"IsHelperAllowed\":false,\"IsHidden\":false,\"Type\":0,\"ThumbnailMonsterId\":1,\"FirstClearReward\":[{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}]},"
+            + "{\"Id\":902,\"Name\":\"Second Bout\",\"ApCost\":12,\"BpCost\":0,\"DpCost\":0,\"Difficulty\":4,\"HasBoss\":false,\"CompleteCount\":0,"
+            + "\"CanParticipate\":true,\"IsHelperAllowed\":true,\"IsHidden\":false,\"Type\":0,\"FirstClearReward\":[]}]";
+
+        // Job 5: the world's map lists its locations (locked ones can't be opened); a location opens the quest list window
+        // with its quests' names, AP and difficulty.
+        [Fact]
+        public void CountryMapListsLocationsAndTheirQuests()
+        {
+            Answer("api/Worlds/301.json", "{\"Id\":301,\"WorldType\":0,\"Name\":\"Stadium World\",\"DisplayPattern\":0,\"Locations\":["
+                + "{\"Id\":3011,\"Name\":\"Colosseum\",\"HasCampaign\":false,\"IsNew\":false,\"AreAllMissionsComplete\":false,\"IsUnlocked\":true},"
+                + "{\"Id\":3012,\"Name\":\"Arena\",\"HasCampaign\":false,\"IsNew\":true,\"AreAllMissionsComplete\":false,\"IsUnlocked\":false}]}");
+            Answer("api/Locations/3011.json", "{\"Id\":3011,\"Name\":\"Colosseum\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
+            Open(UnityConstants.UnitySceneNames.CountryMap, new CountryMapScene.Arguments { WorldID = 301 });
+            Assert.True(Player.RunUntil(() => Text("CountryMap/location3011") == "Colosseum", 10), game.Printed);
+            Assert.Equal("Arena", Text("CountryMap/location3012"));
+            Assert.False(Obj("CountryMap/location3012").GetComponent<Button>().interactable);
+            Tap("CountryMap/location3011");
+            Assert.True(Player.RunUntil(() => Obj("CountryMap/questListWindow").GetComponentsInChildren<Text>().Count(t => t.name == "TitleLabel") == 2, 10), game.Printed);
+            var cells = Obj("CountryMap/questListWindow").GetComponentsInChildren<Text>();
+            Assert.Equal(new[] { "Stadium Battle", "Second Bout" }, cells.Where(t => t.name == "TitleLabel").Select(t => t.text));
+            Assert.Equal(new[] { "消耗AP：10", "消耗AP：12" }, cells.Where(t => t.name == "APLabel").Select(t => t.text));
+            Assert.Equal(new[] { "難易度：3", "難易度：4" }, cells.Where(t => t.name == "DifficultyLabel").Select(t => t.text));
+            BackToTitle();
+        }
+
+        // Job 3 from an event's quest list: a quest without helpers starts with the chosen party; one that allows them
+        // opens the helper list, and the chosen helper goes with the party to QuestService.
+        [Fact]
+        public void QuestListStartsWithThePartyOrAChosenHelper()
+        {
+            Parties();
+            Answer("api/Locations/701.json", "{\"Id\":701,\"Name\":\"Boss Room\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
+            foreach (var id in new[] { 901, 902 })
+            {
+                Answer($"api/Quests/{id}.json", "{\"Name\":\"Quest\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"CanParticipate\":true,\"Type\":0,\"FirstClearReward\":[],\"Missions\":[],"
+                    + "\"HasBoss\":false,\"CompleteCount\":0,\"Difficulty\":3,\"IsHelperAllowed\":false,\"IsHidden\":false}");
+                Answer($"api/Quests/{id}/start.POST.json", "{\"BattleId\":556,\"QuestType\":0,\"FailedReason\":0}");
+            }
+            Answer("api/Quest/HelperList.json", "[{\"UUserId\":7,\"UMonsterId\":70,\"MMonsterId\":1,\"NativeMSkillId\":10,\"PlayerName\":\"Friend\",\"PlayerLevel\":40,\"IsFriend\":true}]");
+
+            foreach (var helper in new[] { false, true })
+            {
+                Open(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
+                Assert.True(Player.RunUntil(() => Text("UnisonEvent/roomPanel/memberText") == "2/4", 10), game.Printed); // the event is read
+                Tap("UnisonEvent/sceneFooter/questButton");
+                var list = "UnisonEvent/sceneFooter/questListPanel";
+                Assert.True(Player.RunUntil(() => Obj(list)?.GetComponentsInChildren<Button>().Count(b => b.name == "templateCellGO(Clone)") == 2, 10), game.Printed);
+                Pointer.Tap(Obj(list).GetComponentsInChildren<Button>().Where(b => b.name == "templateCellGO(Clone)").ElementAt(helper ? 1 : 0).gameObject);
+                Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
+                Tap(list + "/partySelectPanel/okButton");
+                if (helper)
+                {
+                    Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)") == "Friend Lv.40 (好友)", 10), game.Printed);
+                    Tap(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)");
+                }
+                Assert.True(Got($"POST /api/Quests/{(helper ? 902 : 901)}/start"), game.Printed);
+                Assert.True(Got(helper ? "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701,\"SupportUMonsterId\":70}" : "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701}"), game.Printed);
+                Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+            }
             BackToTitle();
         }
     }
