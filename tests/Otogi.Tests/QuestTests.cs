@@ -262,7 +262,9 @@ namespace Otogi.Tests
         private const string Quests = "[{\"Id\":901,\"Name\":\"Stadium Battle\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"Difficulty\":3,\"HasBoss\":true,\"CompleteCount\":0,"
             + "\"CanParticipate\":true,\"IsHelperAllowed\":false,\"IsHidden\":false,\"Type\":0,\"ThumbnailMonsterId\":1,\"FirstClearReward\":[{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}]},"
             + "{\"Id\":902,\"Name\":\"Second Bout\",\"ApCost\":12,\"BpCost\":0,\"DpCost\":0,\"Difficulty\":4,\"HasBoss\":false,\"CompleteCount\":0,"
-            + "\"CanParticipate\":true,\"IsHelperAllowed\":true,\"IsHidden\":false,\"Type\":0,\"FirstClearReward\":[]}]";
+            + "\"CanParticipate\":true,\"IsHelperAllowed\":true,\"IsHidden\":false,\"Type\":0,\"FirstClearReward\":[]},"
+            + "{\"Id\":903,\"Name\":\"Raid Boss\",\"ApCost\":0,\"BpCost\":1,\"DpCost\":0,\"Difficulty\":5,\"HasBoss\":true,\"CompleteCount\":0,"
+            + "\"CanParticipate\":true,\"IsHelperAllowed\":false,\"IsHidden\":false,\"Type\":1,\"FirstClearReward\":[]}]";
 
         // Job 5: the world's map lists its locations (locked ones can't be opened); a location opens the quest list window
         // with its quests' names, AP and difficulty.
@@ -287,13 +289,15 @@ namespace Otogi.Tests
         }
 
         // Job 3 from an event's quest list: a quest without helpers starts with the chosen party; one that allows them
-        // opens the helper list, and the chosen helper goes with the party to QuestService.
+        // opens the helper list, and the chosen helper goes with the party to QuestService; a raid of one's own starts
+        // through the raid's participation.
         [Fact]
         public void QuestListStartsWithThePartyOrAChosenHelper()
         {
             Parties();
             Answer("api/Locations/701.json", "{\"Id\":701,\"Name\":\"Boss Room\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
-            foreach (var id in new[] { 901, 902 })
+            Answer("api/Quests/903/raidParticipate.POST.json", "{\"BattleId\":557,\"QuestType\":1,\"FailedReason\":0}");
+            foreach (var id in new[] { 901, 902, 903 })
             {
                 Answer($"api/Quests/{id}.json", "{\"Name\":\"Quest\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"CanParticipate\":true,\"Type\":0,\"FirstClearReward\":[],\"Missions\":[],"
                     + "\"HasBoss\":false,\"CompleteCount\":0,\"Difficulty\":3,\"IsHelperAllowed\":false,\"IsHidden\":false}");
@@ -301,14 +305,14 @@ namespace Otogi.Tests
             }
             Answer("api/Quest/HelperList.json", "[{\"UUserId\":7,\"UMonsterId\":70,\"MMonsterId\":1,\"NativeMSkillId\":10,\"PlayerName\":\"Friend\",\"PlayerLevel\":40,\"IsFriend\":true}]");
 
-            foreach (var helper in new[] { false, true })
+            foreach (var (quest, helper) in new[] { (901, false), (902, true), (903, false) })
             {
                 Open(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
                 Assert.True(Player.RunUntil(() => Text("UnisonEvent/roomPanel/memberText") == "2/4", 10), game.Printed); // the event is read
                 Tap("UnisonEvent/sceneFooter/questButton");
                 var list = "UnisonEvent/sceneFooter/questListPanel";
-                Assert.True(Player.RunUntil(() => Obj(list)?.GetComponentsInChildren<Button>().Count(b => b.name == "templateCellGO(Clone)") == 2, 10), game.Printed);
-                Pointer.Tap(Obj(list).GetComponentsInChildren<Button>().Where(b => b.name == "templateCellGO(Clone)").ElementAt(helper ? 1 : 0).gameObject);
+                Assert.True(Player.RunUntil(() => Obj(list)?.GetComponentsInChildren<Button>().Count(b => b.name == "templateCellGO(Clone)") == 3, 10), game.Printed);
+                Pointer.Tap(Obj(list).GetComponentsInChildren<Button>().Where(b => b.name == "templateCellGO(Clone)").ElementAt(quest - 901).gameObject);
                 Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
                 Tap(list + "/partySelectPanel/okButton");
                 if (helper)
@@ -316,7 +320,7 @@ namespace Otogi.Tests
                     Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)") == "Friend Lv.40 (好友)", 10), game.Printed);
                     Tap(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)");
                 }
-                Assert.True(Got($"POST /api/Quests/{(helper ? 902 : 901)}/start"), game.Printed);
+                Assert.True(Got(quest == 903 ? "POST /api/Quests/903/raidParticipate" : $"POST /api/Quests/{quest}/start"), game.Printed);
                 Assert.True(Got(helper ? "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701,\"SupportUMonsterId\":70}" : "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701}"), game.Printed);
                 Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
             }
