@@ -118,7 +118,10 @@ namespace Otogi
                         cellGO.transform.Find("TitleLabel").GetComponent<Text>().text = quest.Name;
                         cellGO.transform.Find("APLabel").GetComponent<Text>().text = string.Format("消耗AP：{0}", quest.ApCost);
                         var selected = quest;
+                        // パーティ選択が読むパーティと精霊を読んでから開く
                         cellGO.GetComponent<Button>().OnClickAsObservableWithEffect()
+                            .SelectMany(_ => GlobalDataManager.Instance.UpdateUPartys())
+                            .SelectMany(_ => GlobalDataManager.Instance.UpdateUSpirits())
                             .Subscribe(_ =>
                             {
                                 QuestData.SelectedLocationViewModel = Location;
