@@ -280,11 +280,11 @@ namespace Otogi.Tests
             Assert.Equal("Arena", Text("CountryMap/location3012"));
             Assert.False(Obj("CountryMap/location3012").GetComponent<Button>().interactable);
             Tap("CountryMap/location3011");
-            Assert.True(Player.RunUntil(() => Obj("CountryMap/questListWindow").GetComponentsInChildren<Text>().Count(t => t.name == "TitleLabel") == 2, 10), game.Printed);
+            Assert.True(Player.RunUntil(() => Obj("CountryMap/questListWindow").GetComponentsInChildren<Text>().Count(t => t.name == "TitleLabel") == 3, 10), game.Printed);
             var cells = Obj("CountryMap/questListWindow").GetComponentsInChildren<Text>();
-            Assert.Equal(new[] { "Stadium Battle", "Second Bout" }, cells.Where(t => t.name == "TitleLabel").Select(t => t.text));
-            Assert.Equal(new[] { "消耗AP：10", "消耗AP：12" }, cells.Where(t => t.name == "APLabel").Select(t => t.text));
-            Assert.Equal(new[] { "難易度：3", "難易度：4" }, cells.Where(t => t.name == "DifficultyLabel").Select(t => t.text));
+            Assert.Equal(new[] { "Stadium Battle", "Second Bout", "Raid Boss" }, cells.Where(t => t.name == "TitleLabel").Select(t => t.text));
+            Assert.Equal(new[] { "消耗AP：10", "消耗AP：12", "消耗AP：0" }, cells.Where(t => t.name == "APLabel").Select(t => t.text));
+            Assert.Equal(new[] { "難易度：3", "難易度：4", "難易度：5" }, cells.Where(t => t.name == "DifficultyLabel").Select(t => t.text));
             BackToTitle();
         }
 
