@@ -32,6 +32,7 @@ namespace Otogi
         {
             name = isRemove ? "Remove" : $"{type}{IdOf(data)}";
             equippedMark.SetActive(equipped);
+            ChangeActiveSelectImage(false);
             button.onClick.RemoveAllListeners();
             button.OnClickAsObservableWithEffect().Where(_ => !equipped).Subscribe(_ =>
             {
