@@ -26,6 +26,7 @@ namespace Otogi
 
         private void Awake()
         {
+            SelectedIcon.gameObject.SetActive(false);
             button.OnClickAsObservableWithEffect().Where(_ => USpiritDetail != null)
                 .Subscribe(_ => spiritButtonAction(USpiritDetail)).AddTo(this);
         }
