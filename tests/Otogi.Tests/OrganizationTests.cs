@@ -321,5 +321,59 @@ namespace Otogi.Tests
             SceneManager.UnloadSceneAsync(nameof(QuestRestrictionWindow));
             BackToTitle();
         }
+            private static ApiClients.UMonsterDetailViewModel UMonster(int id, int mMonsterId, int level) =>
+            JsonConvert.DeserializeObject<ApiClients.UMonsterDetailViewModel>(JsonConvert.SerializeObject(Monster(id, mMonsterId, level)));
+
+        [Fact]
+        public void SortManagerOrdersByKeyThenIdFiltersByAttributeAndDecidesOnce()
+        {
+            SceneManager.LoadScene(nameof(MonsterSortManager), LoadSceneMode.Additive);
+            Assert.True(Player.RunUntil(() => World.Roots.Any(r => r.name == nameof(MonsterSortManager)), 10));
+            var root = World.Roots.First(r => r.name == nameof(MonsterSortManager));
+            var manager = root.GetComponent<MonsterSortManager>();
+            Assert.False(root.activeSelf); // closed until a list opens it
+            var monsters = new List<ApiClients.UMonsterDetailViewModel> { UMonster(1, 101, 20), UMonster(2, 102, 20), UMonster(3, 103, 10) };
+
+            Assert.Equal(new[] { 3, 2, 1 }, manager.GetSortList(monsters).Select(m => m.Id)); // newest first
+            root.SetActive(true);
+            Pointer.Tap(root.transform.Find("sortButton").gameObject); // by level: ties newest first
+            Assert.Equal(new[] { 2, 1, 3 }, manager.GetSortList(monsters).Select(m => m.Id));
+            Pointer.Tap(root.transform.Find("orderButton").gameObject);
+            Assert.Equal(new[] { 3, 1, 2 }, manager.GetSortList(monsters).Select(m => m.Id));
+            Pointer.Tap(root.transform.Find("attributeButton").gameObject);
+            Pointer.Tap(root.transform.Find("attributeButton").gameObject); // fire
+            Assert.Equal(new[] { 3, 1 }, manager.GetSortList(monsters).Select(m => m.Id));
+
+            var decided = new List<List<ApiClients.UMonsterDetailViewModel>>();
+            manager.DecisionAsObservable(monsters).Subscribe(decided.Add);
+            Pointer.Tap(root.transform.Find("decisionButton").gameObject);
+            root.SetActive(true);
+            Pointer.Tap(root.transform.Find("decisionButton").gameObject);
+            Assert.Single(decided);
+            Assert.Equal(new[] { 3, 1 }, decided[0].Select(m => m.Id));
+            Assert.False(root.activeSelf);
+            SceneManager.UnloadSceneAsync(nameof(MonsterSortManager));
+        }
+
+        [Fact]
+        public void EquippedMonsterReplacesItselfInPartiesAndListKeepingItsPlaceInParty()
+        {
+            var data = new OrganizationSceneUserData();
+            var party = JsonConvert.DeserializeObject<ApiClients.UPartyCategoryViewModel>(JsonConvert.SerializeObject(
+                Category(10, 0, Party(50, 1, Monster(1, 101, 10)))));
+            data.SetUPartyCategories(new[] { 0 }, new[] { party });
+            Assert.Equal(10, data.UpartyCategoryPosition_Id[0]);
+            var listed = data.GetOrDownloadUMonsters();
+            Assert.True(Player.RunUntil(() => listed.IsCompleted, 10), game.Printed);
+            Assert.True(listed.Result[0].InsideParty);
+
+            var equipped = UMonster(1, 101, 10);
+            equipped.InsideParty = false;
+            equipped.Sub1 = new ApiClients.UMonsterDetailUSkillViewModel { Id = 2001, MSkillId = 902 };
+            data.ReplaceUMonster(equipped);
+            Assert.Same(equipped, data.UpartyCategories[10].UParties[0].UMonster);
+            Assert.Same(equipped, data.UMonsters[0]);
+            Assert.True(equipped.InsideParty);
+        }
     }
 }
