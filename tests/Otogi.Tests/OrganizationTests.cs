@@ -321,7 +321,8 @@ namespace Otogi.Tests
             SceneManager.UnloadSceneAsync(nameof(QuestRestrictionWindow));
             BackToTitle();
         }
-            private static ApiClients.UMonsterDetailViewModel UMonster(int id, int mMonsterId, int level) =>
+
+        private static ApiClients.UMonsterDetailViewModel UMonster(int id, int mMonsterId, int level) =>
             JsonConvert.DeserializeObject<ApiClients.UMonsterDetailViewModel>(JsonConvert.SerializeObject(Monster(id, mMonsterId, level)));
 
         [Fact]
