@@ -4,8 +4,7 @@
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
 // blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
 // of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
-// of one of the game's script types that an object above carries points at that script (the scene's own), or at the
-// one an object above holds as a child named after the field. Instantiate copies an object tree with its components' serialized fields;
+// of one of the game's script types that an object above carries points at that script (the scene's own). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -71,14 +70,14 @@ namespace UnityEngine.StandIn
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
-        /// other values keep their defaults.</summary>
+        /// other values keep their defaults. The engine's links are there at any depth: they are parts of the object.</summary>
         internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
-            if (depth <= 0 && target.GetType().Assembly != typeof(Object).Assembly) return; // the engine's links are always there
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
+                if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
                 var value = element != null && f.FieldType == typeof(string) ? element
