@@ -95,7 +95,7 @@ namespace Otogi.Tests
             Assert.True(Printed("POST /api/UGiftBox/RecieveAll/3"), game.Printed);
             var possession = scene.GetComponentInChildren<EquipmentPossession>();
             Assert.Equal("1", possession.WeaponPossession.CurrentLabel.text);
-            Write("api/Markets/0.json", "[{\"Id\":1,\"Buyable\":true,\"MoneyPrice\":120,\"Quantity\":50,\"ItemId\":1,\"ItemType\":8}]");
+            Write("api/Markets/0.json", "[{\"Id\":1,\"Buyable\":true,\"MoneyPrice\":120,\"Quantity\":50,\"ItemId\":1,\"ItemType\":8,\"TimeRest\":\"00:00:00\",\"IsInStock\":true}]");
             possession.transform.Find("addGemButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
             Assert.True(Printed("GET /api/Markets/0"), game.Printed);
             Assert.True(Player.RunUntil(() => UnityEngine.Object.FindObjectOfType<GemShopDialog>() != null, 10));
