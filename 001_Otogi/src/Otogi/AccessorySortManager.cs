@@ -1,18 +1,22 @@
-using System.Collections.Generic;
-using System.Linq;
+using System;
 using Otogi.ApiClients;
-using UnityEngine;
+using Attribute = Constant.Attribute;
 
 namespace Otogi
 {
     /// <summary>
-    /// 飾品一覧の並び順 レアリティの高い順、同じなら図鑑番号順
+    /// 飾品一覧の並び替え (飾品に属性はないので、属性で絞ると何も残らない)
     /// </summary>
-    public class AccessorySortManager : MonoBehaviour
+    public class AccessorySortManager : SortManagerBase<UAccessoryViewModel>
     {
-        public List<UAccessoryViewModel> GetSortList(List<UAccessoryViewModel> list)
+        protected override (string Name, Func<UAccessoryViewModel, int> Key)[] SortKeys { get; } =
         {
-            return list.OrderByDescending(a => a.MAccessory.Rarity).ThenBy(a => a.MAccessoryId).ThenBy(a => a.Id).ToList();
-        }
+            ("稀有度", a => (int)a.MAccessory.Rarity),
+            ("入手順", a => a.Id),
+        };
+
+        protected override int IdOf(UAccessoryViewModel model) => model.Id;
+
+        protected override Attribute AttributeOf(UAccessoryViewModel model) => Attribute.None;
     }
 }

@@ -1,18 +1,23 @@
-using System.Collections.Generic;
-using System.Linq;
+using System;
 using Otogi.ApiClients;
-using UnityEngine;
+using Attribute = Constant.Attribute;
 
 namespace Otogi
 {
     /// <summary>
-    /// スキル一覧の並び順 スロットランクの高い順、同じならレベルの高い順、図鑑番号順
+    /// スキル一覧の並び替えと属性での絞り込み
     /// </summary>
-    public class SkillSortManager : MonoBehaviour
+    public class SkillSortManager : SortManagerBase<USkillViewModel>
     {
-        public List<USkillViewModel> GetSortList(List<USkillViewModel> list)
+        protected override (string Name, Func<USkillViewModel, int> Key)[] SortKeys { get; } =
         {
-            return list.OrderByDescending(s => s.MSkill.SlotRank).ThenByDescending(s => s.Level).ThenBy(s => s.MSkillId).ThenBy(s => s.Id).ToList();
-        }
+            ("ランク", s => (int)s.MSkill.SlotRank),
+            ("等級", s => s.Level),
+            ("入手順", s => s.Id),
+        };
+
+        protected override int IdOf(USkillViewModel model) => model.Id;
+
+        protected override Attribute AttributeOf(USkillViewModel model) => model.MSkill.Attribute;
     }
 }

@@ -1,18 +1,22 @@
-using System.Collections.Generic;
-using System.Linq;
+using System;
 using Otogi.ApiClients;
-using UnityEngine;
+using Attribute = Constant.Attribute;
 
 namespace Otogi
 {
     /// <summary>
-    /// 武器一覧の並び順 レアリティの高い順、同じなら図鑑番号順
+    /// 武器一覧の並び替えと、武器のスキルの属性での絞り込み
     /// </summary>
-    public class WeaponSortManager : MonoBehaviour
+    public class WeaponSortManager : SortManagerBase<UWeaponViewModel>
     {
-        public List<UWeaponViewModel> GetSortList(List<UWeaponViewModel> list)
+        protected override (string Name, Func<UWeaponViewModel, int> Key)[] SortKeys { get; } =
         {
-            return list.OrderByDescending(w => w.MWeapon.Rarity).ThenBy(w => w.MWeaponId).ThenBy(w => w.Id).ToList();
-        }
+            ("稀有度", w => (int)w.MWeapon.Rarity),
+            ("入手順", w => w.Id),
+        };
+
+        protected override int IdOf(UWeaponViewModel model) => model.Id;
+
+        protected override Attribute AttributeOf(UWeaponViewModel model) => model.MWeapon.MSkill?.Attribute ?? Attribute.None;
     }
 }
