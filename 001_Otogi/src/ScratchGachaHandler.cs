@@ -1,4 +1,5 @@
 using Otogi;
+using Albevio.ApiClients;
 using Otogi.ApiClients;
 using Otogi.Models;
 using System;
@@ -411,39 +412,39 @@ public class ScratchGachaHandler : MonoBehaviour
         return Observable.ReturnUnit();
     }
 
-    private string GetItemName(Otogi.ApiClients.ItemType type, int id)
+    private string GetItemName(ItemType type, int id)
     {
         string name = string.Empty;
         switch (type)
         {
-            case Otogi.ApiClients.ItemType.Weapon:
+            case ItemType.Weapon:
                 name = MasterDataManager.Instance.MWeapons[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Accessory:
+            case ItemType.Accessory:
                 name = MasterDataManager.Instance.MAccessories[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Item:
+            case ItemType.Item:
                 name = MasterDataManager.Instance.MItems[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Food:
+            case ItemType.Food:
                 name = MasterDataManager.Instance.MFoods[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Material:
+            case ItemType.Material:
                 name = MasterDataManager.Instance.MMaterials[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Recipe:
+            case ItemType.Recipe:
                 switch (MasterDataManager.Instance.MRecipes[id].RecipeCategory)
                 {
-                    case Otogi.ApiClients.RecipeCategories.Item:
+                    case RecipeCategories.Item:
                         name = MasterDataManager.Instance.MItems[MasterDataManager.Instance.MRecipes[id].MItemId.Value].Name;
                         break;
-                    case Otogi.ApiClients.RecipeCategories.Food:
+                    case RecipeCategories.Food:
                         name = MasterDataManager.Instance.MFoods[MasterDataManager.Instance.MRecipes[id].MFoodId.Value].Name;
                         break;
-                    case Otogi.ApiClients.RecipeCategories.Weapon:
+                    case RecipeCategories.Weapon:
                         name = MasterDataManager.Instance.MWeapons[MasterDataManager.Instance.MRecipes[id].MWeaponId.Value].Name;
                         break;
-                    case Otogi.ApiClients.RecipeCategories.Accessory:
+                    case RecipeCategories.Accessory:
                         name = MasterDataManager.Instance.MAccessories[MasterDataManager.Instance.MRecipes[id].MAccessoryId.Value].Name;
                         break;
                     default:
@@ -453,23 +454,23 @@ public class ScratchGachaHandler : MonoBehaviour
 
                 name += "的製作手冊";
                 break;
-            case Otogi.ApiClients.ItemType.Zeni:
+            case ItemType.Money:
                 name = "黃金";
                 break;
-            case Otogi.ApiClients.ItemType.Saphir:
+            case ItemType.Gem:
                 name = "星寶石";
                 break;
-            case Otogi.ApiClients.ItemType.Skill:
+            case ItemType.Skill:
                 name = MasterDataManager.Instance.MSkills[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Monster:
+            case ItemType.Monster:
                 name = MasterDataManager.Instance.MMonsters[id].Name;
                 break;
-            case Otogi.ApiClients.ItemType.Spirit:
+            case ItemType.Spirit:
                 var rootId = MasterDataManager.Instance.MSpirits[id].RootMSpiritId;
                 name = MasterDataManager.Instance.MSpirits.Where(ms => ms.RootMSpiritId == rootId).OrderByDescending(ms => ms.CurrentEvolution).FirstOrDefault().Name;
                 break;
-            case Otogi.ApiClients.ItemType.Trophy:
+            case ItemType.Trophy:
                 name = MasterDataManager.Instance.MTrophies[id].Name;
                 break;
             default:

@@ -26,6 +26,7 @@ namespace UniRx
         public static IObservable<long> Interval(TimeSpan period) => Rx.Interval(period, Scheduler.MainThread);
         public static IObservable<T> Merge<T>(params IObservable<T>[] sources) => Rx.Merge(sources);
         public static IObservable<T> Merge<T>(this IEnumerable<IObservable<T>> sources) => Rx.Merge(sources);
+        public static IObservable<T> Merge<T>(this IObservable<T> first, params IObservable<T>[] seconds) => Rx.Merge(new[] { first }.Concat(seconds));
         public static IObservable<T> Empty<T>() => Rx.Empty<T>();
         public static IObservable<T> Throw<T>(Exception error) => Rx.Throw<T>(error);
 

@@ -296,6 +296,11 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
+    public class TextMesh : Component
+    {
+        public string text { get; set; }
+    }
+
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }

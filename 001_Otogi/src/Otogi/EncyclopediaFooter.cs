@@ -63,7 +63,7 @@ namespace Otogi
                    return;
                }                
 
-                SceneChanger.Instance.Prev(fadeTransition: new FadeTransition(FadeTransition.Control.Auto));
+                SceneChanger.Instance.Prev(transition: new FadeTransition(FadeTransition.Control.Auto));
             }).AddTo(this);
 
             foreach (var tab in encyclopediaButtons)

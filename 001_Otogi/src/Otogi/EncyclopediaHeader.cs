@@ -23,7 +23,7 @@ namespace Otogi
                 {
                     SceneChanger.Instance.Next(
                         UnityConstants.UnitySceneNames.HomeTop,
-                        fadeTransition: new FadeTransition(FadeTransition.Control.Auto), destroyGameObject: false);
+                        transition: new FadeTransition(FadeTransition.Control.Auto));
                 }).AddTo(this);
             outGameHeaderUtility.SetTitle(string.Empty, TitleSprite);
 

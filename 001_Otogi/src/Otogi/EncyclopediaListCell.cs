@@ -60,7 +60,7 @@ namespace Otogi
                         },
                         LeaderSkillName = m.MLeaderSkill.Name,
                         LeaderSkillDescription = m.MLeaderSkill.Description,
-                        NativeSkillId = m.NativeMSkillId,
+                        NativeSkillId = null,
                         SkillSlots = new[]
                         {
                             new EncyclopediaSkillObject((int?) m.SkillCategory1, (int?) m.SlotRank1),

@@ -62,18 +62,18 @@ namespace Otogi
             { EncyclopediaType.Equipment, false }
         };
 
-        Dictionary<ApiClients.Rarity, FilterRarityType> raritymap = new Dictionary<ApiClients.Rarity, FilterRarityType>
+        Dictionary<global::Constant.Rarity, FilterRarityType> raritymap = new Dictionary<global::Constant.Rarity, FilterRarityType>
         {
-            { ApiClients.Rarity.Rare1, FilterRarityType.Rare1 },
-            { ApiClients.Rarity.Rare2, FilterRarityType.Rare2 },
-            { ApiClients.Rarity.Rare3, FilterRarityType.Rare3 },
-            { ApiClients.Rarity.Rare4, FilterRarityType.Rare4 },
-            { ApiClients.Rarity.Rare5, FilterRarityType.Rare5 }
+            { global::Constant.Rarity.Rare1, FilterRarityType.Rare1 },
+            { global::Constant.Rarity.Rare2, FilterRarityType.Rare2 },
+            { global::Constant.Rarity.Rare3, FilterRarityType.Rare3 },
+            { global::Constant.Rarity.Rare4, FilterRarityType.Rare4 },
+            { global::Constant.Rarity.Rare5, FilterRarityType.Rare5 }
         };
 
         Dictionary<global::Constant.WeaponCategory, FilterRecipeType> recipetypemap = new Dictionary<global::Constant.WeaponCategory, FilterRecipeType>()
         {
-            { global::Constant.WeaponCategory.Accessory, FilterRecipeType.Accessory },
+            { global::Constant.WeaponCategory.Unspecified, FilterRecipeType.Accessory },
             { global::Constant.WeaponCategory.Sword, FilterRecipeType.Sword },
             { global::Constant.WeaponCategory.Axe, FilterRecipeType.Axe },
             { global::Constant.WeaponCategory.Spear, FilterRecipeType.Spear },

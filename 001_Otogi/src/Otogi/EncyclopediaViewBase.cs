@@ -9,6 +9,8 @@ namespace Otogi
         {
             public EncyclopediaType EncyclopediaType { get; set; }
             public int Id { get; set; }
+            //! キャラとスピリットの進化前から最終進化まで
+            public System.Collections.Generic.List<EncyclopediaListCell.EncyclopediaEvolutionObject> EvolutionObjectList { get; set; }
             public string Name { get; set; }
             public int Rarity { get; set; }
             public int MaxLevel { get; set; }

@@ -124,7 +124,7 @@ namespace Otogi
 			animator.Play(entryState.fullPathHash, -1, 0f);
 			this.UpdateAsObservable().Select(_ => animator.GetCurrentAnimatorStateInfo(0).normalizedTime).Subscribe(t =>
 				{
-					if (currentIcon.textMesh != null && t >= 0.23f && !currentIcon.textMesh.gameObject.activeSelf) 
+					if (currentIcon?.textMesh != null && t >= 0.23f && !currentIcon.textMesh.gameObject.activeSelf) 
 					{
 						currentIcon.textMesh.gameObject.SetActive(true);
 					}
@@ -181,7 +181,7 @@ namespace Otogi
 			var premium = iconParts.PremiumEffect;
 			if (premium != null)
 			{
-				premium.SetActive(itemData.Rarity >= Rarity.Pr);
+				premium.SetActive(itemData.Rarity >= Rarity.Rare5);
 			}
 			var quantityLabel = iconParts.textMesh;
 			if (quantityLabel != null)
@@ -196,7 +196,7 @@ namespace Otogi
             // レイドガチャ用でネーム表記を使用する
 			if (type == GachaPerformanceType.Raid)
 			{
-				SetNameLabel(iconParts, itemData, ItemType.CardLabelMaterial);
+				SetNameLabel(iconParts, itemData, ItemType.Material);
 			}
 
 			iconParts.Icon.SetActive(true);

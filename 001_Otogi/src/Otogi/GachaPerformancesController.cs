@@ -1,5 +1,6 @@
 namespace Otogi
 {
+    using Albevio;
     using ApiClients;
     using DG.Tweening;
     using System;
@@ -16,11 +17,11 @@ namespace Otogi
 
         private static readonly Dictionary<Rarity, string> effectFileNameDict = new Dictionary<Rarity, string>
 		{
-			{ Rarity.Pr ,"gacha_prm_android" },
-			{ Rarity.Sr ,"gacha_rare_android" },
-			{ Rarity.R, "gacha_nom_android" },
-			{ Rarity.Uc, "gacha_nom_android" },
-			{ Rarity.C, "gacha_nom_android" },
+			{ Rarity.Rare5 ,"gacha_prm_android" },
+			{ Rarity.Rare4 ,"gacha_rare_android" },
+			{ Rarity.Rare3, "gacha_nom_android" },
+			{ Rarity.Rare2, "gacha_nom_android" },
+			{ Rarity.Rare1, "gacha_nom_android" },
 		};
 
         public IObservable<Unit> Play(GachaResultViewModel gachaResult, GachaPerformanceType performanceType = GachaPerformanceType.Default)
@@ -93,9 +94,9 @@ namespace Otogi
 				path = "effect/gacha/sugoroku_gacha_android";
 			}
 
-			if (rarity > Rarity.Pr)
+			if (rarity > Rarity.Rare5)
 			{
-				rarity = Rarity.Pr;
+				rarity = Rarity.Rare5;
 			}
 			var filename = effectFileNameDict[rarity];
 

@@ -1,7 +1,7 @@
 using UnityEngine.UI;
 using System;
 using Otogi.ApiClients;
-using Constant;
+using static Constant;
 using UniRx;
 using UnityEngine;
 using Otogi.Scenes.Gacha.GachaDetail;
@@ -60,7 +60,7 @@ namespace Otogi.Scenes.Gacha
             }
 
             if(gachaInfo.BadLuckProtection != null) {
-                var probability = gachaInfo.BadLuckProtection.Probability[Rarity.Star5];
+                var probability = gachaInfo.BadLuckProtection.Probability[Rarity.Rare5];
 
                 if (gachaInfo.BadLuckProtection.IsStar5Guaranteed) {
                     this.currentProbabilityText.text = "必出一個！";
@@ -75,16 +75,16 @@ namespace Otogi.Scenes.Gacha
 
             return blank.SelectMany(_ => {
                 switch (gachaInfo.Type) {
-                    case GachaTypes.NormalPhase: {
+                    case GachaTypes.Normal: {
                         this.activePanel = normalGachaPanel;
                         return normalGachaPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.ContinuationPhase:
-                    case GachaTypes.CharacterGacha: {
+                    case GachaTypes.PremiumTorvatra:
+                    case GachaTypes.Premium: {
                         this.activePanel = premiumGachaPanel;
                         return premiumGachaPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.TicketGacha: {
+                    case GachaTypes.Ticket: {
                         this.activePanel = ticketGachaPanel;
                         return ticketGachaPanel.Show(gachaInfo);
                     }
@@ -92,30 +92,30 @@ namespace Otogi.Scenes.Gacha
                         this.activePanel = stepupGachaPanel;
                         return stepupGachaPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.First5Day: {
+                    case GachaTypes.OneButton: {
                         this.activePanel = oneButtonGachaPanel;
                         return oneButtonGachaPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.StampCollection: {
+                    case GachaTypes.Stamp: {
                         this.activePanel = stampGachaPanel;
                         return stampGachaPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.Exchange: {
+                    case GachaTypes.OneButtonExchange: {
                         this.activePanel = exchangeGachaPanel;
                         return exchangeGachaPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.RespondGacha: {
+                    case GachaTypes.TwoButtonTicket: {
                         this.activePanel = twoButtonTicketPanel;
                         return twoButtonTicketPanel.Show(gachaInfo);
                     }
-                    case GachaTypes.ScratchGacha: {
+                    case GachaTypes.Scratch: {
                         this.activePanel = scratchGachaPanel;
                         return scratchGachaPanel.Show(gachaInfo);
                     }
                     default: {
                         return Observable.ReturnUnit();
                     }
-                    case GachaTypes.AlternativeCharacterGacha: {
+                    case GachaTypes.AnotherThreeGachas: {
                         this.activePanel = threeButtonAnotherGachaPanel;
                         return threeButtonAnotherGachaPanel.Show(gachaInfo);
                     }
@@ -123,7 +123,7 @@ namespace Otogi.Scenes.Gacha
             });
         }
 
-        public IObservable<Unit> ShowGachaDetails(DiceViewModel diceInfo) {
+        public IObservable<Unit> ShowGachaDetails(SugorokuViewModel diceInfo) {
             IObservable<Unit> blank = Observable.ReturnUnit();
             this.currentProbability.gameObject.SetActive(false);
 

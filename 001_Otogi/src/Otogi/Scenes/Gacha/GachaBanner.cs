@@ -1,7 +1,8 @@
 using UnityEngine;
 using Otogi.ApiClients;
 using UnityEngine.UI;
-using Constant;
+using static Constant;
+using System;
 using UniRx;
 using DG.Tweening;
 namespace Otogi.Scenes.Gacha

@@ -1,0 +1,21 @@
+using System;
+
+namespace Otogi
+{
+    // 武器種とおまもりの絞り込み (EncyclopediaSortWindow が WeaponCategory から引く)
+    [Flags]
+    public enum FilterRecipeType
+    {
+        None = 0,
+        Sword = 1 << 0,
+        Axe = 1 << 1,
+        Spear = 1 << 2,
+        Book = 1 << 3,
+        Wand = 1 << 4,
+        Dagger = 1 << 5,
+        Bow = 1 << 6,
+        Special = 1 << 7,
+        Accessory = 1 << 8,
+        All = Sword | Axe | Spear | Book | Wand | Dagger | Bow | Special | Accessory,
+    }
+}
