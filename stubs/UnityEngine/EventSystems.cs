@@ -53,12 +53,13 @@ namespace UnityEngine.EventSystems
 namespace UnityEngine.StandIn
 {
     /// <summary>The host's finger: a tap is pointer enter, down, up, click and exit (as a touch is) on the enabled
-    /// handlers of an active object.</summary>
+    /// handlers of an active object; Input sees the mouse button pressed and released in that frame, as a touch is.</summary>
     public static class Pointer
     {
         public static void Tap(GameObject target)
         {
             if (target == null || !target.activeInHierarchy) return;
+            Keys.Click(Input.mousePosition);
             var data = new PointerEventData();
             foreach (var h in Handlers<IPointerEnterHandler>(target)) h.OnPointerEnter(data);
             foreach (var h in Handlers<IPointerDownHandler>(target)) h.OnPointerDown(data);

@@ -13,6 +13,7 @@ namespace Otogi
         Light = 1 << 4,
         Darkness = 1 << 5,
         NoAttribute = 1 << 6,
-        All = Fire | Water | Tree | Light | Darkness | NoAttribute,
+        Special = 1 << 7,
+        All = Fire | Water | Tree | Light | Darkness | NoAttribute | Special,
     }
 }
