@@ -42,7 +42,7 @@ namespace UnityEngine.StandIn
     internal static class Blanks
     {
         /// <summary>How many levels of fields are filled below a scene's script.</summary>
-        internal const int Depth = 3;
+        internal const int Depth = 4;
 
         /// <summary>A blank asset (a prefab outside any scene).</summary>
         internal static GameObject Asset(string name)

@@ -15,6 +15,11 @@ namespace Otogi.Scenes.Gacha
     {
         [SerializeField] private GachaListFooter gachaListFooter;
         [SerializeField] private GachaBanner bannerTemplate;
+        //! 詳細パネルが共有する部品: ボタンの並び、回すボタンの元、ラインナップ、スクラッチカードの元
+        [SerializeField] private ButtonsPanelController buttonsPanel;
+        [SerializeField] private GachaDetail.GachaRollButton rollButtonTemplate;
+        [SerializeField] private Windows.Lineup.LineupWindow lineupWindow;
+        [SerializeField] private ScratchGachaHandler scratchGachaHandler;
         [SerializeField] private DetailsController detailsController;
         [SerializeField] private GachaPerformancesController performancesController;
         [SerializeField] private TextsScrollWindow resultWindow;
@@ -27,6 +32,14 @@ namespace Otogi.Scenes.Gacha
         public override void SceneStart(Subject<Unit> onSceneInitialized)
         {
             bannerTemplate.gameObject.SetActive(false);
+            rollButtonTemplate.gameObject.SetActive(false);
+            scratchGachaHandler.gameObject.SetActive(false);
+            lineupWindow.gameObject.SetActive(false);
+            resultWindow.gameObject.SetActive(false);
+            foreach (var panel in detailsController.GetComponentsInChildren<MonoBehaviour>().OfType<IDetailsPanel>())
+            {
+                ((MonoBehaviour)panel).gameObject.SetActive(false);
+            }
             detailsController.OnRefreshRequired.Subscribe(ShowGacha).AddTo(this);
             OtogiApiClientCreator.Instance.GetApiClient<UGachasClient>().GetActiveGachasAsync(IncludeGachaTypes.Gacha)
                 .ToObservable()

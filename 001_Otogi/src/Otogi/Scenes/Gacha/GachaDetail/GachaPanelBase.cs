@@ -40,7 +40,6 @@ namespace Otogi.Scenes.Gacha.GachaDetail
             gachaInfo = info;
             gameObject.SetActive(true);
             gachaName.text = info.Name;
-            rollButtonTemplate.gameObject.SetActive(false);
             AddButtons(info);
             lineupButton.gameObject.SetActive(!info.CloseLineup && info.GachaDetails?.Count > 0);
             lineupButton.OnClickAsObservableWithEffect()

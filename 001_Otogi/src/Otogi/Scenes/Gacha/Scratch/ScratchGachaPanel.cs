@@ -23,9 +23,9 @@ namespace Otogi.Scenes.Gacha.Scratch
 
         protected override void AddButtons(GachaInfoViewModel info)
         {
-            scratchGachaHandler.gameObject.SetActive(false);
             handler = Instantiate(scratchGachaHandler, scratchGachaHandler.transform.parent);
             handler.name = "ScratchCard";
+            handler.gameObject.SetActive(true);
             handler.TextsScrollWindow = Scene.ResultWindow;
             handler.SetInitializeData(info, new ScratchGachaHandler.InitializeData
             {

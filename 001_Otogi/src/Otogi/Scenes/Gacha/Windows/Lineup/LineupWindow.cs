@@ -35,7 +35,7 @@ namespace Otogi.Scenes.Gacha.Windows.Lineup
             base.Show(args);
             var arguments = (Arguments)args;
             itemTemplate.gameObject.SetActive(false);
-            spiritInfo.ShowSpiritInfo(null);
+            spiritInfo.gameObject.SetActive(false);
             closeButton.OnClickAsObservableWithEffect().Subscribe(_ => Close()).AddTo(autoDisposable);
             OtogiApiClientCreator.Instance.GetApiClient<MGachasClient>().GetGachaLineupAsync(arguments.GachaId, arguments.GachaDetailsId)
                 .ToObservable()
@@ -51,7 +51,11 @@ namespace Otogi.Scenes.Gacha.Windows.Lineup
                         button.GetComponent<ItemIcon>().SetItem(item.ItemType, item.ItemId).Subscribe().AddTo(button);
                         if (item.ItemType == ItemType.Spirit)
                         {
-                            button.OnClickAsObservableWithEffect().Subscribe(_ => spiritInfo.ShowSpiritInfo(item.ItemId)).AddTo(button);
+                            button.OnClickAsObservableWithEffect().Subscribe(_ =>
+                            {
+                                spiritInfo.gameObject.SetActive(true);
+                                spiritInfo.ShowSpiritInfo(item.ItemId);
+                            }).AddTo(button);
                         }
                         items.Add(button.gameObject);
                     }
