@@ -9,11 +9,14 @@ namespace Otogi
     public class EncyclopediaScene : SceneBase
     {
         [SerializeField] private EncyclopediaPanelManager encyclopediaPanelManager;
+        //! ヘッダーの並び替えボタンが開く
+        [SerializeField] private EncyclopediaSortWindow sortWindow;
         [SerializeField] private EncyclopediaHeader encyclopediaHeader;
         [SerializeField] private EncyclopediaFooter encyclopediaFooter;
 
         public override void SceneStart(Subject<Unit> onSceneInitialized)
         {
+            sortWindow.gameObject.SetActive(false);
             encyclopediaFooter.Callback = encyclopediaHeader.UpdateSortWindow;
             encyclopediaPanelManager.CurrentEncyclopediaType = EncyclopediaType.Chara;
             encyclopediaPanelManager.UpdatePanel(EncyclopediaType.Chara);
