@@ -161,7 +161,7 @@ namespace Otogi.Tests
             Open();
             try
             {
-                // the scratch card's prefab data: three squares and the effect's parts that its animator plays
+                // the scratch card's prefab data: its three squares
                 var scene = UnityEngine.Object.FindObjectOfType<GachaScene>();
                 var card = (ScratchGachaHandler)typeof(GachaScene).GetField("scratchGachaHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
                 var squares = Enumerable.Range(1, 3).Select(i =>
@@ -172,17 +172,6 @@ namespace Otogi.Tests
                     return square.AddComponent<Button>();
                 }).ToArray();
                 typeof(ScratchGachaHandler).GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(card, squares);
-                var animator = (Animator)typeof(ScratchGachaHandler).GetField("playAnimator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(card);
-                foreach (var part in new[] { "scratch_effect/scratch_pos/card_icon", "card_effect", "scratch_effect_end" })
-                {
-                    var parent = animator.transform;
-                    foreach (var name in part.Split('/'))
-                    {
-                        var child = parent.Find(name) ?? new GameObject(name).transform;
-                        child.SetParent(parent, false);
-                        parent = child;
-                    }
-                }
 
                 Pointer.Tap(At("Gacha/Banner2/button"));
                 Assert.True(Shown("Gacha/ScratchCard/Square1"), game.Printed);
