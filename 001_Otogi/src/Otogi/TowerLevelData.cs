@@ -3,6 +3,7 @@ using Otogi.ApiClients;
 using UnityEngine.UI;
 using System.Linq;
 using System;
+using UniRx;
 
 namespace Otogi
 {
@@ -78,7 +79,7 @@ namespace Otogi
 			}
 
 			var doorSprite = doorSprites.Where(sp => sp.TowerType.Equals(towerType)).FirstOrDefault();
-			doorImage.sprite = towerLevel.IsRewardReceived ? doorSprite.OpenDoor : doorSprite.CloseDoor;
+			doorImage.sprite = towerLevel.IsRewardReceived ? doorSprite?.OpenDoor : doorSprite?.CloseDoor;
 
 			received.SetActive (towerLevel.IsRewardReceived);
 
