@@ -77,9 +77,6 @@ namespace Otogi.Tests
                 Assert.Equal(new[] { "Chara101", "Chara201" }, Cells()); // one cell per monster and its evolutions
 
                 // the sort window: descending, then its result re-sorts the list
-                var window = (EncyclopediaSortWindow)typeof(EncyclopediaScene).GetField("sortWindow", Private).GetValue(UnityEngine.Object.FindObjectOfType<EncyclopediaScene>());
-                typeof(EncyclopediaSortWindow).GetField("orderSprits", Private).SetValue(window,
-                    new[] { Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero), Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero) });
                 Pointer.Tap(At("Encyclopedia/encyclopediaHeader/sortButton"));
                 Assert.True(Shown("Encyclopedia/sortWindow/resultButton"));
                 Pointer.Tap(At("Encyclopedia/sortWindow/orderButton"));

@@ -1,4 +1,3 @@
-using BindingFlags = System.Reflection.BindingFlags;
 using Otogi.ApiClients;
 using Otogi.Scenes.Gacha;
 using UnityEngine;
@@ -161,18 +160,6 @@ namespace Otogi.Tests
             Open();
             try
             {
-                // the scratch card's prefab data: its three squares
-                var scene = UnityEngine.Object.FindObjectOfType<GachaScene>();
-                var card = (ScratchGachaHandler)typeof(GachaScene).GetField("scratchGachaHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
-                var squares = Enumerable.Range(1, 3).Select(i =>
-                {
-                    var square = new GameObject("Square" + i);
-                    square.transform.SetParent(card.transform, false);
-                    square.AddComponent<Image>();
-                    return square.AddComponent<Button>();
-                }).ToArray();
-                typeof(ScratchGachaHandler).GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(card, squares);
-
                 Pointer.Tap(At("Gacha/Banner2/button"));
                 Assert.True(Shown("Gacha/ScratchCard/Square1"), game.Printed);
                 Assert.Equal("開始刮刮樂", Label("Gacha/RollButton1/priceLabel"));
