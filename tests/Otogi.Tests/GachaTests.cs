@@ -126,7 +126,12 @@ namespace Otogi.Tests
                 Pointer.Tap(At("Gacha/RollButton1/button"));
                 Assert.True(Shown("YesNoDialog/yesButton"));
                 Pointer.Tap(At("YesNoDialog/yesButton"));
-                Assert.True(Shown("gacha_prm_android(Clone)"), game.Printed); // the best rarity's performance
+                Assert.True(Shown("gacha_prm_android(Clone)"), game.Printed); // the best rarity's performance, two items in its places 1 and 6
+                Assert.NotNull(At("gacha_prm_android(Clone)/part1Icon"));
+                Assert.Null(At("gacha_prm_android(Clone)/part2Icon"));
+                Assert.Equal("Potion×3", At("gacha_prm_android(Clone)").transform.Find("part6textMesh").GetComponent<TextMesh>().text);
+                Assert.NotNull(At("gacha_prm_android(Clone)/part1newIcon")); // first seen
+                Assert.Null(At("gacha_prm_android(Clone)/part6newIcon"));
                 Assert.True(Player.RunUntil(() => Rolls() == before + 1, 5));
                 Player.RunFrames(120); // the animation runs to its end, then a tap finishes it
                 Keys.Click(Vector3.zero);

@@ -124,7 +124,7 @@ namespace Otogi
 			animator.Play(entryState.fullPathHash, -1, 0f);
 			this.UpdateAsObservable().Select(_ => animator.GetCurrentAnimatorStateInfo(0).normalizedTime).Subscribe(t =>
 				{
-					if (currentIcon?.textMesh != null && t >= 0.23f && !currentIcon.textMesh.gameObject.activeSelf) 
+					if (currentIcon.textMesh != null && t >= 0.23f && !currentIcon.textMesh.gameObject.activeSelf) 
 					{
 						currentIcon.textMesh.gameObject.SetActive(true);
 					}
