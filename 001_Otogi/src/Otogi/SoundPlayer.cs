@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using Albevio;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.Audio;

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using UniRx;
 using DG.Tweening;
 using System;
+using Albevio;
 
 namespace Otogi
 {
