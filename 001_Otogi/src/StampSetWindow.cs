@@ -110,7 +110,7 @@ public class StampSetWindow : AnimationWindow
         respondToLayoutElement.Setting<UserStampViewModel>(stamps, (UserStampViewModel data, GameObject obj) =>
         {
             var cell = obj.GetComponent<StampListCell>();
-            cell.Setup(data.MStampId, ItemType.スタンプ);
+            cell.Setup(data.MStampId, ItemType.Stamp);
             cell.IsSelected = battleStampsBefore.Contains(data.MStampId);
             cell.Select(cell.IsSelected);
 
@@ -185,7 +185,7 @@ public class StampSetWindow : AnimationWindow
 
     void CreateFavStampCell(int? id, StampSetListCell cell)
     {
-        cell.Setup(id, ItemType.スタンプ);
+        cell.Setup(id, ItemType.Stamp);
 
         cell.OnClickAsObservable()
         .Subscribe(_ =>

@@ -1,4 +1,5 @@
 using Albevio;
+using UniRx;
 using Otogi.Settings;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,14 +19,24 @@ namespace Otogi.Tests
 
         // No scene class of the source holds these windows (scene data): each is loaded as a scene of its own beside
         // Title, its fields blank parts, and shown.
-        private static T Open<T>(Window.Arguments args = null) where T : Window
+        private const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+        private static T Open<T>(Window.Arguments args = null, Action<T> sceneData = null) where T : Window
         {
             SceneManager.LoadScene(typeof(T).Name, LoadSceneMode.Additive);
             Player.RunFrame();
             var window = World.Roots.Select(r => r.GetComponent<T>()).First(w => w != null);
+            sceneData?.Invoke(window);
             window.Show(args);
-            Player.RunUntil(() => false, 0.2f); // the open animation
+            Player.RunFrames(120); // the open animation
             return window;
+        }
+
+        private void Answer(string path, string json)
+        {
+            path = Path.Combine(game.Data, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, json);
         }
 
         private static Transform Child(Component root, string name) => root.transform.Find(name);
@@ -45,6 +56,33 @@ namespace Otogi.Tests
             var kept = LocalUserSettings.Instance.Get<SoundVolumeSettings>(LocalSettingsType.SoundVolume);
             Assert.Equal((0.4f, 0.25f), (kept.Bgm, kept.SE));
             SceneManager.UnloadSceneAsync(nameof(SoundSettingsWindow));
+        }
+
+        // Job 7: the owned stamps listed with the favourite marked; choosing another and confirming puts the
+        // favourites to the server's preferences.
+        [Fact]
+        public void StampsChosenAsFavouritesGoToThePreferences()
+        {
+            Answer("api/UUser/Preferences.json", "{\"BattleStamps\": \"[2]\"}");
+            Answer("api/UUser/Preference/BattleStamps.POST.json", "true");
+            GlobalDataManager.Instance.UpdateUserPreference().Subscribe();
+            Assert.True(Player.RunUntil(() => GlobalDataManager.Instance.UserPreference.Value != null));
+            var stamps = new[] { 3, 1, 2 }.Select(id => new Otogi.ApiClients.UserStampViewModel { MStampId = id }).ToArray();
+            var window = Open<StampSetWindow>(new StampSetWindow.Arguments(stamps, new int?[] { 2 }), w =>
+            {
+                var content = (GameObject)typeof(StampSetWindow).GetField("favoriteStampContent", Private).GetValue(w);
+                typeof(StampSetWindow).GetField("favoriteStampCell", Private).SetValue(w,
+                    Enumerable.Range(0, 5).Select(i => content.transform.Find("cell" + i).gameObject).ToArray()); // the scene's five favourite slots
+            });
+            var cells = window.GetComponentsInChildren<StampListCell>();
+            Assert.Equal(new[] { 1, 2, 3 }, cells.Select(c => c.Id));
+            Assert.Equal(new[] { false, true, false }, cells.Select(c => c.IsSelected));
+            Child(cells[2], "itemButton").GetComponent<Button>().onClick.Invoke();
+            Child(window, "confirmButton").GetComponent<Button>().onClick.Invoke();
+            Assert.True(Player.RunUntil(() => game.Printed.Contains("/api/UUser/Preference/BattleStamps")), game.Printed);
+            Assert.Contains("\"Value\":\"[2,3]\"", game.Printed.Substring(game.Printed.IndexOf("/api/UUser/Preference/BattleStamps")));
+            Assert.Equal("[2,3]", Global.UserMng.preference.BattleStamps);
+            SceneManager.UnloadSceneAsync(nameof(StampSetWindow));
         }
     }
 }

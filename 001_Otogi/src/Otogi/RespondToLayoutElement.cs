@@ -17,6 +17,8 @@ namespace Otogi
         [SerializeField] private float cellHeight = 100;
 
         private readonly List<GameObject> cells = new List<GameObject>();
+        //! 並んでいるセル
+        public IEnumerable<GameObject> ObjectPool => cells;
         //! 現在のデータでセルを設定し直す処理
         private Action refresh;
 
