@@ -84,5 +84,28 @@ namespace Otogi.Tests
             Assert.Equal("[2,3]", Global.UserMng.preference.BattleStamps);
             SceneManager.UnloadSceneAsync(nameof(StampSetWindow));
         }
+
+        // Job 8: the name field prefilled with the sign-in profile's display name; the name typed is sent, the user's
+        // data read again, and the tutorial popup's OK moves the tutorial on from its start.
+        [Fact]
+        public void RenameSendsTheNameTyped()
+        {
+            Answer("johren/profile.json", "{\"entry\": [{\"displayName\": \"Sora\"}]}");
+            Answer("api/UUser/SetNewName.POST.json", "true");
+            Answer("api/UUsers/TutorialStatus/Registration.POST.json", "1");
+            var window = Open<RenameWindow>();
+            var input = Child(window, "renameInputField").GetComponent<InputField>();
+            Assert.True(Player.RunUntil(() => input.text == "Sora"));
+            input.text = "Kaguya";
+            var atoms = game.Printed.Split("GET /api/UUser/atom").Length;
+            Child(window, "resultButton").GetComponent<Button>().onClick.Invoke();
+            var tutorial = Child(window, "tutorialWindow");
+            Assert.True(Player.RunUntil(() => tutorial.gameObject.activeSelf && !window.gameObject.activeSelf, 10), game.Printed);
+            Assert.Contains("POST /api/UUser/SetNewName?newName=Kaguya", game.Printed);
+            Assert.True(game.Printed.Split("GET /api/UUser/atom").Length > atoms);
+            Child(tutorial, "okButton").GetComponent<Button>().onClick.Invoke();
+            Assert.True(Player.RunUntil(() => game.Printed.Contains("/api/UUsers/TutorialStatus/Registration")), game.Printed);
+            SceneManager.UnloadSceneAsync(nameof(RenameWindow));
+        }
     }
 }

@@ -72,7 +72,7 @@ namespace Otogi
                     .Subscribe(_ =>
                     {
                         Close();
-                        tutorialWindow.ShowTutorialWindow(Tutorialstatus.Start);
+                        tutorialWindow.ShowTutorialWindow(Tutorialstatus.Install);
                     }).AddTo(this);
             }).AddTo(this);
         }
@@ -104,7 +104,7 @@ namespace Otogi
                     .ObserveOnMainThread()
                     .Subscribe(_ =>
                     {
-                        tutorialWindow.ShowTutorialWindow(Tutorialstatus.Start);
+                        tutorialWindow.ShowTutorialWindow(Tutorialstatus.Install);
                     }).AddTo(this);
             }).AddTo(this);
         }
