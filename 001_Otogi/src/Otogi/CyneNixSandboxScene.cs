@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Albevio;
 using AssetBundles;
 using DG.Tweening;
 using DG.Tweening.Core;
@@ -461,13 +462,13 @@ namespace Otogi
 
         private void BulkLoading()
         {
-            NowLoadingManager.Instance.Show();
+            NowLoadingManager.Instance.Show(NowLoadingManager.Priority.BulkAssetBundleDownload);
             
             Observable
                 .Timer(TimeSpan.FromSeconds(60))
                 .Subscribe(_ =>
                 {
-                    NowLoadingManager.Instance.Hide();
+                    NowLoadingManager.Instance.Hide(NowLoadingManager.Priority.BulkAssetBundleDownload);
                 });
         }
     }

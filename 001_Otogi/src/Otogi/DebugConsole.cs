@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using LogType = UnityEngine.LogType;
 using System.Linq;
 using System.Threading.Tasks;
 using UnityEngine.UI;

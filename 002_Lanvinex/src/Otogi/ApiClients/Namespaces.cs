@@ -5,3 +5,5 @@ namespace Otogi.Systems.Data { }
 namespace Otogi.Systems.Network { }
 namespace Otogi.Utils.Extensions { }
 namespace Otogi.ApiClients.Models { }
+// CyneNixSandboxScene imports this one and uses nothing from it.
+namespace Otogi.Scenario { internal class Namespace { } }
