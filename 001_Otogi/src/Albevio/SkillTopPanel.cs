@@ -4,6 +4,8 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using Albevio.ApiClients;
+using Otogi;
+using Otogi.ApiClients;
 
 
 
@@ -111,14 +113,14 @@ namespace Albevio
 				monsterDetailRarityStarGOs[i].SetActive(i < (int)model.MMonster.Rarity);
 			}
 
-			AlbevioAssetBundleManager.Instance.LoadAttributeIcon(MasterDataManager.Instance.MMonsters[model.MMonsterId].Attribute)
+			OtogiAssetBundleManager.Instance.LoadAttributeIcon(MasterDataManager.Instance.MMonsters[model.MMonsterId].Attribute)
 				.ObserveOnMainThread()
 				.Subscribe(attribute =>
 				{
 					attributeIcon.sprite = attribute;
 				}).AddTo(this);
 
-			AlbevioAssetBundleManager.Instance.LoadWeaponCategoryIcon(MasterDataManager.Instance.MMonsters[model.MMonsterId].WeaponCategory)
+			OtogiAssetBundleManager.Instance.LoadWeaponCategoryIcon(MasterDataManager.Instance.MMonsters[model.MMonsterId].WeaponCategory)
 				.ObserveOnMainThread()
 				.Subscribe(weaponCategory =>
 				{
@@ -181,7 +183,7 @@ namespace Albevio
 			}
 
 			// スパインの表示
-			AlbevioAssetBundleManager.Instance.LoadCharaSpinePrefab(model.MMonsterId)
+			OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(model.MMonsterId)
 				.TakeUntilDisable(gameObject)
 				.Subscribe(spinePrefab =>
 				{
@@ -225,7 +227,7 @@ namespace Albevio
 
 			Enhanceable.Value = model.Level < skill.MaxLevel;
 
-			skillDetailSkillIcon.SetItem(ItemType.MIconImage, skill.Id);
+			skillDetailSkillIcon.SetItem(ItemType.Skill, skill.Id);
 			skillDetailSkillNameLabel.text = skill.Name;
 			skillDetailSkillMinLevelLabel.text = skill.Level.ToString();
 			skillDetailSkillMaxLevelLabel.text = skill.MaxLevel.ToString();

@@ -4,6 +4,7 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using Albevio.ApiClients;
+using Otogi;
 
 
 namespace Albevio

@@ -3,6 +3,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
+using Otogi;
 
 namespace Albevio
 {

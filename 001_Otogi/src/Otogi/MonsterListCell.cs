@@ -55,5 +55,26 @@ namespace Otogi
         {
             spiritButtonAction = action;
         }
+
+        public UMonsterDetailViewModel UMonsterDetail { get; private set; }
+
+        /// <summary>
+        /// 所持モンスターを表示する (スキルトップの一覧)
+        /// </summary>
+        public void SetMonsterData(UMonsterDetailViewModel monster)
+        {
+            UMonsterDetail = monster;
+            name = $"Monster{monster.Id}";
+            icon.SetItem(ItemType.Monster, monster.MMonsterId);
+            nameText.text = monster.MMonster.Name;
+            levelText.text = $"Lv.{monster.Level}";
+            inSlotMark.SetActive(monster.InsideParty);
+            SelectedIcon.gameObject.SetActive(false);
+        }
+
+        public IObservable<MonsterListCell> OnClickAsObservable()
+        {
+            return button.OnClickAsObservableWithEffect().Select(_ => this);
+        }
     }
 }
