@@ -4,6 +4,7 @@ using UniRx;
 using UnityEngine;
 
 using DG.Tweening;
+using Otogi;
 
 namespace Albevio
 {

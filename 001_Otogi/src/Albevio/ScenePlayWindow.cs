@@ -5,6 +5,7 @@ using UnityEngine.UI;
 
 using UniRx;
 using System;
+using Otogi;
 
 namespace Albevio
 {

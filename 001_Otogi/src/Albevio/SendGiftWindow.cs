@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using UniRx;
+using Otogi;
 
 namespace Albevio
 {
