@@ -7,3 +7,5 @@ namespace Otogi.Utils.Extensions { }
 namespace Otogi.ApiClients.Models { }
 // CyneNixSandboxScene imports this one and uses nothing from it.
 namespace Otogi.Scenario { internal class Namespace { } }
+// ChainSkillScene imports this one and uses nothing from it.
+namespace Otogi.SceneData { internal class Namespace { } }
