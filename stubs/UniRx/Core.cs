@@ -40,6 +40,7 @@ namespace UniRx
     public sealed class ReplaySubject<T> : SubjectBase<T>
     {
         public ReplaySubject() : base(new Rx.ReplaySubject<T>()) { }
+        public ReplaySubject(int bufferSize) : base(new Rx.ReplaySubject<T>(bufferSize)) { }
     }
 
     /// <summary>Holds its latest value; a subscriber gets it first.</summary>

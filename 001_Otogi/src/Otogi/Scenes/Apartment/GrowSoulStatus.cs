@@ -56,12 +56,12 @@ namespace Otogi.Scenes.Apartment
         {
             Constant.SoulStatusFlags[] values = new Constant.SoulStatusFlags[]
             {
-                Constant.SoulStatusFlags.UP_HP,
-                Constant.SoulStatusFlags.UP_PHYSICAL_ATTACK,
-                Constant.SoulStatusFlags.UP_PHYSICAL_DEFENSE,
-                Constant.SoulStatusFlags.UP_MAGIC_ATTACK,
-                Constant.SoulStatusFlags.UP_MAGIC_DEFENSE,
-                Constant.SoulStatusFlags.UP_SPEED,
+                Constant.SoulStatusFlags.HP,
+                Constant.SoulStatusFlags.Offence,
+                Constant.SoulStatusFlags.Defence,
+                Constant.SoulStatusFlags.Magic,
+                Constant.SoulStatusFlags.Heal,
+                Constant.SoulStatusFlags.Speed,
             };
 
             bool isStatusUp = false;

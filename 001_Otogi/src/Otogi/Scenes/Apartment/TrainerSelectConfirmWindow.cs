@@ -110,8 +110,8 @@ namespace Otogi.Scenes.Apartment
             useTicketCount = 1;
             useCount.text = useTicketCount.ToString();
             labelTitleName.text = obj.Title;
-            useItemName.text = MasterDataManager.Instance.GetItemName(ItemType.Trainer, obj.ViewModel.TicketMItemId);
-            ((Component)ticketImage).GetComponent<ItemIcon>().SetItem(ItemType.Trainer, obj.ViewModel.TicketMItemId, null);
+            useItemName.text = MasterDataManager.Instance.GetItemName(ItemType.Item, obj.ViewModel.TicketMItemId);
+            ((Component)ticketImage).GetComponent<ItemIcon>().SetItem(ItemType.Item, obj.ViewModel.TicketMItemId, null);
             ticketStockCount = obj.ViewModel.MaxUseCount;
             remaingCountUpper.text = ticketStockCount.ToString();
             soulMaxCount = obj.SoulMaxCount;

@@ -89,35 +89,35 @@ namespace Otogi.Scenes.Apartment
                 isSoulStatusFlags = true;
                 parameters[0].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.HP], arguments.TrainViewModel.StatusBeforeTraining.Hp.ToString(), arguments.TrainViewModel.StatusAfterTraining.Hp.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Hp != arguments.TrainViewModel.StatusAfterTraining.Hp);
             }
-            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.OFFENCE))
+            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.Offence))
             {
                 parameters[1].SetActive(true);
                 isSoulStatusFlags = true;
-                parameters[1].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.OFFENCE], arguments.TrainViewModel.StatusBeforeTraining.Offence.ToString(), arguments.TrainViewModel.StatusAfterTraining.Offence.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Offence != arguments.TrainViewModel.StatusAfterTraining.Offence);
+                parameters[1].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.Offence], arguments.TrainViewModel.StatusBeforeTraining.Offence.ToString(), arguments.TrainViewModel.StatusAfterTraining.Offence.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Offence != arguments.TrainViewModel.StatusAfterTraining.Offence);
             }
-            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.DEFENCE))
+            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.Defence))
             {
                 parameters[2].SetActive(true);
                 isSoulStatusFlags = true;
-                parameters[2].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.DEFENCE], arguments.TrainViewModel.StatusBeforeTraining.Defence.ToString(), arguments.TrainViewModel.StatusAfterTraining.Defence.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Defence != arguments.TrainViewModel.StatusAfterTraining.Defence);
+                parameters[2].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.Defence], arguments.TrainViewModel.StatusBeforeTraining.Defence.ToString(), arguments.TrainViewModel.StatusAfterTraining.Defence.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Defence != arguments.TrainViewModel.StatusAfterTraining.Defence);
             }
-            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.MAGIC))
+            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.Magic))
             {
                 parameters[3].SetActive(true);
                 isSoulStatusFlags = true;
-                parameters[3].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.MAGIC], arguments.TrainViewModel.StatusBeforeTraining.Magic.ToString(), arguments.TrainViewModel.StatusAfterTraining.Magic.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Magic != arguments.TrainViewModel.StatusAfterTraining.Magic);
+                parameters[3].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.Magic], arguments.TrainViewModel.StatusBeforeTraining.Magic.ToString(), arguments.TrainViewModel.StatusAfterTraining.Magic.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Magic != arguments.TrainViewModel.StatusAfterTraining.Magic);
             }
-            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.HEAL))
+            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.Heal))
             {
                 parameters[4].SetActive(true);
                 isSoulStatusFlags = true;
-                parameters[4].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.HEAL], arguments.TrainViewModel.StatusBeforeTraining.Heal.ToString(), arguments.TrainViewModel.StatusAfterTraining.Heal.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Heal != arguments.TrainViewModel.StatusAfterTraining.Heal);
+                parameters[4].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.Heal], arguments.TrainViewModel.StatusBeforeTraining.Heal.ToString(), arguments.TrainViewModel.StatusAfterTraining.Heal.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Heal != arguments.TrainViewModel.StatusAfterTraining.Heal);
             }
-            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.SPEED))
+            if (arguments.SoulStatusFlags.HasFlag(global::Constant.SoulStatusFlags.Speed))
             {
                 parameters[5].SetActive(true);
                 isSoulStatusFlags = true;
-                parameters[5].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.SPEED], arguments.TrainViewModel.StatusBeforeTraining.Speed.ToString(), arguments.TrainViewModel.StatusAfterTraining.Speed.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Speed != arguments.TrainViewModel.StatusAfterTraining.Speed);
+                parameters[5].GetComponent<TrainingResultParameter>().Initialized(statusTypeDic[global::Constant.SoulStatusFlags.Speed], arguments.TrainViewModel.StatusBeforeTraining.Speed.ToString(), arguments.TrainViewModel.StatusAfterTraining.Speed.ToString(), arguments.TrainViewModel.StatusBeforeTraining.Speed != arguments.TrainViewModel.StatusAfterTraining.Speed);
             }
             if (!isSoulStatusFlags)
             {
@@ -140,11 +140,11 @@ namespace Otogi.Scenes.Apartment
         {
             Dictionary<global::Constant.SoulStatusFlags, string> dictionary = new Dictionary<global::Constant.SoulStatusFlags, string>();
             dictionary.Add(global::Constant.SoulStatusFlags.HP, "HP");
-            dictionary.Add(global::Constant.SoulStatusFlags.OFFENCE, "攻擊力");
-            dictionary.Add(global::Constant.SoulStatusFlags.DEFENCE, "防禦力");
-            dictionary.Add(global::Constant.SoulStatusFlags.MAGIC, "攻撃魔力");
-            dictionary.Add(global::Constant.SoulStatusFlags.HEAL, "回復魔力");
-            dictionary.Add(global::Constant.SoulStatusFlags.SPEED, "速度");
+            dictionary.Add(global::Constant.SoulStatusFlags.Offence, "攻擊力");
+            dictionary.Add(global::Constant.SoulStatusFlags.Defence, "防禦力");
+            dictionary.Add(global::Constant.SoulStatusFlags.Magic, "攻撃魔力");
+            dictionary.Add(global::Constant.SoulStatusFlags.Heal, "回復魔力");
+            dictionary.Add(global::Constant.SoulStatusFlags.Speed, "速度");
             statusTypeDic = dictionary;
         }
     }
