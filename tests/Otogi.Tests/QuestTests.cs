@@ -102,7 +102,7 @@ namespace Otogi.Tests
         private void Tower(int currentTickets)
         {
             var levels = string.Join(",", Enumerable.Range(1, 12).Select(l =>
-                $"{{\"Id\":{l},\"Level\":{l},\"ExitTowerPointsQuantity\":{l * 100},\"IsRewardReceived\":{(l < 2 ? "true" : "false")},\"ClearReward\":{{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":{l}}}}}"));
+                $"{{\"Id\":{l},\"Level\":{l},{(l == 2 ? "\"MQuestId\":900," : "")}\"ExitTowerPointsQuantity\":{l * 100},\"IsRewardReceived\":{(l < 2 ? "true" : "false")},\"ClearReward\":{{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":{l}}}}}"));
             Answer("api/Towers/1.json", $"{{\"Id\":1,\"CurrentLevel\":2,\"LimitBreakLevel\":0,\"LimitBreakStep\":0,\"CurrentTickets\":{currentTickets},\"CurrentPoints\":150,"
                 + "\"CanFightBoss\":true,\"RareBossExist\":false,\"CurrentLevelReward\":{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":1},\"Levels\":[" + levels + "]}");
             Answer("api/Towers/1/rivals.json", "{\"TimeUntilNextRefresh\":\"00:10:00\",\"PointsOnDefeat\":100,\"Rivals\":[{\"Id\":41,\"UserName\":\"Rival\",\"UserLevel\":9,\"MonsterId\":1,\"MonsterRarity\":1,\"MonsterLevel\":5,\"IsDefeated\":false}]}");
@@ -138,6 +138,19 @@ namespace Otogi.Tests
             Assert.True(Got("POST /api/Towers/1/start"), game.Printed);
             Assert.Contains("{\"UTowerRivalId\":41,\"UPartyCategoryId\":101,\"TicketsUsed\":8,\"MQuestId\":0}", game.Printed);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+            BackToTitle();
+        }
+
+        // The tower's boss (job 3): the current floor's quest, no rival, the tickets hidden.
+        [Fact]
+        public void TowerBossStartsTheFloorsQuest()
+        {
+            Tower(currentTickets: 3);
+            Tap("Tower/bossButton");
+            Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
+            Assert.False(Obj("Tower/partySelectPanel").transform.Find("TicketsObj").gameObject.activeSelf);
+            Tap("Tower/partySelectPanel/okButton");
+            Assert.True(Got("{\"UPartyCategoryId\":101,\"TicketsUsed\":1,\"MQuestId\":900}"), game.Printed);
             BackToTitle();
         }
 
