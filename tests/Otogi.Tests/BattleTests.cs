@@ -63,20 +63,74 @@ namespace Otogi.Tests
             Assert.True(On(UnityConstants.UnitySceneNames.Title));
         }
 
-        [Fact]
-        public void StartsShowsPartyEnemiesAndWave()
+        // A party (Momotaro leading each of the seven) and the tower whose start answers battle 7, as the quest tests have them.
+        private void Tower()
         {
+            for (var i = 0; i < 7; i++)
+                Write($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
+                    + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
+            Write("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a =>
+                $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
+            Write("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
+            Write("api/UUser/Preferences.json", "{\"SelectedPartyIndex\":\"0\"}");
+            Write("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
+            Write("api/UFoods.json", "[]");
+            Write("api/UItems.json", "[]");
+            Write("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}}]");
+            Write("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
+            var levels = string.Join(",", Enumerable.Range(1, 12).Select(l => $"{{\"Id\":{l},\"Level\":{l},{(l == 1 ? "\"MQuestId\":3," : "")}\"ExitTowerPointsQuantity\":{l * 100},"
+                + "\"IsRewardReceived\":false,\"ClearReward\":{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":1}}"));
+            Write("api/Towers/1.json", "{\"Id\":1,\"CurrentLevel\":1,\"LimitBreakLevel\":0,\"LimitBreakStep\":0,\"CurrentTickets\":5,\"CurrentPoints\":0,\"CanFightBoss\":true,"
+                + "\"RareBossExist\":false,\"CurrentLevelReward\":{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":1},\"Levels\":[" + levels + "]}");
+            Write("api/Towers/1/rivals.json", "{\"TimeUntilNextRefresh\":\"00:10:00\",\"PointsOnDefeat\":100,\"Rivals\":[]}");
+            Write("api/Towers/1/start.POST.json", "7");
+            var done = 0;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateUSpirits().Subscribe(_ => done++);
+            Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
+        }
+
+        // The active object at a path of names from a root, as the example's tap finds it.
+        private static void Tap(string path)
+        {
+            var names = path.Split('/');
+            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0])?.transform;
+            foreach (var name in names.Skip(1))
+                found = found?.Cast<Transform>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.name == name);
+            Assert.True(found != null, path);
+            Pointer.Tap(found.gameObject);
+        }
+
+        // Job 1: the tower's battle button and its party-select panel start the quest through QuestService; the Battle
+        // scene reads battle 7 and quest 3, authenticates with the battle's token, and shows the party, the enemy with
+        // their HP gauges and the wave counter.
+        [Fact]
+        public void StartsFromTheQuestAndShowsPartyEnemiesAndWave()
+        {
+            Tower();
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Tower, new TowerScene.Arguments { TowerId = 1 });
+            Assert.True(On(UnityConstants.UnitySceneNames.Tower));
+            Assert.True(Player.RunUntil(() => Find<Text>("currentLevel")?.text == "1", 10), game.Printed);
+            Tap("Tower/bossButton"); // the current floor's quest
+            Assert.True(Player.RunUntil(() => game.Printed.Contains("GET /api/UItems?excludeHidden=True"), 10), game.Printed); // the panel has the party
+            Player.RunUntil(() => false, 1);
             var infos = Printed("GET /api/Battles/7 ");
-            StartBattle();
+            var starts = Printed("client Battle_ControlCommand(2) Start(2)");
+            Tap("Tower/partySelectPanel/okButton");
+            Assert.True(Player.RunUntil(() => game.Printed.Contains("POST /api/Towers/1/start"), 10), game.Printed);
+            Assert.True(On(UnityConstants.UnitySceneNames.Battle), game.Printed);
+            Assert.True(Player.RunUntil(() => Printed("client Battle_ControlCommand(2) Start(2)") > starts, 20), game.Printed);
             Assert.Equal(infos + 1, Printed("GET /api/Battles/7 "));
             Assert.Contains("GET /api/Quests/3 ", game.Printed);
             Assert.Contains("client Client_Credentials(1) token=battle-token-7", game.Printed);
             Assert.True(Player.RunUntil(() => Shown<BattleStatusObject>().Count(s => s.name.EndsWith("(Clone)")) == 2, 20));
             Assert.True(Player.RunUntil(() => Shown<Text>().Any(t => t.name == "wave" && t.text == "1/2"), 20));
+            Assert.Equal(1f, Hp(1));
+            Assert.Equal(1f, Hp(2));
             Assert.Contains("NotifyBattleStartAnimationEnded(14)", game.Printed);
             BackToTitle();
         }
-    
 
         private static float Hp(int entity) =>
             Shown<BattleStatusObject>().Single(s => s.name.EndsWith("(Clone)") && s.EntityId == entity)
