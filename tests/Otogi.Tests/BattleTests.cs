@@ -11,7 +11,8 @@ namespace Otogi.Tests
 {
     // The battle (issue 6) against the server stand-in's battle socket, on example/data's battle 7: BattleInfo
     // (api/Battles/7.json), quest 3's details, battle/init.json (Momotaro against an Oni) and the frames battle/*.txt.
-    // Each test starts the battle from Title as a quest's start hands it on and leaves the game back on Title.
+    // Job 1's test starts it from the tower's quest through QuestService; the others start it from Title with
+    // SceneChanger.ToBattle and the battle's id, as the quest panels hand it on. Each leaves the game on Title.
     [Collection("game")]
     public class BattleTests
     {
