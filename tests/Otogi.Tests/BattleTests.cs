@@ -106,8 +106,8 @@ namespace Otogi.Tests
         // Job 1: the tower's battle button and its party-select panel start the quest through QuestService; the Battle
         // scene reads battle 7 and quest 3, authenticates with the battle's token, and shows the party, the enemy with
         // their HP gauges and the wave counter.
-        [Fact]
-        public void StartsFromTheQuestAndShowsPartyEnemiesAndWave()
+        // From the tower's scene: its boss button and the party-select panel start the floor's quest (battle 7).
+        private void StartFromTower()
         {
             Tower();
             SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Tower, new TowerScene.Arguments { TowerId = 1 });
@@ -116,12 +116,18 @@ namespace Otogi.Tests
             Tap("Tower/bossButton"); // the current floor's quest
             Assert.True(Player.RunUntil(() => game.Printed.Contains("GET /api/UItems?excludeHidden=True"), 10), game.Printed); // the panel has the party
             Player.RunUntil(() => false, 1);
-            var infos = Printed("GET /api/Battles/7 ");
             var starts = Printed("client Battle_ControlCommand(2) Start(2)");
             Tap("Tower/partySelectPanel/okButton");
             Assert.True(Player.RunUntil(() => game.Printed.Contains("POST /api/Towers/1/start"), 10), game.Printed);
             Assert.True(On(UnityConstants.UnitySceneNames.Battle), game.Printed);
             Assert.True(Player.RunUntil(() => Printed("client Battle_ControlCommand(2) Start(2)") > starts, 20), game.Printed);
+        }
+
+        [Fact]
+        public void StartsFromTheQuestAndShowsPartyEnemiesAndWave()
+        {
+            var infos = Printed("GET /api/Battles/7 ");
+            StartFromTower();
             Assert.Equal(infos + 1, Printed("GET /api/Battles/7 "));
             Assert.Contains("GET /api/Quests/3 ", game.Printed);
             Assert.Contains("client Client_Credentials(1) token=battle-token-7", game.Printed);
@@ -190,8 +196,7 @@ namespace Otogi.Tests
                 byte 54     # UpdateEnd
                 """, () =>
             {
-                GlobalDataManager.Instance.InitializedQuestDetailsViewModel(); // as the quest's start leaves it
-                StartBattle();
+                StartFromTower();
                 Assert.True(On(UnityConstants.UnitySceneNames.BattleResult), game.Printed);
                 Assert.Contains("POST /api/Battles/7/victory", game.Printed);
                 Assert.Equal("EXP +25", Find<Text>("userExperience").text);
@@ -200,7 +205,7 @@ namespace Otogi.Tests
                 Assert.Equal("★ Win the battle", Find<Text>("missions").text);
                 Assert.True(Player.RunUntil(() => !Shown<FadePanel>().Any(), 10)); // the fade-in is over
                 Find<Button>("nextButton").onClick.Invoke();
-                Assert.True(LeftBattle());
+                Assert.True(On(UnityConstants.UnitySceneNames.Tower)); // where the battle was started from
                 BackToTitle();
             });
         }
