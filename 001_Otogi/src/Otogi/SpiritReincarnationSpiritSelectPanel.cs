@@ -24,7 +24,7 @@ namespace Otogi
                 return;
             }
 
-            OtogiApiClientCreator.Instance.GetApiClient<USpiritsClient>().GetSpiritsListAsync()
+            OtogiApiClientCreator.Instance.GetApiClient<USpiritsClient>().GetSpiritsListAsync(null, null)
                 .ToObservable()
                 .ObserveOnMainThread()
                 .Subscribe(response =>

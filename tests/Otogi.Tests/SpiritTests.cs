@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Otogi.Tests
+{
+    // Job 3: the spirits' reincarnation and enhancement. Ends on Title.
+    [Collection("game")]
+    public class SpiritTests
+    {
+        private readonly StartedGame game;
+
+        public SpiritTests(StartedGame game) => this.game = game;
+
+        private void Answer(string path, string json) => File.WriteAllText(Path.Combine(game.Data, path), json);
+
+        private static bool On(string scene) =>
+            Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10);
+
+        // The user's spirits listed (a favourite can't be chosen); the chosen ones fill the target slots and the
+        // estimate of the materials their reincarnation gives; a target slot's tap takes its spirit out again.
+        [Fact]
+        public void ReincarnationTargetsAndTheirEstimate()
+        {
+            Answer("master/MSpirits.json.json", "[{\"id\": 31, \"n\": \"Undine\", \"r\": 2, \"rmsid\": 31}, {\"id\": 32, \"n\": \"Salamander\", \"r\": 3, \"rmsid\": 32}]");
+            Answer("master/MMaterials.json.json", "[{\"id\": 700, \"n\": \"Spirit Dust\"}, {\"id\": 701, \"n\": \"Spirit Gem\"}]");
+            Assert.True(SkillTopTests.RefreshMasterData());
+            Answer("api/USpirits.json", "[{\"Id\": 1, \"Fav\": false, \"Level\": 5, \"MSpiritId\": 31, \"IsInSlot\": false}," +
+                "{\"Id\": 2, \"Fav\": false, \"Level\": 20, \"MSpiritId\": 32, \"IsInSlot\": false}, {\"Id\": 3, \"Fav\": true, \"Level\": 1, \"MSpiritId\": 31, \"IsInSlot\": false}]");
+            Directory.CreateDirectory(Path.Combine(game.Data, "api", "USpirits"));
+            Answer("api/USpirits/transformConfigration.json", "[{\"Rarity\": 2, \"MMaterialId\": 700, \"Quantity\": 3}," +
+                "{\"Rarity\": 3, \"FromLevel\": 10, \"MMaterialId\": 700, \"Quantity\": 5}, {\"Rarity\": 3, \"FromLevel\": 10, \"MMaterialId\": 701, \"Quantity\": 1}]");
+            SceneChanger.Instance.ClearHistory();
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.SpiritReincarnation);
+            Assert.True(On(UnityConstants.UnitySceneNames.SpiritReincarnation), game.Printed);
+            var scene = GameObject.Find("SpiritReincarnation").transform;
+            SkillMetempsychosisMonsterSelectCell Cell(int id) => scene.GetComponentsInChildren<SkillMetempsychosisMonsterSelectCell>().Single(c => c.name == "Spirit" + id);
+            Assert.True(Player.RunUntil(() => scene.GetComponentsInChildren<SkillMetempsychosisMonsterSelectCell>().Length == 3), game.Printed);
+            void Tap(int id) => ((Button)typeof(SkillMetempsychosisMonsterSelectCell).GetField("button", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Cell(id))).onClick.Invoke();
+
+            Tap(3); // a favourite
+            Assert.False(Cell(3).Selected);
+            Tap(1);
+            Tap(2);
+            Assert.True(Cell(1).Selected && Cell(2).Selected);
+            var target = scene.GetComponentInChildren<SpiritReincarnationTargetSpiritPanel>();
+            Assert.Equal(new[] { 1, 2 }, target.USpiritIdList);
+            var estimate = target.GetComponentsInChildren<Text>(true).Single(t => t.name == "estimateText");
+            Assert.True(Player.RunUntil(() => estimate.text != ""), game.Printed);
+            Assert.Equal("Spirit Dust ×8\nSpirit Gem ×1", estimate.text);
+            Tap(2);
+            Assert.Equal(new[] { 1 }, target.USpiritIdList);
+            Assert.Equal("Spirit Dust ×3", estimate.text);
+            SceneChanger.Instance.ToTitle();
+            Assert.True(On(UnityConstants.UnitySceneNames.Title));
+        }
+    }
+}
