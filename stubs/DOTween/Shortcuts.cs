@@ -80,8 +80,9 @@ namespace DG.Tweening
             return sequence;
         }
 
-        /// <summary>Moves through the points in turn, at an even speed (the path is drawn straight between them).</summary>
-        public static Tweener DOLocalPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D)
+        /// <summary>Moves through the points in turn, at an even speed (the path is drawn straight between them, so a
+        /// curve's resolution changes nothing).</summary>
+        public static Tweener DOLocalPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10)
         {
             Vector3 start = default;
             return new ValueTweener<float>(() => { start = target.localPosition; return 0f; }, t =>

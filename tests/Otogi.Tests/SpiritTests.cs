@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -55,6 +56,49 @@ namespace Otogi.Tests
             Assert.Equal("Spirit Dust ×3", estimate.text);
             SceneChanger.Instance.ToTitle();
             Assert.True(On(UnityConstants.UnitySceneNames.Title));
+        }
+
+        // The enhancement's performance: the spirit's figure and voice loaded, each material chosen shown as its
+        // icon; the panel's tap ends it. Then the continue question lists the materials and answers OK.
+        [Fact]
+        public void EnhancementPerformanceAndTheContinueQuestion()
+        {
+            Answer("master/MMaterials.json.json", "[{\"id\": 700, \"n\": \"Spirit Dust\"}]");
+            Assert.True(SkillTopTests.RefreshMasterData());
+            Directory.CreateDirectory(Path.Combine(game.Data, "assets", "Android", "sound", "voice", "other"));
+            Directory.CreateDirectory(Path.Combine(game.Data, "assets", "Android", "chara", "spine"));
+            Answer("assets/Android/sound/voice/other/voice_other_3.json", "{\"enhance\": \"AudioClip\"}");
+            Answer("assets/Android/chara/spine/31.json", "{\"prefab\": \"GameObject\"}");
+            SceneManager.LoadScene(nameof(Otogi.Scenes.Spirit.Enhancement.SpiritEnhancePerformance), LoadSceneMode.Additive);
+            Player.RunFrame();
+            var performance = World.Roots.Select(r => r.GetComponent<Otogi.Scenes.Spirit.Enhancement.SpiritEnhancePerformance>()).First(p => p != null);
+            SceneManager.LoadScene(nameof(MaterialSelectCell), LoadSceneMode.Additive); // a material chosen on the enhancement screen
+            Player.RunFrame();
+            var cell = World.Roots.Select(r => r.GetComponent<MaterialSelectCell>()).First(c => c != null);
+            cell.SetMaterial(5, 700, 1);
+            var ended = false;
+            performance.StartEnhancePerformance(31, new List<MaterialSelectCell> { cell }, () => ended = true);
+            Assert.True(Player.RunUntil(() => performance.transform.Find("sdModelTransform").childCount == 1), game.Printed);
+            Assert.Contains("GET /assets/Android/chara/spine/31", game.Printed);
+            Assert.True(performance.transform.Find("materialIcons1").gameObject.activeSelf);
+            Assert.False(performance.transform.Find("materialIcons2").gameObject.activeSelf); // no second material
+            performance.transform.Find("backPanelButton").GetComponent<Button>().onClick.Invoke();
+            Assert.True(ended && !performance.gameObject.activeSelf);
+            SceneManager.UnloadSceneAsync(nameof(Otogi.Scenes.Spirit.Enhancement.SpiritEnhancePerformance));
+
+            SceneManager.LoadScene(nameof(ConfirmContinueEnhancementWindow), LoadSceneMode.Additive);
+            Player.RunFrame();
+            var window = World.Roots.Select(r => r.GetComponent<ConfirmContinueEnhancementWindow>()).First(w => w != null);
+            bool? answer = null;
+            window.Show(new ConfirmContinueEnhancementWindow.Arguments("Continue enhancing?", new List<MaterialSelectCell> { cell }, ok => answer = ok));
+            Assert.Equal("Continue enhancing?", window.transform.Find("message").GetComponent<Text>().text);
+            Assert.Single(World.Roots, r => r.name == "MaterialSelectCell(Clone)"); // its icon (the window has no MaterialIcons part here: a scene root is not blank)
+            Player.RunFrames(120); // the open animation
+            window.transform.Find("okButton").GetComponent<Button>().onClick.Invoke();
+            Assert.True(answer);
+            SceneManager.UnloadSceneAsync(nameof(ConfirmContinueEnhancementWindow));
+            SceneManager.UnloadSceneAsync(nameof(MaterialSelectCell));
+            foreach (var icon in World.Roots.Where(r => r.name == "MaterialSelectCell(Clone)")) UnityEngine.Object.Destroy(icon);
         }
     }
 }

@@ -9,3 +9,7 @@ namespace Otogi.ApiClients.Models { }
 namespace Otogi.Scenario { internal class Namespace { } }
 // ChainSkillScene imports this one and uses nothing from it.
 namespace Otogi.SceneData { internal class Namespace { } }
+// SpiritEnhancePerformance imports these and uses nothing from them.
+namespace Otogi.Masters { internal class Namespace { } }
+namespace Otogi.UI.ItemIcons { internal class Namespace { } }
+namespace Otogi.UI.AssetBundles { internal class Namespace { } }

@@ -4,11 +4,13 @@ using UniRx;
 using System.Linq;
 using UnityEngine.UI;
 using Otogi;
+using Albevio;
 using Otogi.Masters;
 using Otogi.UI.ItemIcons;
 using Otogi.Models;
 using Otogi.UI.AssetBundles;
 using DG.Tweening;
+using SpiritEnhanceMaterialCell = Otogi.MaterialSelectCell;
 
 namespace Otogi.Scenes.Spirit.Enhancement
 {
@@ -96,7 +98,7 @@ namespace Otogi.Scenes.Spirit.Enhancement
 
                    emptyObjects[i].SetActive(true);
                    var material = MasterDataManager.Instance.MMaterials[materials[i].MasterId];
-                   materialIcons[i].SetItem(Otogi.ApiClients.ItemType.material, material.Id);
+                   materialIcons[i].SetItem(ItemType.Material, material.Id);
                    materialIcons[i].gameObject.SetActive(true);
 
                    var icon = materialIcons[i];
