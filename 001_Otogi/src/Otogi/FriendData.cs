@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UniRx;
 using Otogi.ApiClients;
 using Otogi.Models;
-using Otogi.BattleSystem;
+using Albevio.ApiClients;
 
 namespace Otogi
 {
@@ -57,7 +57,7 @@ namespace Otogi
         public void SettingFriendList( UFriendViewModel friend , MTrophy mTrophy )
         {
             //フレンドアイテム
-            iconImage.SetItem(ItemType.Card, friend.MMonsterId);
+            iconImage.SetItem(ItemType.Monster, friend.MMonsterId);
             //ランク
             rank.text = $"{friend.Level}";
             //フレンド名
@@ -73,7 +73,7 @@ namespace Otogi
             detailButton.OnClickAsObservableWithEffect()
                         .Subscribe(_ =>
                         {
-                            OtogiApiClientCreator.Instance.GetApiClient<UFriendsClient>().GetDeckAsync(friend.Id).ToObservable().ObserveOnMainThread()
+                            OtogiApiClientCreator.Instance.GetApiClient<UFriendsClient>().GetDeckAsync(friend.Id, 0).ToObservable().ObserveOnMainThread()
                                                          .Subscribe(FileResponse =>
                                                          {
                                                              //シーンデータセット
