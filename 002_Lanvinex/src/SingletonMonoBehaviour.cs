@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The one instance of T: the one in the scene, else one made on first use on an object of its own that stays across scenes.
+/// The one instance of T: the one in the scene, else one made on first use (from its prefab Resources/Managers/T where
+/// there is one, else on an object of its own) that stays across scenes.
 /// </summary>
 public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -17,9 +18,9 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
             }
             if (instance == null)
             {
-                var container = new GameObject(typeof(T).Name);
-                DontDestroyOnLoad(container);
-                instance = container.AddComponent<T>();
+                var prefab = Resources.Load<T>("Managers/" + typeof(T).Name);
+                instance = prefab != null ? Instantiate(prefab) : new GameObject(typeof(T).Name).AddComponent<T>();
+                DontDestroyOnLoad(instance.gameObject);
             }
             return instance;
         }

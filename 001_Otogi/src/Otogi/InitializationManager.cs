@@ -46,11 +46,12 @@ namespace Otogi
         }
 
         /// <summary>
-        /// Resources/Managers/型名 のプレハブから作り、シーンを跨いで保持する
+        /// Resources/Managers/型名 のプレハブから作り、シーンを跨いで保持する (エントリーシーンが先に使って作られていればそれ)
         /// </summary>
         private static T CreateFromPrefab<T>() where T : Component
         {
-            var manager = Instantiate(Resources.Load<T>("Managers/" + typeof(T).Name));
+            var manager = FindObjectOfType<T>();
+            if (manager == null) manager = Instantiate(Resources.Load<T>("Managers/" + typeof(T).Name));
             DontDestroyOnLoad(manager.gameObject);
             return manager;
         }
