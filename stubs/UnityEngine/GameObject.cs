@@ -19,7 +19,7 @@ namespace UnityEngine
         internal int depth;
         /// <summary>An asset (a prefab not in any scene): it gets no lifecycle calls.</summary>
         internal bool asset;
-        private bool active = true;
+        internal bool active = true;
 
         public GameObject() : this("New Game Object") { }
 

@@ -143,7 +143,9 @@ namespace UnityEngine.SceneManagement
                 var root = new GameObject(name);
                 root.SetActive(false);
                 root.AddComponent(type, Blanks.Depth);
-                root.SetActive(true);
+                // The scene's parts wake before the scene's script, which uses them in its Awake.
+                root.active = true;
+                foreach (var b in Enumerable.Reverse(Engine.Subtree<Behaviour>(root))) Engine.Refresh(b);
             }
             finally { building = default; }
             return scene;

@@ -1,13 +1,16 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Instantiate copies an object tree with its components' serialized fields;
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Scene data that the game
+// needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art as names (an array of art gets
+// a blank piece of art of each name). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json.Linq;
 
 namespace UnityEngine.StandIn
 {
@@ -65,6 +68,39 @@ namespace UnityEngine.StandIn
         /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
+        private static JToken Data(GameObject owner, string name) =>
+            Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t && t.text.TrimStart().Length > 0 && "[{".Contains(t.text.TrimStart()[0]) ? JToken.Parse(t.text) : null;
+
+        private static void Set(object target, JObject values)
+        {
+            foreach (var f in Serialized.Fields(target.GetType()))
+                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType));
+        }
+
+        private static object Value(JToken token, Type type)
+        {
+            if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
+            {
+                var names = token.ToObject<string[]>();
+                var array = Array.CreateInstance(type.GetElementType(), names.Length);
+                for (var i = 0; i < names.Length; i++) array.SetValue(Art(type.GetElementType(), names[i]), i);
+                return array;
+            }
+            if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
+            var instance = Serialized.New(type);
+            Set(instance, values);
+            return instance;
+        }
+
+        private static Object Art(Type type, string name)
+        {
+            Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
+                : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
+                : (Object)Serialized.New(type);
+            art.name = name;
+            return art;
+        }
+
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
         /// other values keep their defaults.</summary>
@@ -85,6 +121,12 @@ namespace UnityEngine.StandIn
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
+            if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
+            {
+                var value = Value(data, type);
+                if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
+                return value;
+            }
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
@@ -98,12 +140,10 @@ namespace UnityEngine.StandIn
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
-                    : type == typeof(TextAsset) ? Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0])
-                    : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
-                    : (Object)Serialized.New(type);
-                art.name = name;
-                return art;
+                if (type != typeof(TextAsset)) return Art(type, name);
+                var text = Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0]);
+                text.name = name;
+                return text;
             }
             if (Serialized.IsSerializableClass(type))
             {
