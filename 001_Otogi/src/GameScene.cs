@@ -320,6 +320,8 @@ public class GameScene : SceneBase
                 }
             })
             .AddTo(this);
+
+        InitializeConstructionLogic();
     }
 
     private void Update()

@@ -3,7 +3,7 @@
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Scene data that the game
 // needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art as names (an array of art gets
-// a blank piece of art of each name). Instantiate copies an object tree with its components' serialized fields;
+// a blank piece of art, or a blank child object, of each name). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -71,24 +71,24 @@ namespace UnityEngine.StandIn
         private static JToken Data(GameObject owner, string name) =>
             Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t && t.text.TrimStart().Length > 0 && "[{".Contains(t.text.TrimStart()[0]) ? JToken.Parse(t.text) : null;
 
-        private static void Set(object target, JObject values)
+        private static void Set(object target, JObject values, GameObject owner)
         {
             foreach (var f in Serialized.Fields(target.GetType()))
-                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType));
+                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner));
         }
 
-        private static object Value(JToken token, Type type)
+        private static object Value(JToken token, Type type, GameObject owner)
         {
             if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
             {
                 var names = token.ToObject<string[]>();
                 var array = Array.CreateInstance(type.GetElementType(), names.Length);
-                for (var i = 0; i < names.Length; i++) array.SetValue(Art(type.GetElementType(), names[i]), i);
+                for (var i = 0; i < names.Length; i++) array.SetValue(type.GetElementType() == typeof(GameObject) ? Child(owner, names[i], 0) : Art(type.GetElementType(), names[i]), i);
                 return array;
             }
             if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
             var instance = Serialized.New(type);
-            Set(instance, values);
+            Set(instance, values, owner);
             return instance;
         }
 
@@ -123,7 +123,7 @@ namespace UnityEngine.StandIn
             if (type == typeof(string)) return "";
             if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
             {
-                var value = Value(data, type);
+                var value = Value(data, type, owner);
                 if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
                 return value;
             }

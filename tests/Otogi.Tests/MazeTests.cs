@@ -1,0 +1,119 @@
+using Assets.Scripts;
+using Assets.Scripts.GameLogic;
+using Assets.Scripts.GameVisualization;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Otogi.Tests
+{
+    // Issue 8, the Cosette maze (GameScene, reached by SceneChanger as the April Fool scenes go to it): job 1 the
+    // play, job 2 the score sent and shown, job 3 the map editor. Each starts the maze from Title and ends on Title.
+    [Collection("game")]
+    public class MazeTests
+    {
+        private readonly StartedGame game;
+
+        public MazeTests(StartedGame game) => this.game = game;
+
+        private static GameObject Scene => SceneManager.GetActiveScene().name == "GameScene"
+            ? UnityEngine.Object.FindObjectOfType<GameScene>()?.gameObject : null;
+
+        private static GameObject At(string path) => Scene.transform.Find(path).gameObject;
+
+        private static GameUnit PlayerUnit =>
+            Scene.GetComponentsInChildren<GameUnit>().FirstOrDefault(u => u.UnitType == PathPointState.PlayerUnit);
+
+        // Title -> GameScene, Dorothy chosen, until the timer runs.
+        private static void StartMaze()
+        {
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.GameScene, null, new FadeTransition(FadeTransition.Control.Auto), true);
+            Assert.True(Player.RunUntil(() => Scene != null && PlayerUnit == null, 10));
+            Pointer.Tap(At("characterSelect/dorothyButton"));
+            Pointer.Tap(At("characterSelect/okButton"));
+            Assert.True(Player.RunUntil(() => At("timer/timerLabel").GetComponent<Text>().text == "00:01", 20));
+        }
+
+        private static void BackToTitle()
+        {
+            SceneChanger.Instance.ToTitle();
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
+        }
+
+        [Fact]
+        public void PlayerMovesLightRunsDownAndContactEndsTheGame()
+        {
+            StartMaze();
+            var player = PlayerUnit;
+            Assert.True(player.Unstopable); // Dorothy's gift
+            Assert.Contains(Scene.GetComponentsInChildren<GameUnit>(), u => u.UnitType == PathPointState.DestinationTypeEnemy);
+            var from = new Coord(player.Position);
+            Pointer.Tap(At("playerInputController/rightButton"));
+            Assert.Equal(UnitStepDirections.Right, player.Direction);
+            Keys.Press(KeyCode.DownArrow);
+            Player.RunFrame();
+            Keys.Release(KeyCode.DownArrow);
+            Assert.Equal(UnitStepDirections.Down, player.Direction);
+            Assert.True(Player.RunUntil(() => player.Position.x != from.x || player.Position.y != from.y || At("gameOver").activeSelf, 10));
+
+            var gauge = At("lightGage/lightGage").GetComponent<Image>();
+            Assert.True(gauge.fillAmount < 1f); // 1/49 a second for Dorothy's 50 seconds of light
+            // The Cosette chases the player by path finding until they touch.
+            Assert.True(Player.RunUntil(() => At("result").activeSelf, 60));
+            Assert.True(At("gameOver").activeSelf);
+            BackToTitle();
+        }
+
+        [Fact]
+        public void ScoreGoesToTheServerWithTheSignaturesAndTheResultShowsIt()
+        {
+            StartMaze();
+            Assert.True(Player.RunUntil(() => At("result").activeSelf && At("result/pointLabel").GetComponent<Text>().text != "", 60));
+            var timer = Scene.GetComponentInChildren<Assets.Scripts.GameVisualization.Timer>();
+            var seconds = timer.Minutes * 60 + (int)timer.Seconds;
+            Assert.Contains("POST /api/MiniGames/ping", game.Printed);
+            Assert.Contains($"{{\"Score\":{seconds},\"CharacterId\":2,\"Sushi\":{{\"1\":\"signature-1\"}}}}", game.Printed);
+            Assert.Equal($"{timer.Minutes:D2}:{(int)timer.Seconds:D2}", At("result/timerLabel").GetComponent<Text>().text);
+            Assert.Equal("120", At("result/pointLabel").GetComponent<Text>().text);
+            Assert.Equal("コゼコゼ", At("result/serifLabel").GetComponent<Text>().text);
+            Assert.Equal(new[] { true, true, true, false, false },
+                new[] { 1, 2, 3, 4, 5 }.Select(i => At($"result/rarity{i}").activeSelf).ToArray());
+
+            // Retry plays again; the title button goes back to the event (no login bonus today).
+            var first = Scene;
+            Pointer.Tap(At("result/retryButton"));
+            Assert.True(Player.RunUntil(() => Scene != null && Scene != first, 10));
+            Pointer.Tap(At("result/titleButton"));
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Aprilfool", 10));
+            Assert.Contains("GET /api/UUsers/HasLoginBonus", game.Printed);
+            BackToTitle();
+        }
+
+        [Fact]
+        public void MapEditorResetsSavesAndLoadsTheMap()
+        {
+            StartMaze();
+            var map = Scene.GetComponentInChildren<MapManager>().LogicMap;
+            Assert.Equal(PathPointState.Blocked, map.GetPoint(new Coord(15, 12)).State); // from Resources/AOMap
+            Pointer.Tap(At("editButton"));
+            Assert.True(Scene.GetComponent<GameScene>().Edit);
+            Assert.False(At("gameUI").activeSelf);
+
+            var name = "maze-test-" + Guid.NewGuid().ToString("N");
+            Scene.transform.Find("fileName").GetComponent<InputField>().text = name;
+            Pointer.Tap(At("saveButton"));
+            Pointer.Tap(At("resetButton"));
+            Assert.Equal(PathPointState.Path, map.GetPoint(new Coord(15, 12)).State);
+            Pointer.Tap(At("loadButton"));
+            Assert.Equal(PathPointState.Blocked, map.GetPoint(new Coord(15, 12)).State);
+            BackToTitle();
+            var saved = Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(
+                $@"{Environment.GetFolderPath(Environment.SpecialFolder.Desktop)}\{name}.json")), "*" + name + ".json");
+            foreach (var file in saved) File.Delete(file);
+            Assert.Single(saved);
+        }
+    }
+}
