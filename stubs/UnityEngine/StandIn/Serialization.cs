@@ -2,15 +2,17 @@
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
 // blank object named after the field (a field of a game script's type that an object above it holds gets that
 // one); a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
-// blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
-// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). Instantiate copies an object tree with its components' serialized fields;
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Scene data that the game
+// needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art and objects as names (a name
+// gives a blank piece of art, or a blank child object with the field's component; an array gives one of each, and a
+// [Serializable] element's unset fields are filled as blanks). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json.Linq;
 
 namespace UnityEngine.StandIn
 {
@@ -47,10 +49,10 @@ namespace UnityEngine.StandIn
         /// <summary>How many levels of fields are filled below a scene's script.</summary>
         internal const int Depth = 5;
 
-        /// <summary>A blank asset (a prefab outside any scene).</summary>
+        /// <summary>A blank asset (a prefab outside any scene); its components are filled two levels deep.</summary>
         internal static GameObject Asset(string name)
         {
-            var go = new GameObject(name) { blank = true, depth = Depth - 1 };
+            var go = new GameObject(name) { blank = true, depth = 2 };
             SceneManagement.Scenes.RootRemoved(go);
             go.inScene = default;
             go.asset = true;
@@ -68,10 +70,45 @@ namespace UnityEngine.StandIn
         /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
+        private static JToken Data(GameObject owner, string name) =>
+            Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t && t.text.TrimStart().Length > 0 && "[{".Contains(t.text.TrimStart()[0]) ? JToken.Parse(t.text) : null;
+
+        private static void Set(object target, JObject values, GameObject owner)
+        {
+            foreach (var f in Serialized.Fields(target.GetType()))
+                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner));
+        }
+
+        private static object Value(JToken token, Type type, GameObject owner)
+        {
+            if (type.IsArray)
+            {
+                var array = Array.CreateInstance(type.GetElementType(), ((JArray)token).Count);
+                for (var i = 0; i < array.Length; i++) array.SetValue(Value(token[i], type.GetElementType(), owner), i);
+                return array;
+            }
+            if (token.Type == JTokenType.String && type == typeof(GameObject)) return Child(owner, (string)token, 0);
+            if (token.Type == JTokenType.String && typeof(Component).IsAssignableFrom(type)) return Child(owner, (string)token, 0).GetComponent(type);
+            if (token.Type == JTokenType.String && typeof(Object).IsAssignableFrom(type)) return Art(type, (string)token);
+            if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
+            var instance = Serialized.New(type);
+            Set(instance, values, owner);
+            return instance;
+        }
+
+        private static Object Art(Type type, string name)
+        {
+            Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
+                : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
+                : (Object)Serialized.New(type);
+            art.name = name;
+            return art;
+        }
+
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
         /// other values keep their defaults.</summary>
-        internal static void Fill(object target, int depth, GameObject owner, string element = null)
+        internal static void Fill(object target, int depth, GameObject owner)
         {
             if (depth <= 0 && target.GetType().Assembly != typeof(Object).Assembly) return; // the engine's links are always there
             foreach (var f in Serialized.Fields(target.GetType()))
@@ -80,8 +117,7 @@ namespace UnityEngine.StandIn
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
-                var value = element != null && f.FieldType == typeof(string) ? element
-                    : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
+                var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
         }
@@ -89,18 +125,14 @@ namespace UnityEngine.StandIn
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
-            if (type.IsArray)
+            if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
             {
-                var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
-                var array = Array.CreateInstance(type.GetElementType(), lines.Length);
-                for (var i = 0; i < lines.Length; i++)
-                {
-                    var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
-                    if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
-                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), depth, owner), i);
-                }
-                return array;
+                var value = Value(data, type, owner);
+                if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
+                if (type.IsArray && Serialized.IsSerializableClass(type.GetElementType())) foreach (var e in (Array)value) Fill(e, depth - 1, owner);
+                return value;
             }
+            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
@@ -117,12 +149,10 @@ namespace UnityEngine.StandIn
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
-                    : type == typeof(TextAsset) ? Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0])
-                    : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
-                    : (Object)Serialized.New(type);
-                art.name = name;
-                return art;
+                if (type != typeof(TextAsset)) return Art(type, name);
+                var text = Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0]);
+                text.name = name;
+                return text;
             }
             if (Serialized.IsSerializableClass(type))
             {
