@@ -164,6 +164,26 @@ namespace Otogi.Tests
         }
 
         [Fact]
+        public void CollectionEventShowsCurrenciesTakesAVoteAndLeadsToSukima()
+        {
+            Open(UnityConstants.UnitySceneNames.CollectionEvent, new CollectionEventScene.Arguments { EventId = 5601 });
+            Assert.True(Player.RunUntil(() => Text("CollectionEvent/collectionPanel/currency2") == "7", 10), game.Printed);
+            Assert.Equal("40", Text("CollectionEvent/collectionPanel/currency1"));
+            Assert.True(Player.RunUntil(() => Text("CollectionEvent/collectionVote/ticketCountText") == "3", 10), game.Printed);
+            var candidates = Obj("CollectionEvent/collectionVote/candidateList/scrollRect/Content").transform;
+            Assert.Equal(new[] { "120", "95" }, Enumerable.Range(0, 2).Select(i => candidates.GetChild(i).GetComponent<Text>().text));
+
+            var infos = Count("GET /api/Events/5601/vote/info");
+            Pointer.Tap(candidates.GetChild(0).gameObject);
+            Assert.True(Player.RunUntil(() => Count("GET /api/Events/5601/vote/info") > infos, 10), game.Printed);
+            Assert.Contains("POST /api/Events/5601/vote/9001/1", game.Printed);
+
+            Pointer.Tap(Obj("CollectionEvent/footer/questButton"));
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.SukimaGame, 10));
+            BackToTitle();
+        }
+
+        [Fact]
         public void HomeBannersShowTheirImagesAndATapOpensTheEvent()
         {
             Open(UnityConstants.UnitySceneNames.HomeTop, null);
