@@ -1,10 +1,12 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
-// blank object named after the field (a field of a game script's type that an object above it holds gets that
-// one); a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Scene data that the game
-// needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art and objects as names (a name
-// gives a blank piece of art, or a blank child object with the field's component; an array gives one of each, and a
+// blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
+// blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
+// of one of the game's script types that an object above carries points at that script (the scene's own). Scene data
+// that the game needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art and objects as
+// names (a blank piece of art, or a blank child object with the field's component; an array gives one of each, and a
 // [Serializable] element's unset fields are filled as blanks). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
@@ -107,19 +109,34 @@ namespace UnityEngine.StandIn
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
-        /// other values keep their defaults.</summary>
-        internal static void Fill(object target, int depth, GameObject owner)
+        /// other values keep their defaults. The engine's links are there at any depth: they are parts of the object.</summary>
+        internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
-            if (depth <= 0 && target.GetType().Assembly != typeof(Object).Assembly) return; // the engine's links are always there
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
+                if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
-                var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
+                var value = element != null && f.FieldType == typeof(string) ? element
+                    : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
+        }
+
+        /// <summary>Scene data links a part to the scene's one object: a game component that an ancestor holds, or
+        /// that an ancestor's child named after the field holds (the scene script's panel that its footer also names).</summary>
+        private static Component Linked(Type type, string name, GameObject owner)
+        {
+            for (var t = owner.transform; t != null; t = t.parent)
+            {
+                foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+                foreach (Transform child in t)
+                    if (child.name == name)
+                        foreach (var c in child.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+            }
+            return null;
         }
 
         private static object Blank(Type type, string name, int depth, GameObject owner)
@@ -132,15 +149,23 @@ namespace UnityEngine.StandIn
                 if (type.IsArray && Serialized.IsSerializableClass(type.GetElementType())) foreach (var e in (Array)value) Fill(e, depth - 1, owner);
                 return value;
             }
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsArray)
+            {
+                var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
+                var array = Array.CreateInstance(type.GetElementType(), lines.Length);
+                for (var i = 0; i < lines.Length; i++)
+                {
+                    var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
+                    if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
+                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), depth, owner), i);
+                }
+                return array;
+            }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
-                // A link back to a script of the game above it (a footer's scene) is that script, not a second one.
-                if (type.Assembly != typeof(Object).Assembly)
-                    for (var t = owner.transform; t != null; t = t.parent)
-                        foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+                if (type.Assembly != typeof(Object).Assembly && Linked(type, name, owner) is Component linked) return linked;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
                 else go = Child(owner, name, depth - 1);
@@ -149,10 +174,12 @@ namespace UnityEngine.StandIn
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                if (type != typeof(TextAsset)) return Art(type, name);
-                var text = Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0]);
-                text.name = name;
-                return text;
+                Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
+                    : type == typeof(TextAsset) ? Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0])
+                    : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
+                    : (Object)Serialized.New(type);
+                art.name = name;
+                return art;
             }
             if (Serialized.IsSerializableClass(type))
             {
