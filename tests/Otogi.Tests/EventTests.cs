@@ -1,3 +1,4 @@
+using UniRx;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
@@ -180,6 +181,81 @@ namespace Otogi.Tests
 
             Pointer.Tap(Obj("CollectionEvent/footer/questButton"));
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.SukimaGame, 10));
+            BackToTitle();
+        }
+
+        [Fact]
+        public void TenBattleEventAndItsTwelvePartiesAddRemovePresetsAndAutoSetting()
+        {
+            foreach (var file in new[] { "api/UMonsters.json", "master/MMonsters.json.json" }.Concat(Enumerable.Range(0, 7).Select(p => $"api/UParty/Deck/{p}.json")))
+            {
+                File.Copy(Path.Combine(AppContext.BaseDirectory.Split("tests")[0], "example", "data", file), Path.Combine(game.Data, file), true);
+            }
+            var refreshed = false;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => refreshed = true);
+            Assert.True(Player.RunUntil(() => refreshed, 20));
+            Open(UnityConstants.UnitySceneNames.HomeTop, null); // the home loads the user's parties
+            Assert.True(Player.RunUntil(() => GlobalDataManager.Instance.UPartys.Value != null, 10), game.Printed);
+
+            Open(UnityConstants.UnitySceneNames.TenBattleEvent, new TenBattleEventScene.Arguments { EventId = 10 });
+            Assert.True(Player.RunUntil(() => Text("TenBattleEvent/sceneFooter/startAndEndDateText") != "", 10), game.Printed);
+            Pointer.Tap(Obj("TenBattleEvent/sceneFooter/questButton"));
+            Assert.True(Player.RunUntil(() => Count("GET /api/Worlds/10") > 0, 10), game.Printed);
+
+            Pointer.Tap(Obj("TenBattleEvent/sceneFooter/organizationTwelveButton"));
+            const string top = "OrganizationTwelve/topPage";
+            Assert.True(Player.RunUntil(() => Text($"{top}/memberParent/Member1/nameText") == "桃太郎", 10), game.Printed);
+            Assert.Null(Obj($"{top}/memberParent/Member7"));
+            Pointer.Tap(Obj($"{top}/tabParent/Tab2/button"));
+            Assert.NotNull(Obj($"{top}/memberParent/Member7"));
+            Pointer.Tap(Obj($"{top}/tabParent/Tab1/button"));
+
+            // an empty slot: the monster list, then a monster goes in
+            Pointer.Tap(Obj($"{top}/memberParent/Member2/button"));
+            const string list = "OrganizationTwelve/monsterListPage/respondToLayoutElement/scrollRect/Content";
+            Assert.True(Player.RunUntil(() => Obj($"{list}/Monster2") != null, 10), game.Printed);
+            Pointer.Tap(Obj($"{list}/Monster2/button"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/memberParent/Member2/nameText") == "金太郎", 10), game.Printed);
+            Assert.Contains("POST /api/UParty/Add/15/2/2", game.Printed);
+            // a slot emptied
+            Pointer.Tap(Obj($"{top}/memberParent/Member1/button"));
+            Assert.True(Player.RunUntil(() => Obj($"{list}/Remove") != null, 10));
+            Pointer.Tap(Obj($"{list}/Remove/button"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/memberParent/Member1/nameText") == "", 10), game.Printed);
+            Assert.Contains("POST /api/UParty/Remove/15/1", game.Printed);
+
+            // auto setting by attribute
+            Pointer.Tap(Obj($"{top}/configButton"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/config/Name1") == "保存1", 10)); // the presets came
+            Pointer.Tap(Obj($"{top}/config/AutoFire"));
+            Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "已自動編組。", 10), game.Printed);
+            Assert.Contains("POST /api/UPartyCategory/AutoSetting/5/Fire", game.Printed);
+            Pointer.Tap(Obj("OKDialog/okButton"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/memberParent/Member2/nameText") == "浦島太郎" && Obj("OKDialog") == null, 10));
+            // a preset loaded
+            Obj($"{top}/config/Name2").GetComponent<Text>().text = "";
+            Pointer.Tap(Obj($"{top}/configButton"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/config/Name2") == "Boss", 10), game.Printed);
+            Assert.Equal("保存1", Text($"{top}/config/Name1"));
+            Pointer.Tap(Obj($"{top}/config/Load2"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/config/confirmation/cautionText") == "要叫出過去的編組保存嗎？", 10), game.Printed);
+            Pointer.Tap(Obj($"{top}/config/confirmation/resultButton"));
+            Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "已叫出編組。", 10), game.Printed);
+            Assert.Contains("POST /api/UPartyCategories/15/load/1", game.Printed);
+            Pointer.Tap(Obj("OKDialog/okButton"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/memberParent/Member1/nameText") == "浦島太郎", 10), game.Printed);
+            // saved under a name
+            Assert.True(Player.RunUntil(() => Obj("OKDialog") == null, 10));
+            Obj($"{top}/config/Name1").GetComponent<Text>().text = "";
+            Pointer.Tap(Obj($"{top}/configButton"));
+            Assert.True(Player.RunUntil(() => Text($"{top}/config/Name1") == "保存1", 10), Text($"{top}/config/Name1") + "/" + Obj($"{top}/config"));
+            Pointer.Tap(Obj($"{top}/config/Save1"));
+            Assert.True(Player.RunUntil(() => Obj("OrganizationNameDialog/nameInput") != null, 10), game.Printed);
+            Obj("OrganizationNameDialog/nameInput").GetComponent<InputField>().text = "Twelve";
+            Pointer.Tap(Obj("OrganizationNameDialog/okButton"));
+            Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "已保存編組。", 10), game.Printed);
+            Assert.Contains("POST /api/UPartyCategories/15/save/0", game.Printed);
+            Pointer.Tap(Obj("OKDialog/okButton"));
             BackToTitle();
         }
 

@@ -7,6 +7,7 @@ namespace Otogi
 {
     /// <summary>
     /// ホームのシーン サーバーのホーム情報のバナーを位置ごとに並べる (左右下は大きいバナー、ユニゾン・討伐戦はアイコン、コラボは跳ねるアイコン)
+    /// ユーザーの編成(UPartys)もここで読み込み、ホームから行く編成画面や出撃がそれを使う
     /// </summary>
     public class HomeTopScene : SceneBase
     {
@@ -22,7 +23,8 @@ namespace Otogi
 
         public override void SceneStart(Subject<Unit> onSceneInitialized)
         {
-            OtogiApiClientCreator.Instance.GetApiClient<HomeClient>().GetHomeAsync().ToObservable()
+            GlobalDataManager.Instance.UpdateUPartys()
+                .SelectMany(_ => OtogiApiClientCreator.Instance.GetApiClient<HomeClient>().GetHomeAsync().ToObservable())
                 .ObserveOnMainThread()
                 .Subscribe(response =>
                 {

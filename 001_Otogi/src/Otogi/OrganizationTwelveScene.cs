@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Constant;
+using static Constant;
 using Ixteren.Unity.Utils;
 using Otogi.ApiClients;
 using TMPro;
@@ -9,7 +9,7 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using static UnityConstants;
+using UnityConstants;
 
 namespace Otogi
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Constant;
+using static Constant;
 using Otogi.ApiClients;
 using TMPro;
 using UniRx;
@@ -43,7 +43,7 @@ namespace Otogi
 
         public IObservable<UPartyCategoryViewModel> ShowOrganizationTwelveConfig(UPartyCategoryViewModel uParty)
         {
-            Show();
+            Show(null);
             var resultSubject = new Subject<UPartyCategoryViewModel>();
             Action<UPartyCategoryViewModel> onComplete = result =>
             {
