@@ -157,7 +157,7 @@ namespace UnityEngine.StandIn
                 {
                     var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
                     if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
-                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), depth, owner), i);
+                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), Math.Max(depth, 3), owner), i); // a listed object is filled as a scene object
                 }
                 return array;
             }
