@@ -1,5 +1,7 @@
 // Stand-in for Unity's 2D physics (not Unity): plain, as the plan says: bodies and colliders hold their values;
-// nothing is simulated, so no collision or trigger messages are sent.
+// nothing is simulated, so no collision or trigger messages are sent unless the host reports a contact (Contacts).
+using System.Linq;
+
 namespace UnityEngine
 {
     public enum ForceMode2D { Force, Impulse }
@@ -24,6 +26,35 @@ namespace UnityEngine
         {
             var change = force / mass;
             velocity += mode == ForceMode2D.Impulse ? change : change * Time.deltaTime;
+        }
+    }
+}
+
+namespace UnityEngine.StandIn
+{
+    /// <summary>For the host: what the physics engine reports when two objects touch. Each object's scripts get
+    /// OnTriggerEnter2D with the other's collider (Trigger) or OnCollisionEnter2D with a Collision2D (Collide).</summary>
+    public static class Contacts
+    {
+        public static void Trigger(GameObject a, GameObject b)
+        {
+            Send(a, "OnTriggerEnter2D", ColliderOf(b));
+            Send(b, "OnTriggerEnter2D", ColliderOf(a));
+        }
+
+        public static void Collide(GameObject a, GameObject b)
+        {
+            Send(a, "OnCollisionEnter2D", new Collision2D { collider = ColliderOf(b) });
+            Send(b, "OnCollisionEnter2D", new Collision2D { collider = ColliderOf(a) });
+        }
+
+        private static Collider2D ColliderOf(GameObject go) => go.GetComponents<Collider2D>().FirstOrDefault() ?? go.AddComponent<Collider2D>();
+
+        private static void Send(GameObject go, string message, object argument)
+        {
+            foreach (var script in go.GetComponents<MonoBehaviour>())
+                if (Engine.FindMethod(script.GetType(), message) is System.Reflection.MethodInfo m && m.GetParameters().Length == 1)
+                    m.Invoke(script, new[] { argument });
         }
     }
 }

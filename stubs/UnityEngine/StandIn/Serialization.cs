@@ -3,7 +3,7 @@
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Scene data that the game
 // needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art as names (an array of art gets
-// a blank piece of art, or a blank child object, of each name). Instantiate copies an object tree with its components' serialized fields;
+// a blank piece of art, or a blank part, of each name). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -69,26 +69,28 @@ namespace UnityEngine.StandIn
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
         private static JToken Data(GameObject owner, string name) =>
-            Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t && t.text.TrimStart().Length > 0 && "[{".Contains(t.text.TrimStart()[0]) ? JToken.Parse(t.text) : null;
+            Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t ? JToken.Parse(t.text) : null;
 
-        private static void Set(object target, JObject values, GameObject owner)
+        private static void Set(object target, JObject values, GameObject owner, int depth)
         {
             foreach (var f in Serialized.Fields(target.GetType()))
-                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner));
+                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner, depth));
         }
 
-        private static object Value(JToken token, Type type, GameObject owner)
+        private static object Value(JToken token, Type type, GameObject owner, int depth)
         {
             if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
             {
                 var names = token.ToObject<string[]>();
                 var array = Array.CreateInstance(type.GetElementType(), names.Length);
-                for (var i = 0; i < names.Length; i++) array.SetValue(type.GetElementType() == typeof(GameObject) ? Child(owner, names[i], 0) : Art(type.GetElementType(), names[i]), i);
+                var part = type.GetElementType() == typeof(GameObject) || typeof(Component).IsAssignableFrom(type.GetElementType());
+                for (var i = 0; i < names.Length; i++)
+                    array.SetValue(part ? Blank(type.GetElementType(), names[i], Math.Max(depth, 2), owner) : Art(type.GetElementType(), names[i]), i);
                 return array;
             }
             if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
             var instance = Serialized.New(type);
-            Set(instance, values, owner);
+            Set(instance, values, owner, depth);
             return instance;
         }
 
@@ -112,6 +114,8 @@ namespace UnityEngine.StandIn
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
                 var current = f.GetValue(target);
+                if (!engineField && (f.FieldType.IsValueType || f.FieldType == typeof(string)) && Data(owner, f.Name) is JToken v)
+                    f.SetValue(target, v.ToObject(f.FieldType));
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
                 var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
                 if (value != null) f.SetValue(target, value);
@@ -123,7 +127,7 @@ namespace UnityEngine.StandIn
             if (type == typeof(string)) return "";
             if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
             {
-                var value = Value(data, type, owner);
+                var value = Value(data, type, owner, depth);
                 if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
                 return value;
             }
