@@ -82,13 +82,26 @@ namespace Otogi.Tests
             Assert.Equal(new[] { true, true, true, false, false },
                 new[] { 1, 2, 3, 4, 5 }.Select(i => At($"result/rarity{i}").activeSelf).ToArray());
 
-            // Retry plays again; the title button goes back to the event (no login bonus today).
+            // Retry plays again; the title button leaves for the login bonus that the server has today (else the event).
             var first = Scene;
             Pointer.Tap(At("result/retryButton"));
             Assert.True(Player.RunUntil(() => Scene != null && Scene != first, 10));
-            Pointer.Tap(At("result/titleButton"));
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Aprilfool", 10));
-            Assert.Contains("GET /api/UUsers/HasLoginBonus", game.Printed);
+            Player.RunFrames(30); // the fade ends: a change asked during a fade is lost
+            var users = Path.Combine(game.Data, "api", "UUsers");
+            File.WriteAllText(Path.Combine(users, "HasLoginBonus.json"), "true");
+            File.WriteAllText(Path.Combine(users, "LoginBonus.json"), "[{\"GroupId\": 3, \"NavigationMMonsterId\": 1, \"Order\": 1, \"CurrentLoginCount\": 2}]");
+            try
+            {
+                Pointer.Tap(At("result/titleButton"));
+                Assert.True(Player.RunUntil(() => UnityEngine.Object.FindObjectOfType<LoginBonusScene>()?.Args != null, 10));
+                Assert.Equal(3, UnityEngine.Object.FindObjectOfType<LoginBonusScene>().Args.LoginBonuses.Single().GroupId);
+                Player.RunFrames(30);
+            }
+            finally
+            {
+                File.WriteAllText(Path.Combine(users, "HasLoginBonus.json"), "false");
+                File.WriteAllText(Path.Combine(users, "LoginBonus.json"), "[]");
+            }
             BackToTitle();
         }
 

@@ -65,6 +65,7 @@ namespace Otogi.Tests
 
             Pointer.Tap(result.transform.Find("returnButton").gameObject); // back to the scene before (from Title: home)
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "HomeTop", 10), SceneManager.GetActiveScene().name);
+            Player.RunFrames(30); // the fade ends: a change asked during a fade is lost
             SceneChanger.Instance.ToTitle();
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
         }

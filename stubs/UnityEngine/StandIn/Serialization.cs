@@ -1,9 +1,12 @@
 // Stand-in for Unity's scene/prefab data and Instantiate (not Unity). There are no scene or prefab files:
 // a serialized field (public, or [SerializeField]) of an engine-object type that nothing set is filled with a
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
-// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank. Scene data that the game
-// needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art as names (an array of art gets
-// a blank piece of art, or a blank part, of each name). Instantiate copies an object tree with its components' serialized fields;
+// there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
+// blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
+// of one of the game's script types that an object above carries points at that script (the scene's own). Another
+// field's value comes from `{object}.{field}.json` where there is one: its JSON (a number, a [Serializable] class's
+// fields; art in it as names). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
@@ -45,7 +48,7 @@ namespace UnityEngine.StandIn
     internal static class Blanks
     {
         /// <summary>How many levels of fields are filled below a scene's script.</summary>
-        internal const int Depth = 3;
+        internal const int Depth = 5;
 
         /// <summary>A blank asset (a prefab outside any scene).</summary>
         internal static GameObject Asset(string name)
@@ -79,13 +82,11 @@ namespace UnityEngine.StandIn
 
         private static object Value(JToken token, Type type, GameObject owner, int depth)
         {
-            if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
+            if (type.IsArray)
             {
                 var names = token.ToObject<string[]>();
                 var array = Array.CreateInstance(type.GetElementType(), names.Length);
-                var part = type.GetElementType() == typeof(GameObject) || typeof(Component).IsAssignableFrom(type.GetElementType());
-                for (var i = 0; i < names.Length; i++)
-                    array.SetValue(part ? Blank(type.GetElementType(), names[i], Math.Max(depth, 2), owner) : Art(type.GetElementType(), names[i]), i);
+                for (var i = 0; i < names.Length; i++) array.SetValue(Blank(type.GetElementType(), names[i], Math.Max(depth, 2), owner), i);
                 return array;
             }
             if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
@@ -94,48 +95,69 @@ namespace UnityEngine.StandIn
             return instance;
         }
 
-        private static Object Art(Type type, string name)
-        {
-            Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
-                : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
-                : (Object)Serialized.New(type);
-            art.name = name;
-            return art;
-        }
-
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
-        /// other values keep their defaults.</summary>
-        internal static void Fill(object target, int depth, GameObject owner)
+        /// other values keep their defaults. The engine's links are there at any depth: they are parts of the object.</summary>
+        internal static void Fill(object target, int depth, GameObject owner, string element = null)
         {
-            if (depth <= 0) return;
             foreach (var f in Serialized.Fields(target.GetType()))
             {
                 var engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
+                if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
                 if (!engineField && (f.FieldType.IsValueType || f.FieldType == typeof(string)) && Data(owner, f.Name) is JToken v)
+                {
                     f.SetValue(target, v.ToObject(f.FieldType));
+                    continue;
+                }
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
-                var value = Blank(f.FieldType, engineField ? f.Name.Substring(2) : f.Name, depth, owner);
+                var value = element != null && f.FieldType == typeof(string) ? element
+                    : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
                 if (value != null) f.SetValue(target, value);
             }
+        }
+
+        /// <summary>Scene data links a part to the scene's one object: a game component that an ancestor holds, or
+        /// that an ancestor's child named after the field holds (the scene script's panel that its footer also names).</summary>
+        private static Component Linked(Type type, string name, GameObject owner)
+        {
+            for (var t = owner.transform; t != null; t = t.parent)
+            {
+                foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+                foreach (Transform child in t)
+                    if (child.name == name)
+                        foreach (var c in child.gameObject.components) if (type.IsInstanceOfType(c)) return c;
+            }
+            return null;
         }
 
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
-            if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
+            if (type != typeof(TextAsset) && !type.IsArray && Data(owner, name) is JToken data)
             {
                 var value = Value(data, type, owner, depth);
                 if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
                 return value;
             }
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsArray)
+            {
+                var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
+                var array = Array.CreateInstance(type.GetElementType(), lines.Length);
+                for (var i = 0; i < lines.Length; i++)
+                {
+                    var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
+                    if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
+                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), Math.Max(depth, 2), owner), i); // a part with its own parts
+                }
+                return array;
+            }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
+                if (type.Assembly != typeof(Object).Assembly && Linked(type, name, owner) is Component linked) return linked;
                 GameObject go;
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
                 else go = Child(owner, name, depth - 1);
@@ -144,10 +166,12 @@ namespace UnityEngine.StandIn
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                if (type != typeof(TextAsset)) return Art(type, name);
-                var text = Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0]);
-                text.name = name;
-                return text;
+                Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
+                    : type == typeof(TextAsset) ? Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0])
+                    : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
+                    : (Object)Serialized.New(type);
+                art.name = name;
+                return art;
             }
             if (Serialized.IsSerializableClass(type))
             {
