@@ -14,6 +14,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace UnityEngine.StandIn
@@ -72,30 +73,12 @@ namespace UnityEngine.StandIn
         /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
 
-        private static JToken Data(GameObject owner, string name) =>
-            Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t && t.text.TrimStart().Length > 0 && "[{".Contains(t.text.TrimStart()[0]) ? JToken.Parse(t.text) : null;
-
-        private static void Set(object target, JObject values, GameObject owner)
+        /// <summary>The JSON of `{object}.{field}.json`; null where there is none, or the file is lines (`.txt`).</summary>
+        private static JToken Data(GameObject owner, string name)
         {
-            foreach (var f in Serialized.Fields(target.GetType()))
-                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner));
-        }
-
-        private static object Value(JToken token, Type type, GameObject owner)
-        {
-            if (type.IsArray)
-            {
-                var array = Array.CreateInstance(type.GetElementType(), ((JArray)token).Count);
-                for (var i = 0; i < array.Length; i++) array.SetValue(Value(token[i], type.GetElementType(), owner), i);
-                return array;
-            }
-            if (token.Type == JTokenType.String && type == typeof(GameObject)) return Child(owner, (string)token, 0);
-            if (token.Type == JTokenType.String && typeof(Component).IsAssignableFrom(type)) return Child(owner, (string)token, 0).GetComponent(type);
-            if (token.Type == JTokenType.String && typeof(Object).IsAssignableFrom(type)) return Art(type, (string)token);
-            if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
-            var instance = Serialized.New(type);
-            Set(instance, values, owner);
-            return instance;
+            if (!(Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t)) return null;
+            try { return JToken.Parse(t.text); }
+            catch (JsonReaderException) { return null; }
         }
 
         private static Object Art(Type type, string name)
@@ -105,6 +88,29 @@ namespace UnityEngine.StandIn
                 : (Object)Serialized.New(type);
             art.name = name;
             return art;
+        }
+
+        private static void Set(object target, JObject values, GameObject owner, int depth)
+        {
+            foreach (var f in Serialized.Fields(target.GetType()))
+                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner, depth));
+        }
+
+        private static object Value(JToken token, Type type, GameObject owner, int depth)
+        {
+            if (type.IsArray)
+            {
+                var array = Array.CreateInstance(type.GetElementType(), ((JArray)token).Count);
+                for (var i = 0; i < array.Length; i++) array.SetValue(Value(token[i], type.GetElementType(), owner, depth), i);
+                return array;
+            }
+            if (token.Type == JTokenType.String && type == typeof(GameObject)) return Child(owner, (string)token, 0);
+            if (token.Type == JTokenType.String && typeof(Component).IsAssignableFrom(type)) return Child(owner, (string)token, 0).GetComponent(type);
+            if (token.Type == JTokenType.String && typeof(Object).IsAssignableFrom(type)) return Art(type, (string)token);
+            if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
+            var instance = Serialized.New(type);
+            Set(instance, values, owner, depth);
+            return instance;
         }
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
@@ -118,6 +124,11 @@ namespace UnityEngine.StandIn
                 if (engineField && !typeof(Transform).IsAssignableFrom(f.FieldType) && !typeof(UI.Graphic).IsAssignableFrom(f.FieldType)) continue;
                 if (!engineField && depth <= 0) continue;
                 var current = f.GetValue(target);
+                if (!engineField && (f.FieldType.IsValueType || f.FieldType == typeof(string)) && Data(owner, f.Name) is JToken v)
+                {
+                    f.SetValue(target, v.ToObject(f.FieldType));
+                    continue;
+                }
                 if (current is Object o ? !ReferenceEquals(o, null) : current != null) continue;
                 var value = element != null && f.FieldType == typeof(string) ? element
                     : Blank(f.FieldType, element + (engineField ? f.Name.Substring(2) : f.Name), depth, owner);
@@ -142,9 +153,9 @@ namespace UnityEngine.StandIn
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
-            if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
+            if (type != typeof(TextAsset) && Data(owner, name) is JToken data && (!type.IsArray || data is JArray))
             {
-                var value = Value(data, type, owner);
+                var value = Value(data, type, owner, depth);
                 if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
                 if (type.IsArray && Serialized.IsSerializableClass(type.GetElementType())) foreach (var e in (Array)value) Fill(e, depth - 1, owner);
                 return value;
@@ -174,12 +185,10 @@ namespace UnityEngine.StandIn
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
-                    : type == typeof(TextAsset) ? Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0])
-                    : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
-                    : (Object)Serialized.New(type);
-                art.name = name;
-                return art;
+                if (type != typeof(TextAsset)) return Art(type, name);
+                var text = Resources.Load<TextAsset>($"{owner.name}.{name}") ?? new TextAsset(new byte[0]);
+                text.name = name;
+                return text;
             }
             if (Serialized.IsSerializableClass(type))
             {
