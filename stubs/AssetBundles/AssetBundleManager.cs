@@ -146,12 +146,14 @@ namespace AssetBundles
             if (downloads.TryGetValue(assetBundleName, out var request)) return request;
             return downloads[assetBundleName] = Download(assetBundleName, response =>
             {
-                var types = JsonConvert.DeserializeObject<Dictionary<string, string>>(response.DataAsText);
+                var types = JsonConvert.DeserializeObject<Dictionary<string, Newtonsoft.Json.Linq.JToken>>(response.DataAsText);
                 var bundle = new AssetBundle { name = assetBundleName };
                 foreach (var entry in types)
                 {
                     var name = System.IO.Path.GetFileNameWithoutExtension(entry.Key);
-                    bundle.assets[name] = Blank(entry.Value, name);
+                    bundle.assets[name] = entry.Value is Newtonsoft.Json.Linq.JArray sprites // a sprite atlas: its sprites' names
+                        ? new UnityEngine.U2D.SpriteAtlas(sprites.Select(s => Blank("Sprite", (string)s)).Cast<Sprite>()) { name = name }
+                        : Blank((string)entry.Value, name);
                 }
                 loaded[assetBundleName] = (bundle, types.Keys.ToArray());
             });

@@ -136,6 +136,8 @@ namespace Otogi.Tests
             Assert.Equal(1f, Hp(1));
             Assert.Equal(1f, Hp(2));
             Assert.Contains("NotifyBattleStartAnimationEnded(14)", game.Printed);
+            // The party-select panel's BattlePreloadManager loaded the battle's sprite sheets (assets/Android/ui/*).
+            Assert.Equal("41", World.Roots.SelectMany(r => r.GetComponentsInChildren<Image>(true)).Single(i => i.name == "monsterLock").sprite?.name);
             BackToTitle();
         }
 

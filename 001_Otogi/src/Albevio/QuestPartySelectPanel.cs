@@ -331,9 +331,9 @@ namespace Albevio
 				.SelectMany(_ =>
 				{
 					TimeLogger.Start("TapBattleButtonToBattleInitialized");
-					(gameObject.Ancestors().Select(go => go.GetComponent<Canvas>())).Where(c => c != null).Last();
+					var canvas = (gameObject.Ancestors().Select(go => go.GetComponent<Canvas>())).Where(c => c != null).Last();
 
-					return NowLoadingManager.Instance.StartLoad();
+					return Instantiate(battlePreloadManagerPrefab, canvas.transform).GetComponent<BattlePreloadManager>().StartLoad();
 				})
 				.SelectMany(_ =>
 				{
@@ -386,9 +386,9 @@ namespace Albevio
 				.SelectMany(_ =>
 				{
 					TimeLogger.Start("TapBattleButtonToBattleInitialized");
-					(gameObject.Ancestors().Select(go => go.GetComponent<Canvas>())).Where(c => c != null).Last();
+					var canvas = (gameObject.Ancestors().Select(go => go.GetComponent<Canvas>())).Where(c => c != null).Last();
 
-					return NowLoadingManager.Instance.StartLoad();
+					return Instantiate(battlePreloadManagerPrefab, canvas.transform).GetComponent<BattlePreloadManager>().StartLoad();
 				})
 				.SelectMany(_ =>
 				{
