@@ -4,13 +4,17 @@
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
 // blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
 // of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
-// of one of the game's script types that an object above carries points at that script (the scene's own). Instantiate copies an object tree with its components' serialized fields;
+// of one of the game's script types that an object above carries points at that script (the scene's own). Scene data
+// that the game needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art and objects as
+// names (a blank piece of art, or a blank child object with the field's component; an array gives one of each, and a
+// [Serializable] element's unset fields are filled as blanks). Instantiate copies an object tree with its components' serialized fields;
 // references inside the copy point into the copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json.Linq;
 
 namespace UnityEngine.StandIn
 {
@@ -47,10 +51,10 @@ namespace UnityEngine.StandIn
         /// <summary>How many levels of fields are filled below a scene's script.</summary>
         internal const int Depth = 5;
 
-        /// <summary>A blank asset (a prefab outside any scene).</summary>
+        /// <summary>A blank asset (a prefab outside any scene); its components are filled two levels deep.</summary>
         internal static GameObject Asset(string name)
         {
-            var go = new GameObject(name) { blank = true, depth = Depth - 1 };
+            var go = new GameObject(name) { blank = true, depth = 2 };
             SceneManagement.Scenes.RootRemoved(go);
             go.inScene = default;
             go.asset = true;
@@ -67,6 +71,41 @@ namespace UnityEngine.StandIn
 
         /// <summary>GetComponent on a blank object: adds a blank component, as the prefab would have held one.</summary>
         internal static Component AddBlank(GameObject go, Type type) => go.AddComponent(type, go.depth);
+
+        private static JToken Data(GameObject owner, string name) =>
+            Resources.Load<TextAsset>($"{owner.name}.{name}") is TextAsset t && t.text.TrimStart().Length > 0 && "[{".Contains(t.text.TrimStart()[0]) ? JToken.Parse(t.text) : null;
+
+        private static void Set(object target, JObject values, GameObject owner)
+        {
+            foreach (var f in Serialized.Fields(target.GetType()))
+                if (values[f.Name] is JToken v) f.SetValue(target, Value(v, f.FieldType, owner));
+        }
+
+        private static object Value(JToken token, Type type, GameObject owner)
+        {
+            if (type.IsArray)
+            {
+                var array = Array.CreateInstance(type.GetElementType(), ((JArray)token).Count);
+                for (var i = 0; i < array.Length; i++) array.SetValue(Value(token[i], type.GetElementType(), owner), i);
+                return array;
+            }
+            if (token.Type == JTokenType.String && type == typeof(GameObject)) return Child(owner, (string)token, 0);
+            if (token.Type == JTokenType.String && typeof(Component).IsAssignableFrom(type)) return Child(owner, (string)token, 0).GetComponent(type);
+            if (token.Type == JTokenType.String && typeof(Object).IsAssignableFrom(type)) return Art(type, (string)token);
+            if (!Serialized.IsSerializableClass(type) || !(token is JObject values)) return token.ToObject(type);
+            var instance = Serialized.New(type);
+            Set(instance, values, owner);
+            return instance;
+        }
+
+        private static Object Art(Type type, string name)
+        {
+            Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
+                : type == typeof(Sprite) ? Sprite.Create(new Texture2D(0, 0), new Rect(0, 0, 0, 0), Vector2.zero)
+                : (Object)Serialized.New(type);
+            art.name = name;
+            return art;
+        }
 
         /// <summary>Fills the unset serialized fields of a component: the game's own, and the engine's links to parts
         /// of the object (a ScrollRect's content, a Scrollbar's handle, an InputField's placeholder); the engine's
@@ -103,6 +142,13 @@ namespace UnityEngine.StandIn
         private static object Blank(Type type, string name, int depth, GameObject owner)
         {
             if (type == typeof(string)) return "";
+            if (type != typeof(TextAsset) && Data(owner, name) is JToken data)
+            {
+                var value = Value(data, type, owner);
+                if (Serialized.IsSerializableClass(type)) Fill(value, depth - 1, owner);
+                if (type.IsArray && Serialized.IsSerializableClass(type.GetElementType())) foreach (var e in (Array)value) Fill(e, depth - 1, owner);
+                return value;
+            }
             if (type.IsArray)
             {
                 var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
@@ -111,7 +157,7 @@ namespace UnityEngine.StandIn
                 {
                     var element = Serialized.IsSerializableClass(type.GetElementType()) ? Serialized.New(type.GetElementType()) : null;
                     if (element != null) Fill(element, depth - 1, owner, lines[i].Trim());
-                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), depth, owner), i);
+                    array.SetValue(element ?? Blank(type.GetElementType(), lines[i].Trim(), Math.Max(depth, 3), owner), i); // a listed object is filled as a scene object
                 }
                 return array;
             }
