@@ -23,6 +23,7 @@ namespace Albevio
         }
 
         [SerializeField] private EpisodeSceneFooter episodeSceneFooter;
+        [SerializeField] private EpisodePanelManager episodePanelManager; // the scene's manager (scene data; EpisodePanelManager.Instance finds it)
         [SerializeField] private Sprite leftTopSprite;
         [SerializeField] private Sprite titleSprite;
 
