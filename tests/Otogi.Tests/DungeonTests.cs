@@ -1,0 +1,127 @@
+using UniRx;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Otogi.Tests
+{
+    // Issue 5 job 1: the Dungeon. The map's quests with their medals, the stars and star rewards with the days left,
+    // the unread-story prompt, the description and market; a quest's missions and monster ranking; the start checks
+    // the conditions (not enough DP: the message) and goes through QuestService. Ends on Title.
+    [Collection("game")]
+    public class DungeonTests : IDisposable
+    {
+        private readonly StartedGame game;
+        private readonly Dictionary<string, string> before = new Dictionary<string, string>();
+
+        public DungeonTests(StartedGame game) => this.game = game;
+
+        private void Answer(string path, string json)
+        {
+            var file = Path.Combine(game.Data, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            if (!before.ContainsKey(file)) before[file] = File.Exists(file) ? File.ReadAllText(file) : null;
+            File.WriteAllText(file, json);
+        }
+
+        public void Dispose()
+        {
+            foreach (var (file, text) in before)
+                if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+            var done = 0;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
+            Player.RunUntil(() => done == 2, 20);
+        }
+
+        private static GameObject Obj(string path)
+        {
+            var names = path.Split('/');
+            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0]);
+            foreach (var name in names.Skip(1))
+                found = found == null ? null : Enumerable.Range(0, found.transform.childCount).Select(i => found.transform.GetChild(i).gameObject)
+                    .FirstOrDefault(c => c.activeInHierarchy && c.name == name);
+            return found;
+        }
+
+        private static string Text(string path) => Obj(path)?.GetComponent<Text>().text;
+
+        private static void Tap(string path)
+        {
+            Assert.True(Obj(path) != null, path);
+            Pointer.Tap(Obj(path));
+        }
+
+        private bool Got(string request) => Player.RunUntil(() => game.Printed.Contains(request), 10);
+
+        // The dungeon's party is the seventh (index 6): a leader, monster 1, with its spirit.
+        private void Party()
+        {
+            for (var i = 0; i < 7; i++)
+                Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
+                    + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
+            Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a => $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
+            Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
+            Answer("api/UFoods.json", "[]");
+            Answer("api/UItems.json", "[]");
+            Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}},{\"id\":2,\"n\":\"Kintaro\",\"a\":2,\"rmid\":2,\"mlsid\":10,\"ls\":{}}]");
+            Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
+            Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
+            var done = 0;
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
+            GlobalDataManager.Instance.UpdateUSpirits().Subscribe(_ => done++);
+            Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
+        }
+
+        [Fact]
+        public void MapShowsQuestsStarsAndRewardsAndAQuestStartsThroughQuestService()
+        {
+            Party();
+            var end = DateTime.Now.AddDays(5.5).ToString("s");
+            Answer("api/Dungeons/1.json", "{\"Id\":1,\"MEventId\":401,\"PhaseStartDate\":\"2026-12-01T00:00:00\",\"PhaseEndDate\":\"" + end + "\",\"Currency\":[],\"MSceneId\":3001,"
+                + "\"Quests\":[{\"Id\":951,\"MissionCompleteStatus\":[true,true,false]},{\"Id\":952,\"MissionCompleteStatus\":[true,false,false]}],"
+                + "\"Rewards\":[{\"Order\":1,\"IsReceived\":true,\"StarsRequired\":2,\"ItemId\":1,\"ItemType\":8,\"Quantity\":10},{\"Order\":2,\"IsReceived\":false,\"StarsRequired\":6,\"ItemId\":1,\"ItemType\":8,\"Quantity\":50}]}");
+            Answer("api/Dungeons/1/restrictedMonsters.json", "[{\"RootMMonsterId\":2}]");
+            Answer("api/Events/401.json", "{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
+                + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"Currency\":[],\"DisplaySpines\":[]}");
+            Answer("api/UAdventures/Worlds/401.json", "{\"Type\":0,\"Adventures\":[{\"Name\":\"Into the Depths\",\"MSceneId\":3001,\"IsAvailable\":true}]}");
+            Answer("api/Quests/951.json", "{\"Name\":\"Depth 1\",\"ApCost\":0,\"BpCost\":0,\"DpCost\":1,\"CanParticipate\":true,\"Type\":3,\"FirstClearReward\":[],"
+                + "\"Missions\":[{\"Name\":\"Win\",\"IsCompleted\":true,\"Reward\":{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}}],\"HasBoss\":false,\"CompleteCount\":1,\"Difficulty\":2,\"IsHelperAllowed\":false,\"IsHidden\":false}");
+            Answer("api/Quests/951/ranking.json", "[{\"RootMMonsterId\":1,\"UsePercent\":42.5}]");
+            Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
+            Answer("api/Quests/951/start.POST.json", "{\"BattleId\":556,\"QuestType\":3,\"FailedReason\":0}");
+
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Dungeon, null);
+            Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonRewardPanel/hasStars") == "3", 10), game.Printed);
+            Assert.Equal("5", Text("Dungeon/dungeonRewardPanel/limitDays"));
+            Assert.Equal(new[] { true, true, false, true, false, false }, new[] { 1, 2 }.SelectMany(p => new[] { "a", "b", "c" }.Select(m => Obj($"Dungeon/dungeonPin{p}/medal{p}{m}") != null)));
+            Assert.True(Player.RunUntil(() => Text("Dungeon/episodeConfirmWindow/message")?.Contains("【Into the Depths】") == true, 10), game.Printed);
+            Tap("Dungeon/episodeConfirmWindow/cancelButton");
+            Tap("Dungeon/descriptionButton");
+            Assert.True(Got("/api/Events/401"));
+
+            Tap("Dungeon/dungeonPin1/questButton");
+            Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonQuestPanel/questCell/titleLabel") == "Depth 1", 10), game.Printed);
+            Assert.Equal("Win", Text("Dungeon/dungeonQuestPanel/mission1missionDescription"));
+            Assert.Equal("沒有任務", Text("Dungeon/dungeonQuestPanel/mission2missionDescription"));
+            Obj("Dungeon/dungeonQuestPanel/rankingTabtab").GetComponent<Toggle>().isOn = true;
+            Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonQuestPanel/rank1/name") == "Momotaro", 10), game.Printed);
+            Assert.Equal("42.5", Text("Dungeon/dungeonQuestPanel/rank1/rate"));
+
+            Tap("Dungeon/dungeonQuestPanel/goButton");
+            Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "DP不足\n無法前往關卡。", 10), game.Printed);
+            Assert.DoesNotContain("POST /api/Quests/951/start", game.Printed);
+            Tap("OKDialog/okButton");
+            Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            Tap("Dungeon/dungeonQuestPanel/goButton");
+            Assert.True(Got("POST /api/Quests/951/start"), game.Printed);
+            Assert.True(Got("{\"PlayerPartyCategoryId\":106,\"MLocationId\":1600101}"), game.Printed);
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+            SceneChanger.Instance.ToTitle();
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
+        }
+    }
+}
