@@ -102,6 +102,13 @@ namespace Otogi.Tests
             Tap("Dungeon/episodeConfirmWindow/cancelButton");
             Tap("Dungeon/descriptionButton");
             Assert.True(Got("/api/Events/401"));
+            Answer("api/Events/401/exchangeItems.json", "{\"Items\":[{\"Id\":1,\"Price\":[{\"MItemId\":9,\"Price\":5}],\"ItemId\":3,\"ItemType\":3,\"ItemName\":\"AP Potion\",\"Quantity\":2,\"Order\":1,\"FilterGroups\":[]}],\"FilterGroups\":[]}");
+            Answer("api/Worlds/401.json", "{\"Id\":401,\"WorldType\":0,\"Name\":\"Dungeon\",\"DisplayPattern\":0,\"Locations\":[],\"Event\":{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
+                + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"HasVoteEvent\":false,\"Currency\":[9],\"DisplaySpines\":[]}}");
+            Answer("api/UItems/search.json", "[{\"Id\":31,\"UUserId\":1001,\"MItemId\":9,\"Stock\":12,\"OverallStock\":12}]");
+            Tap("Dungeon/marketButton"); // the market: the event's exchange items with their prices
+            Assert.True(Player.RunUntil(() => Obj("Dungeon/exchangeScrollPanel")?.GetComponentsInChildren<Text>().Any(t => t.text.StartsWith("AP Potion×2  ")) == true, 10), game.Printed);
+            Assert.Contains("GET /api/UItems/search?mItemId=9", game.Printed);
 
             Tap("Dungeon/dungeonPin1/questButton");
             Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonQuestPanel/questCell/titleLabel") == "Depth 1", 10), game.Printed);

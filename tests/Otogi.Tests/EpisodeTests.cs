@@ -14,22 +14,17 @@ namespace Otogi.Tests
     {
         private const string Manager = "Episode/episodePanelManager/";
         private readonly StartedGame game;
-        private readonly string atom, atomText;
+        // after the tutorial, Adventure goes back to the scene it was given (another test may have left the tutorial's step)
+        private static readonly System.Reflection.FieldInfo Step = typeof(TutorialManager).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        private readonly object step = Step.GetValue(TutorialManager.Instance);
 
         public EpisodeTests(StartedGame game)
         {
             this.game = game;
-            atom = Path.Combine(game.Data, "api/UUser/atom.json");
-            atomText = File.ReadAllText(atom);
+            Step.SetValue(TutorialManager.Instance, Constant.Tutorialstatus.TutorialEnd);
         }
 
-        public void Dispose()
-        {
-            File.WriteAllText(atom, atomText);
-            var done = false;
-            GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => done = true);
-            Player.RunUntil(() => done, 20);
-        }
+        public void Dispose() => Step.SetValue(TutorialManager.Instance, step);
 
         private static GameObject Obj(string path)
         {
@@ -54,11 +49,7 @@ namespace Otogi.Tests
         [Fact]
         public void ListsPlaysAStoryReceivesItsGiftAndGoesBackThroughTheStack()
         {
-            File.WriteAllText(atom, atomText.Replace("\"TutorialStatus\": 0", "\"TutorialStatus\": 99")); // after the tutorial, Adventure goes back
-            var done = false;
-            GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => done = true);
-            Assert.True(Player.RunUntil(() => done, 10));
-
+            var before = SceneManager.GetActiveScene().name; // Title when the tests before left it there
             SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Episode, null);
             Assert.True(On("Episode"));
             Assert.True(Player.RunUntil(() => Cells("episodeCharaList").Length == 1, 10), game.Printed);
@@ -72,15 +63,19 @@ namespace Otogi.Tests
             Tap(Manager + "scenePlayWindow/first");
             Assert.True(On("Adventure"));
             Tap("Adventure/player/skipButton");
-            Assert.True(On("Episode"));
+            Assert.True(On("Episode"), game.Printed);
             Assert.True(Player.RunUntil(() => Obj(Manager + "sendGiftWindow/content/rewardCell(Clone)")?.GetComponent<Text>().text == "Stamina potion×3", 10), game.Printed);
             Assert.Contains("GET /api/MSceneAdultFlow/SendGift/11", game.Printed);
             Assert.Equal(new[] { "First meeting", "Second visit" }, Cells("episodeDetailList"));
 
             Tap(Manager + "sendGiftWindow/ok");
+            int Lists() => game.Printed.Split("GET /api/MAdults/AltViewableRootMMonsterIds").Length - 1;
+            var lists = Lists();
             Tap("Episode/episodeSceneFooter/backButton"); // the character list from the stack
-            Assert.True(Player.RunUntil(() => Obj(Manager + "episodeDetailList") == null && Cells("episodeCharaList").Length == 1, 10));
+            Assert.True(Player.RunUntil(() => Obj(Manager + "episodeDetailList") == null && Lists() == lists + 1 && Cells("episodeCharaList").Length == 1, 10));
             Tap("Episode/episodeSceneFooter/backButton"); // the stack is empty: the scene before
+            Assert.True(On(before), before + " " + SceneManager.GetActiveScene().name);
+            SceneChanger.Instance.ToTitle();
             Assert.True(On("Title"));
         }
     }
