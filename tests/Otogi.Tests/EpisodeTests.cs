@@ -73,6 +73,7 @@ namespace Otogi.Tests
             var lists = Lists();
             Tap("Episode/episodeSceneFooter/backButton"); // the character list from the stack
             Assert.True(Player.RunUntil(() => Obj(Manager + "episodeDetailList") == null && Lists() == lists + 1 && Cells("episodeCharaList").Length == 1, 10));
+            Assert.True(Player.RunUntil(() => !UnityEngine.Object.FindObjectOfType<FadePanel>(), 10)); // the fade-in from Adventure is over
             Tap("Episode/episodeSceneFooter/backButton"); // the stack is empty: the scene before
             Assert.True(On(before), before + " " + SceneManager.GetActiveScene().name);
             SceneChanger.Instance.ToTitle();
