@@ -151,6 +151,9 @@ public class DungeonScene : SceneBase
 
             }).AddTo(this);
 
+        // the quest panel reads the parties (the seventh is the dungeon's) and spirit slots from GlobalDataManager, as the tower loads them
+        GlobalDataManager.Instance.UpdateUPartys().SelectMany(_ => GlobalDataManager.Instance.UpdateUSpirits()).Take(1).Subscribe(_ => { }).AddTo(this);
+
         GlobalDataManager.Instance.UpdateAtom().Take(1).ObserveOnMainThread().Subscribe(_ =>
         {
             allParameters.ShowDP = true;

@@ -71,9 +71,7 @@ namespace Otogi.Tests
             Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
-            GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
-            GlobalDataManager.Instance.UpdateUSpirits().Subscribe(_ => done++);
-            Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
+            Assert.True(Player.RunUntil(() => done == 1, 20), game.Printed);
         }
 
         [Fact]
@@ -94,7 +92,7 @@ namespace Otogi.Tests
             Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
             Answer("api/Quests/951/start.POST.json", "{\"BattleId\":556,\"QuestType\":3,\"FailedReason\":0}");
 
-            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Dungeon, null);
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Dungeon, null); // it loads the parties and spirit slots itself
             Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonRewardPanel/hasStars") == "3", 10), game.Printed);
             Assert.Equal("5", Text("Dungeon/dungeonRewardPanel/limitDays"));
             Assert.Equal(new[] { true, true, false, true, false, false }, new[] { 1, 2 }.SelectMany(p => new[] { "a", "b", "c" }.Select(m => Obj($"Dungeon/dungeonPin{p}/medal{p}{m}") != null)));
