@@ -47,7 +47,8 @@ namespace Otogi.Tests
             Write("api/UTrophies/Equip/81.POST.json", "{\"Id\":81,\"MTrophyId\":1,\"IsActive\":true}");
             var scene = Enter<BelongingsScene>(UnityConstants.UnitySceneNames.Belongings);
             Assert.True(Printed("GET /api/UItems"), game.Printed);
-            scene.ChangeTab(BelongingsType.Trophy);
+            scene.transform.Find("trophyButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); // its type is its BelongingsTypeReference
+            Assert.True(Player.RunUntil(() => scene.Current == BelongingsType.Trophy, 10));
             Assert.True(Printed("GET /api/UTrophies"), game.Printed);
             var cell = default(BelongingsTrophyCell);
             Assert.True(Player.RunUntil(() => (cell = scene.GetComponentsInChildren<BelongingsTrophyCell>().FirstOrDefault()) != null, 10));

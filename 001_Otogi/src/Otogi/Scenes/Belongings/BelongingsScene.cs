@@ -41,16 +41,11 @@ namespace Otogi.Scenes.Belongings
                 { BelongingsType.Accessory, accessoryList }, { BelongingsType.Skill, skillList },
                 { BelongingsType.Weapon, weaponList }, { BelongingsType.Trophy, trophyList },
             };
-            var buttons = new Dictionary<BelongingsType, Button>
+            //! each tab's type is scene data: the BelongingsTypeReference on its button
+            foreach (var button in new[] { itemButton, foodButton, materialButton, accessoryButton, skillButton, weaponButton, trophyButton })
             {
-                { BelongingsType.Item, itemButton }, { BelongingsType.Food, foodButton }, { BelongingsType.Material, materialButton },
-                { BelongingsType.Accessory, accessoryButton }, { BelongingsType.Skill, skillButton },
-                { BelongingsType.Weapon, weaponButton }, { BelongingsType.Trophy, trophyButton },
-            };
-            foreach (var pair in buttons)
-            {
-                var type = pair.Key;
-                pair.Value.OnClickAsObservableWithEffect().Subscribe(_ => ChangeTab(type)).AddTo(this);
+                var type = button.GetComponent<BelongingsTypeReference>().BelongingsType;
+                button.OnClickAsObservableWithEffect().Subscribe(_ => ChangeTab(type)).AddTo(this);
             }
             lockButton.OnClickAsObservableWithEffect().Subscribe(_ => SetLock(!locking)).AddTo(this);
             backButton.OnClickAsObservableWithEffect()
