@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
@@ -35,18 +36,6 @@ namespace Otogi.Tests
             GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
             Player.RunUntil(() => done == 2, 20);
         }
-
-        private static GameObject Obj(string path)
-        {
-            var names = path.Split('/');
-            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0]);
-            foreach (var name in names.Skip(1))
-                found = found == null ? null : Enumerable.Range(0, found.transform.childCount).Select(i => found.transform.GetChild(i).gameObject)
-                    .FirstOrDefault(c => c.activeInHierarchy && c.name == name);
-            return found;
-        }
-
-        private static string Text(string path) => Obj(path)?.GetComponent<Text>().text;
 
         private static void Tap(string path)
         {

@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
@@ -16,21 +17,7 @@ namespace Otogi.Tests
 
         public EventTests(StartedGame game) => this.game = game;
 
-        // The active object at a path of names from a root, as the example's tap finds it.
-        private static GameObject Obj(string path)
-        {
-            var names = path.Split('/');
-            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0]);
-            foreach (var name in names.Skip(1))
-            {
-                if (found == null) return null;
-                found = Enumerable.Range(0, found.transform.childCount).Select(i => found.transform.GetChild(i).gameObject)
-                    .FirstOrDefault(c => c.activeInHierarchy && c.name == name);
-            }
-            return found;
-        }
 
-        private static string Text(string path) => Obj(path)?.GetComponent<Text>().text;
 
         private int Count(string request) => game.Printed.Split(request).Length - 1;
 

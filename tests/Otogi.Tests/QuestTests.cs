@@ -5,6 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
@@ -63,20 +64,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
         }
 
-        private static GameObject Obj(string path)
-        {
-            var names = path.Split('/');
-            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0]);
-            foreach (var name in names.Skip(1))
-            {
-                if (found == null) return null;
-                found = Enumerable.Range(0, found.transform.childCount).Select(i => found.transform.GetChild(i).gameObject)
-                    .FirstOrDefault(c => c.activeInHierarchy && c.name == name);
-            }
-            return found;
-        }
 
-        private static string Text(string path) => Obj(path)?.GetComponent<Text>().text;
 
         private static void Tap(string path)
         {

@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using Xunit;
@@ -50,4 +51,24 @@ namespace Otogi.Tests
 
     [CollectionDefinition("game")]
     public class GameCollection : ICollectionFixture<StartedGame> { }
+
+    /// <summary>The screen as the example's `tap` and `screen` see it.</summary>
+    public static class Screen
+    {
+        /// <summary>The active object at a path of names from a root.</summary>
+        public static GameObject Obj(string path)
+        {
+            var names = path.Split('/');
+            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0]);
+            foreach (var name in names.Skip(1))
+            {
+                if (found == null) return null;
+                found = Enumerable.Range(0, found.transform.childCount).Select(i => found.transform.GetChild(i).gameObject)
+                    .FirstOrDefault(c => c.activeInHierarchy && c.name == name);
+            }
+            return found;
+        }
+
+        public static string Text(string path) => Obj(path)?.GetComponent<UnityEngine.UI.Text>().text;
+    }
 }
