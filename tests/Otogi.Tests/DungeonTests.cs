@@ -15,22 +15,12 @@ namespace Otogi.Tests
     public class DungeonTests : IDisposable
     {
         private readonly StartedGame game;
-        private readonly Dictionary<string, string> before = new Dictionary<string, string>();
 
         public DungeonTests(StartedGame game) => this.game = game;
 
-        private void Answer(string path, string json)
-        {
-            var file = Path.Combine(game.Data, path);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            if (!before.ContainsKey(file)) before[file] = File.Exists(file) ? File.ReadAllText(file) : null;
-            File.WriteAllText(file, json);
-        }
-
         public void Dispose()
         {
-            foreach (var (file, text) in before)
-                if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+            game.RestoreAnswers();
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
             GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
@@ -49,15 +39,15 @@ namespace Otogi.Tests
         private void Party()
         {
             for (var i = 0; i < 7; i++)
-                Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
+                game.Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
                     + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
-            Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a => $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
-            Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
-            Answer("api/UFoods.json", "[]");
-            Answer("api/UItems.json", "[]");
-            Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}},{\"id\":2,\"n\":\"Kintaro\",\"a\":2,\"rmid\":2,\"mlsid\":10,\"ls\":{}}]");
-            Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
-            Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
+            game.Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a => $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
+            game.Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
+            game.Answer("api/UFoods.json", "[]");
+            game.Answer("api/UItems.json", "[]");
+            game.Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}},{\"id\":2,\"n\":\"Kintaro\",\"a\":2,\"rmid\":2,\"mlsid\":10,\"ls\":{}}]");
+            game.Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
+            game.Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
             Assert.True(Player.RunUntil(() => done == 1, 20), game.Printed);
@@ -68,18 +58,18 @@ namespace Otogi.Tests
         {
             Party();
             var end = DateTime.Now.AddDays(5.5).ToString("s");
-            Answer("api/Dungeons/1.json", "{\"Id\":1,\"MEventId\":401,\"PhaseStartDate\":\"2026-12-01T00:00:00\",\"PhaseEndDate\":\"" + end + "\",\"Currency\":[],\"MSceneId\":3001,"
+            game.Answer("api/Dungeons/1.json", "{\"Id\":1,\"MEventId\":401,\"PhaseStartDate\":\"2026-12-01T00:00:00\",\"PhaseEndDate\":\"" + end + "\",\"Currency\":[],\"MSceneId\":3001,"
                 + "\"Quests\":[{\"Id\":951,\"MissionCompleteStatus\":[true,true,false]},{\"Id\":952,\"MissionCompleteStatus\":[true,false,false]}],"
                 + "\"Rewards\":[{\"Order\":1,\"IsReceived\":true,\"StarsRequired\":2,\"ItemId\":1,\"ItemType\":8,\"Quantity\":10},{\"Order\":2,\"IsReceived\":false,\"StarsRequired\":6,\"ItemId\":1,\"ItemType\":8,\"Quantity\":50}]}");
-            Answer("api/Dungeons/1/restrictedMonsters.json", "[{\"RootMMonsterId\":2}]");
-            Answer("api/Events/401.json", "{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
+            game.Answer("api/Dungeons/1/restrictedMonsters.json", "[{\"RootMMonsterId\":2}]");
+            game.Answer("api/Events/401.json", "{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
                 + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"Currency\":[],\"DisplaySpines\":[]}");
-            Answer("api/UAdventures/Worlds/401.json", "{\"Type\":0,\"Adventures\":[{\"Name\":\"Into the Depths\",\"MSceneId\":3001,\"IsAvailable\":true}]}");
-            Answer("api/Quests/951.json", "{\"Name\":\"Depth 1\",\"ApCost\":0,\"BpCost\":0,\"DpCost\":1,\"CanParticipate\":true,\"Type\":3,\"FirstClearReward\":[],"
+            game.Answer("api/UAdventures/Worlds/401.json", "{\"Type\":0,\"Adventures\":[{\"Name\":\"Into the Depths\",\"MSceneId\":3001,\"IsAvailable\":true}]}");
+            game.Answer("api/Quests/951.json", "{\"Name\":\"Depth 1\",\"ApCost\":0,\"BpCost\":0,\"DpCost\":1,\"CanParticipate\":true,\"Type\":3,\"FirstClearReward\":[],"
                 + "\"Missions\":[{\"Name\":\"Win\",\"IsCompleted\":true,\"Reward\":{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}}],\"HasBoss\":false,\"CompleteCount\":1,\"Difficulty\":2,\"IsHelperAllowed\":false,\"IsHidden\":false}");
-            Answer("api/Quests/951/ranking.json", "[{\"RootMMonsterId\":1,\"UsePercent\":42.5}]");
-            Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
-            Answer("api/Quests/951/start.POST.json", "{\"BattleId\":556,\"QuestType\":3,\"FailedReason\":0}");
+            game.Answer("api/Quests/951/ranking.json", "[{\"RootMMonsterId\":1,\"UsePercent\":42.5}]");
+            game.Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
+            game.Answer("api/Quests/951/start.POST.json", "{\"BattleId\":556,\"QuestType\":3,\"FailedReason\":0}");
 
             SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Dungeon, null); // it loads the parties and spirit slots itself
             Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonRewardPanel/hasStars") == "3", 10), game.Printed);
@@ -89,10 +79,10 @@ namespace Otogi.Tests
             Tap("Dungeon/episodeConfirmWindow/cancelButton");
             Tap("Dungeon/descriptionButton");
             Assert.True(Got("/api/Events/401"));
-            Answer("api/Events/401/exchangeItems.json", "{\"Items\":[{\"Id\":1,\"Price\":[{\"MItemId\":9,\"Price\":5}],\"ItemId\":3,\"ItemType\":3,\"ItemName\":\"AP Potion\",\"Quantity\":2,\"Order\":1,\"FilterGroups\":[]}],\"FilterGroups\":[]}");
-            Answer("api/Worlds/401.json", "{\"Id\":401,\"WorldType\":0,\"Name\":\"Dungeon\",\"DisplayPattern\":0,\"Locations\":[],\"Event\":{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
+            game.Answer("api/Events/401/exchangeItems.json", "{\"Items\":[{\"Id\":1,\"Price\":[{\"MItemId\":9,\"Price\":5}],\"ItemId\":3,\"ItemType\":3,\"ItemName\":\"AP Potion\",\"Quantity\":2,\"Order\":1,\"FilterGroups\":[]}],\"FilterGroups\":[]}");
+            game.Answer("api/Worlds/401.json", "{\"Id\":401,\"WorldType\":0,\"Name\":\"Dungeon\",\"DisplayPattern\":0,\"Locations\":[],\"Event\":{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
                 + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"HasVoteEvent\":false,\"Currency\":[9],\"DisplaySpines\":[]}}");
-            Answer("api/UItems/search.json", "[{\"Id\":31,\"UUserId\":1001,\"MItemId\":9,\"Stock\":12,\"OverallStock\":12}]");
+            game.Answer("api/UItems/search.json", "[{\"Id\":31,\"UUserId\":1001,\"MItemId\":9,\"Stock\":12,\"OverallStock\":12}]");
             Tap("Dungeon/marketButton"); // the market: the event's exchange items with their prices
             Assert.True(Player.RunUntil(() => Obj("Dungeon/exchangeScrollPanel")?.GetComponentsInChildren<Text>().Any(t => t.text.StartsWith("AP Potion×2  ")) == true, 10), game.Printed);
             Assert.Contains("GET /api/UItems/search?mItemId=9", game.Printed);
@@ -109,7 +99,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "DP不足\n無法前往關卡。", 10), game.Printed);
             Assert.DoesNotContain("POST /api/Quests/951/start", game.Printed);
             Tap("OKDialog/okButton");
-            Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            game.Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
             Tap("Dungeon/dungeonQuestPanel/goButton");
             Assert.True(Got("POST /api/Quests/951/start"), game.Printed);
             Assert.True(Got("{\"PlayerPartyCategoryId\":106,\"MLocationId\":1600101}"), game.Printed);

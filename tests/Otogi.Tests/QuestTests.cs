@@ -16,23 +16,13 @@ namespace Otogi.Tests
     public class QuestTests : IDisposable
     {
         private readonly StartedGame game;
-        private readonly Dictionary<string, string> before = new Dictionary<string, string>();
 
         public QuestTests(StartedGame game) => this.game = game;
-
-        private void Answer(string path, string json)
-        {
-            var file = Path.Combine(game.Data, path);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            if (!before.ContainsKey(file)) before[file] = File.Exists(file) ? File.ReadAllText(file) : null;
-            File.WriteAllText(file, json);
-        }
 
         // Puts the data folder back as the test found it, and the user's data and master data read from it.
         public void Dispose()
         {
-            foreach (var (file, text) in before)
-                if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+            game.RestoreAnswers();
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
             GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => done++);
@@ -43,19 +33,19 @@ namespace Otogi.Tests
         private void Parties()
         {
             for (var i = 0; i < 7; i++)
-                Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
+                game.Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
                     + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
-            Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a =>
+            game.Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a =>
                 $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
-            Answer("api/UUser/Preferences.json", "{\"SelectedPartyIndex\":\"1\"}");
-            Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
-            Answer("api/UFoods.json", "[{\"Id\":21,\"UUserId\":1001,\"MFoodId\":3,\"Stock\":2}]");
-            Answer("api/UItems.json", "[{\"Id\":31,\"UUserId\":1001,\"MItemId\":8001,\"Stock\":4,\"OverallStock\":4}]");
-            Answer("api/UPartyCategories/ItemAdd.POST.json", "{\"Id\":101,\"Fav\":false,\"Position\":1,\"Type\":0}");
-            Answer("api/UPartyCategories/FoodAdd/104/21.POST.json", "{\"Id\":104,\"Fav\":false,\"Position\":1,\"Type\":0}");
-            Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}}]");
-            Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
-            Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
+            game.Answer("api/UUser/Preferences.json", "{\"SelectedPartyIndex\":\"1\"}");
+            game.Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
+            game.Answer("api/UFoods.json", "[{\"Id\":21,\"UUserId\":1001,\"MFoodId\":3,\"Stock\":2}]");
+            game.Answer("api/UItems.json", "[{\"Id\":31,\"UUserId\":1001,\"MItemId\":8001,\"Stock\":4,\"OverallStock\":4}]");
+            game.Answer("api/UPartyCategories/ItemAdd.POST.json", "{\"Id\":101,\"Fav\":false,\"Position\":1,\"Type\":0}");
+            game.Answer("api/UPartyCategories/FoodAdd/104/21.POST.json", "{\"Id\":104,\"Fav\":false,\"Position\":1,\"Type\":0}");
+            game.Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}}]");
+            game.Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
+            game.Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
             // the parties and spirits that the panels read from GlobalDataManager (the tower loads them itself)
@@ -91,10 +81,10 @@ namespace Otogi.Tests
         {
             var levels = string.Join(",", Enumerable.Range(1, 12).Select(l =>
                 $"{{\"Id\":{l},\"Level\":{l},{(l == 2 ? "\"MQuestId\":900," : "")}\"ExitTowerPointsQuantity\":{l * 100},\"IsRewardReceived\":{(l < 2 ? "true" : "false")},\"ClearReward\":{{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":{l}}}}}"));
-            Answer("api/Towers/1.json", $"{{\"Id\":1,\"CurrentLevel\":2,\"LimitBreakLevel\":0,\"LimitBreakStep\":0,\"CurrentTickets\":{currentTickets},\"CurrentPoints\":150,"
+            game.Answer("api/Towers/1.json", $"{{\"Id\":1,\"CurrentLevel\":2,\"LimitBreakLevel\":0,\"LimitBreakStep\":0,\"CurrentTickets\":{currentTickets},\"CurrentPoints\":150,"
                 + "\"CanFightBoss\":true,\"RareBossExist\":false,\"CurrentLevelReward\":{\"ItemType\":3,\"ItemId\":8001,\"ItemName\":\"AP Potion\",\"Quantity\":1},\"Levels\":[" + levels + "]}");
-            Answer("api/Towers/1/rivals.json", "{\"TimeUntilNextRefresh\":\"00:10:00\",\"PointsOnDefeat\":100,\"Rivals\":[{\"Id\":41,\"UserName\":\"Rival\",\"UserLevel\":9,\"MonsterId\":1,\"MonsterRarity\":1,\"MonsterLevel\":5,\"IsDefeated\":false}]}");
-            Answer("api/Towers/1/start.POST.json", "777");
+            game.Answer("api/Towers/1/rivals.json", "{\"TimeUntilNextRefresh\":\"00:10:00\",\"PointsOnDefeat\":100,\"Rivals\":[{\"Id\":41,\"UserName\":\"Rival\",\"UserLevel\":9,\"MonsterId\":1,\"MonsterRarity\":1,\"MonsterLevel\":5,\"IsDefeated\":false}]}");
+            game.Answer("api/Towers/1/start.POST.json", "777");
             Parties();
             Open(UnityConstants.UnitySceneNames.Tower, new TowerScene.Arguments { TowerId = 1 });
             Assert.True(Player.RunUntil(() => Text("Tower/currentLevelPanel/currentLevel") == "2", 10), game.Printed);
@@ -172,8 +162,8 @@ namespace Otogi.Tests
             Assert.Contains("POST /api/UPartyCategories/ItemAdd?uPartyCategoryId=104&uItemId1=31&uItemId2=&uItemId3=&uItemId4=", game.Printed);
             Assert.True(Player.RunUntil(() => !Obj("Tower/partySelectPanel").transform.Find("battleItemSelectPanel").gameObject.activeSelf, 10));
 
-            Answer("api/PVP.json", "{\"UPVPUser\":{\"MClassId\":1,\"UUserId\":1001,\"TrophyCount\":0,\"VictoryCount\":0,\"CurrentPVPPoints\":100,\"PVPPointsRestoredAt\":\"2026-12-11T00:00:00\"},\"Classes\":[],\"CurrentClassNumber\":1,\"DefaultPVPPoints\":100,\"DefaultPVPPointsSpentPerBattle\":10,\"UserLeaderId\":1}");
-            Answer("api/PVP/start.POST.json", "778");
+            game.Answer("api/PVP.json", "{\"UPVPUser\":{\"MClassId\":1,\"UUserId\":1001,\"TrophyCount\":0,\"VictoryCount\":0,\"CurrentPVPPoints\":100,\"PVPPointsRestoredAt\":\"2026-12-11T00:00:00\"},\"Classes\":[],\"CurrentClassNumber\":1,\"DefaultPVPPoints\":100,\"DefaultPVPPointsSpentPerBattle\":10,\"UserLeaderId\":1}");
+            game.Answer("api/PVP/start.POST.json", "778");
             Tap("Tower/pvpButton");
             Assert.True(Got("GET /api/PVP "), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
@@ -187,7 +177,7 @@ namespace Otogi.Tests
         // The header's values (job 6): AP with its countdown to the next point, BP points, DP hidden outside the dungeon.
         private void Atom()
         {
-            Answer("api/UUser/atom.json", "{\"UUserId\":1001,\"TorvatraUserId\":\"1001\",\"Name\":\"Player\",\"CurrentActionPoints\":25,\"ActionPointsRestoredAt\":\"2026-12-11T00:00:00\","
+            game.Answer("api/UUser/atom.json", "{\"UUserId\":1001,\"TorvatraUserId\":\"1001\",\"Name\":\"Player\",\"CurrentActionPoints\":25,\"ActionPointsRestoredAt\":\"2026-12-11T00:00:00\","
                 + "\"Money\":5000,\"Gem\":10,\"FreeGem\":100,\"Level\":1,\"TotalExp\":0,\"TutorialStatus\":0,\"AcademyStatus\":0,\"HomeViewMMonsterId\":1,\"MasterMute\":false,\"ClientVersion\":0,"
                 + "\"ViewStaminaStatus\":{\"CurrentStamina\":25,\"MaxStamina\":30,\"OriginRestoredAt\":\"2026-12-11T11:59:00\",\"ServerTime\":\"2026-12-11T12:00:00\",\"OriginStamina\":20},"
                 + "\"ViewBattlePointsStatus\":{\"CurrentBattlePoints\":3,\"MaxBattlePoints\":5,\"OriginRestoredAt\":\"2026-12-11T11:50:00\",\"ServerTime\":\"2026-12-11T12:00:00\",\"OriginBattlePoints\":3},"
@@ -206,16 +196,16 @@ namespace Otogi.Tests
             Atom();
             Parties();
             var end = DateTime.Now.AddDays(10.5).ToString("s");
-            Answer("api/Events/301.json", "{\"Id\":301,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
+            game.Answer("api/Events/301.json", "{\"Id\":301,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
                 + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"Currency\":[],\"DisplaySpines\":[],\"Stadium\":{\"EndDate\":\"" + end + "\",\"CurrentAchievement\":123456,"
                 + "\"MQuestId\":901,\"Rewards\":[{\"RewardType\":0,\"ItemId\":1,\"ItemType\":8,\"Quantity\":50}]}}");
             string Entry(int user, int rank, string name) => $"{{\"UUserId\":{user},\"Rank\":{rank},\"Score\":{1000 - rank},\"Level\":30,\"Name\":\"{name}\",\"Introduction\":\"hi\",\"IsFriend\":false,\"MMonsterId\":1,\"Party\":[]}}";
-            Answer("api/Events/301/ranking.json", $"{{\"ThisWeekQuestName\":\"Oni King\",\"PreviousWeekQuestName\":\"Old King\",\"ThisWeekTopPlayers\":[{Entry(2, 1, "Top")},{Entry(3, 2, "Second")}],"
+            game.Answer("api/Events/301/ranking.json", $"{{\"ThisWeekQuestName\":\"Oni King\",\"PreviousWeekQuestName\":\"Old King\",\"ThisWeekTopPlayers\":[{Entry(2, 1, "Top")},{Entry(3, 2, "Second")}],"
                 + $"\"PreviousWeekTopPlayers\":[],\"ThisWeekUserBracketPlayers\":[{Entry(1001, 57, "Player")}],\"PreviousWeekUserBracketPlayers\":[]}}");
-            Answer("api/Quests/901.json", "{\"Name\":\"Stadium Battle\",\"ApCost\":0,\"BpCost\":1,\"DpCost\":0,\"CanParticipate\":true,\"Type\":2,\"FirstClearReward\":[],"
+            game.Answer("api/Quests/901.json", "{\"Name\":\"Stadium Battle\",\"ApCost\":0,\"BpCost\":1,\"DpCost\":0,\"CanParticipate\":true,\"Type\":2,\"FirstClearReward\":[],"
                 + "\"Missions\":[{\"Name\":\"Win\",\"IsCompleted\":false,\"Reward\":{\"ItemType\":8,\"ItemId\":1,\"ItemName\":\"Gem\",\"Quantity\":5}}],\"HasBoss\":true,\"CompleteCount\":0,\"Difficulty\":3,\"IsHelperAllowed\":false,\"IsHidden\":false}");
-            Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
-            Answer("api/Quests/901/start.POST.json", "{\"BattleId\":555,\"QuestType\":2,\"FailedReason\":0}");
+            game.Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
+            game.Answer("api/Quests/901/start.POST.json", "{\"BattleId\":555,\"QuestType\":2,\"FailedReason\":0}");
 
             Open(UnityConstants.UnitySceneNames.Stadium, new CountryMapScene.Arguments { WorldID = 301 });
             Assert.True(Player.RunUntil(() => Text("Stadium/MyPoint") == "123,456 ", 10), game.Printed);
@@ -253,7 +243,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "DP不足\n無法前往關卡。", 10), game.Printed);
             Assert.DoesNotContain("POST /api/Quests/901/start", game.Printed);
             Tap("OKDialog/okButton");
-            Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            game.Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
             Tap("Stadium/partySelectPanel/goButton");
             Assert.True(Got("POST /api/Quests/901/start"), game.Printed);
             Assert.True(Got("\"MLocationId\":"), game.Printed);
@@ -272,10 +262,10 @@ namespace Otogi.Tests
         [Fact]
         public void CountryMapListsLocationsAndTheirQuests()
         {
-            Answer("api/Worlds/301.json", "{\"Id\":301,\"WorldType\":0,\"Name\":\"Stadium World\",\"DisplayPattern\":0,\"Locations\":["
+            game.Answer("api/Worlds/301.json", "{\"Id\":301,\"WorldType\":0,\"Name\":\"Stadium World\",\"DisplayPattern\":0,\"Locations\":["
                 + "{\"Id\":3011,\"Name\":\"Colosseum\",\"HasCampaign\":false,\"IsNew\":false,\"AreAllMissionsComplete\":false,\"IsUnlocked\":true},"
                 + "{\"Id\":3012,\"Name\":\"Arena\",\"HasCampaign\":false,\"IsNew\":true,\"AreAllMissionsComplete\":false,\"IsUnlocked\":false}]}");
-            Answer("api/Locations/3011.json", "{\"Id\":3011,\"Name\":\"Colosseum\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
+            game.Answer("api/Locations/3011.json", "{\"Id\":3011,\"Name\":\"Colosseum\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
             Open(UnityConstants.UnitySceneNames.CountryMap, new CountryMapScene.Arguments { WorldID = 301 });
             Assert.True(Player.RunUntil(() => Text("CountryMap/location3011") == "Colosseum", 10), game.Printed);
             Assert.Equal("Arena", Text("CountryMap/location3012"));
@@ -296,15 +286,15 @@ namespace Otogi.Tests
         public void QuestListStartsWithThePartyOrAChosenHelper()
         {
             Parties();
-            Answer("api/Locations/701.json", "{\"Id\":701,\"Name\":\"Boss Room\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
-            Answer("api/Quests/903/raidParticipate.POST.json", "{\"BattleId\":557,\"QuestType\":1,\"FailedReason\":0}");
+            game.Answer("api/Locations/701.json", "{\"Id\":701,\"Name\":\"Boss Room\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
+            game.Answer("api/Quests/903/raidParticipate.POST.json", "{\"BattleId\":557,\"QuestType\":1,\"FailedReason\":0}");
             foreach (var id in new[] { 901, 902, 903 })
             {
-                Answer($"api/Quests/{id}.json", "{\"Name\":\"Quest\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"CanParticipate\":true,\"Type\":0,\"FirstClearReward\":[],\"Missions\":[],"
+                game.Answer($"api/Quests/{id}.json", "{\"Name\":\"Quest\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"CanParticipate\":true,\"Type\":0,\"FirstClearReward\":[],\"Missions\":[],"
                     + "\"HasBoss\":false,\"CompleteCount\":0,\"Difficulty\":3,\"IsHelperAllowed\":false,\"IsHidden\":false}");
-                Answer($"api/Quests/{id}/start.POST.json", "{\"BattleId\":556,\"QuestType\":0,\"FailedReason\":0}");
+                game.Answer($"api/Quests/{id}/start.POST.json", "{\"BattleId\":556,\"QuestType\":0,\"FailedReason\":0}");
             }
-            Answer("api/Quest/HelperList.json", "[{\"UUserId\":7,\"UMonsterId\":70,\"MMonsterId\":1,\"NativeMSkillId\":10,\"PlayerName\":\"Friend\",\"PlayerLevel\":40,\"IsFriend\":true}]");
+            game.Answer("api/Quest/HelperList.json", "[{\"UUserId\":7,\"UMonsterId\":70,\"MMonsterId\":1,\"NativeMSkillId\":10,\"PlayerName\":\"Friend\",\"PlayerLevel\":40,\"IsFriend\":true}]");
 
             foreach (var (quest, helper) in new[] { (901, false), (902, true), (903, false) })
             {

@@ -13,6 +13,7 @@ namespace Otogi.Tests
         private readonly StringWriter log = new StringWriter();
         private readonly TextWriter printing; // the server prints from its own threads
         private readonly Otogi.ServerStandIn.RunningServer server;
+        private readonly Dictionary<string, string> replaced = new Dictionary<string, string>();
 
         public StartedGame()
         {
@@ -38,6 +39,23 @@ namespace Otogi.Tests
         public string Data { get; }
         public string Url => server.Url;
         public bool ReachedTitle { get; }
+
+        /// <summary>Writes an answer file into the data folder, keeping what it replaced for RestoreAnswers.</summary>
+        public void Answer(string path, string json)
+        {
+            var file = Path.Combine(Data, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            if (!replaced.ContainsKey(file)) replaced[file] = File.Exists(file) ? File.ReadAllText(file) : null;
+            File.WriteAllText(file, json);
+        }
+
+        /// <summary>Puts the data folder back as it was before the answers written since the last call.</summary>
+        public void RestoreAnswers()
+        {
+            foreach (var (file, text) in replaced)
+                if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+            replaced.Clear();
+        }
 
         /// <summary>What the server stand-in printed so far.</summary>
         public string Printed { get { lock (printing) return log.ToString(); } }
