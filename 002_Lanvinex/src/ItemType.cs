@@ -22,9 +22,11 @@ public partial class Constant
         Stamp = 15,
         // レイドボスのアイコン (RewardPanel) 既存に相当するものがない
         RaidBoss,
-        // ユーザーの持つモンスター・精霊・スキル (一覧の種類 MonsterListScene.SelectedType など) 既存に相当するものがない
+        // ユーザーの持つモンスター・精霊・スキル・武器・アクセサリー (一覧の種類 MonsterListScene.SelectedType, OrganizationTwelveEquipmentStatus.SetStatus など) 既存に相当するものがない
         UMonster,
         USpirit,
         USkill,
+        UWeapon,
+        UAccessory,
     }
 }

@@ -45,7 +45,7 @@ namespace Assets.Scripts.Utilities.DescriptionPopup
             popup.transform.DOScaleObservable(0.0f, 0.1f).Subscribe(_ => { popup.gameObject.SetActive(false); }).AddTo(this);
         }
 
-        public IObservable<GameObject> Initialize(string name, string desc, Transform parent, Vector3 position)
+        public IObservable<GameObject> Initialize(string name, string desc, Transform parent = null, Vector3 position = default)
         {
             return popup.Initialize(name, desc, parent, position).Select(_ => popup.gameObject);
         }
