@@ -67,10 +67,12 @@ namespace Otogi.Tests
             Write("api/UMonsters.json", "[]");
             Write("api/Sell/UWeapons.POST.json", "{\"RemovedFromPresetUWeaponIds\":[]}");
             var scene = Enter<SellScene>(UnityConstants.UnitySceneNames.Sell);
-            var done = false;
-            scene.ViewChanger(Constant.ItemType.Weapon).Subscribe(_ => done = true);
-            Assert.True(Player.RunUntil(() => done, 10), game.Printed);
-            Assert.Equal(new[] { 51 }, scene.Shown.Select(d => d.Id)); // the favourite stays out
+            Pointer.Tap(scene.transform.Find("footer/weaponButton").gameObject);
+            Assert.True(Player.RunUntil(() => scene.Shown.Length == 1, 10), game.Printed);
+            Assert.Equal(51, scene.Shown[0].Id); // the favourite stays out
+            Assert.Equal("武器", scene.transform.Find("footer/titleText").GetComponent<UnityEngine.UI.Text>().text);
+            Pointer.Tap(scene.transform.Find("favoriteFilter").gameObject); // until its filter lets it in
+            Assert.Equal(new[] { 51, 52 }, scene.Shown.Select(d => d.Id));
             scene.GetComponentInChildren<SellSelectedPanel>().Toggle(scene.Shown[0]);
             Assert.Single(scene.SelectedData);
             Leave();

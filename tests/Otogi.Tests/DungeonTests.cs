@@ -86,6 +86,7 @@ namespace Otogi.Tests
             Tap("Dungeon/marketButton"); // the market: the event's exchange items with their prices
             Assert.True(Player.RunUntil(() => Obj("Dungeon/exchangeScrollPanel")?.GetComponentsInChildren<Text>().Any(t => t.text.StartsWith("AP Potion×2  ")) == true, 10), game.Printed);
             Assert.Contains("GET /api/UItems/search?mItemId=9", game.Printed);
+            Assert.Equal("12", Text("Dungeon/exchangeScrollPanel/currency1")); // the event currency held
 
             Tap("Dungeon/dungeonPin1/questButton");
             Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonQuestPanel/questCell/titleLabel") == "Depth 1", 10), game.Printed);

@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
-using BindingFlags = System.Reflection.BindingFlags;
 using Filter = Otogi.EncyclopediaSortManager;
 
 namespace Otogi.Tests
@@ -16,7 +15,6 @@ namespace Otogi.Tests
     [Collection("game")]
     public class EncyclopediaTests
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly StartedGame game;
 
         public EncyclopediaTests(StartedGame game) => this.game = game;
@@ -28,7 +26,7 @@ namespace Otogi.Tests
             ["MMonsters"] = @"[
                 {""id"": 101, ""n"": ""Momotaro"", ""d"": ""A hero."", ""r"": 5, ""a"": 1, ""wc"": 1, ""rmid"": 101, ""ce"": 0, ""ml"": 60, ""mlsid"": 1, ""ls"": {""mahp"": 1000}},
                 {""id"": 102, ""n"": ""Momotaro+"", ""d"": ""Evolved."", ""r"": 5, ""a"": 1, ""wc"": 1, ""rmid"": 101, ""ce"": 1, ""ml"": 80, ""mlsid"": 1, ""ls"": {""mahp"": 1500}},
-                {""id"": 201, ""n"": ""Urashima"", ""d"": ""A fisherman."", ""r"": 3, ""a"": 2, ""wc"": 3, ""rmid"": 201, ""ce"": 0, ""ml"": 40, ""mlsid"": 1, ""ls"": {""mahp"": 2000}}]",
+                {""id"": 201, ""n"": ""Urashima"", ""d"": ""A fisherman."", ""r"": 3, ""a"": 2, ""wc"": 3, ""rmid"": 201, ""ce"": 0, ""ml"": 40, ""mlsid"": 1, ""ls"": {""mahp"": 1200}}]",
             ["MSpirits"] = @"[
                 {""id"": 301, ""n"": ""Kitsune"", ""t"": 1, ""ce"": 0, ""me"": 1, ""a"": 4, ""r"": 4, ""rmsid"": 301, ""ml"": 50, ""mpsid"": 2, ""msid1"": 3, ""ls"": {}},
                 {""id"": 302, ""n"": ""Kitsune+"", ""t"": 1, ""ce"": 1, ""me"": 1, ""a"": 4, ""r"": 4, ""rmsid"": 301, ""ml"": 70, ""mpsid"": 2, ""msid1"": 3, ""msid2"": 4, ""ls"": {}}]",
@@ -84,19 +82,19 @@ namespace Otogi.Tests
                 Assert.Null(At("Encyclopedia/sortWindow"));
                 Assert.Equal(new[] { "Chara201", "Chara101" }, Cells());
 
-                // a filter as the window leaves it: only the rarity-3 monster
-                var manager = EncyclopediaPanelManager.Instance;
-                manager.SortStatus = new Filter.SortStatus
-                {
-                    SortStatusType = SortStatusType.Hp, FilterRarityType = FilterRarityType.Rare3, FilterEvolutionType = Filter.FilterEvolutionType.All,
-                    FilterAttributeType = FilterAttributeType.All, FilterEquipmentType = Filter.FilterEquipmentType.All,
-                };
-                manager.UpdatePanel(false);
+                // the window's filter: only the rarity-3 monster; then all again, by HP
+                Pointer.Tap(At("Encyclopedia/encyclopediaHeader/sortButton"));
+                Pointer.Tap(At("Encyclopedia/sortWindow/rarityRare3"));
+                Assert.Equal("On", At("Encyclopedia/sortWindow/rarityRare3Image").GetComponent<Image>().sprite.name);
+                Pointer.Tap(At("Encyclopedia/sortWindow/resultButton"));
                 Assert.Equal(new[] { "Chara201" }, Cells());
-                manager.SortStatus.FilterRarityType = FilterRarityType.All;
-                manager.UpdatePanel(true);
-                Assert.Equal(new[] { "Chara201", "Chara101" }, Cells()); // HP 2000, 1500
+                Pointer.Tap(At("Encyclopedia/encyclopediaHeader/sortButton"));
+                Pointer.Tap(At("Encyclopedia/sortWindow/rarityRare3"));
+                Pointer.Tap(At("Encyclopedia/sortWindow/sortHp"));
+                Pointer.Tap(At("Encyclopedia/sortWindow/resultButton"));
+                Assert.Equal(new[] { "Chara101", "Chara201" }, Cells()); // HP 1500, 1200
 
+                var manager = EncyclopediaPanelManager.Instance;
                 // a monster's details: its last evolution, opened with the detail button, closed with back
                 Pointer.Tap(At(List + "/Chara101/cellButton"));
                 Assert.Equal("Momotaro+", Label(List + "/selectedName"));
@@ -112,35 +110,16 @@ namespace Otogi.Tests
                 Assert.Null(At(List + "/detailPanel"));
                 Assert.Equal(EncyclopediaType.Chara, manager.CurrentEncyclopediaType);
 
-                // the spirits' list (as its footer tab does) and a spirit's chain skills, with the view's prefab data
-                var spiritView = (EncyclopediaDetailView)typeof(EncyclopediaDetailPanel).GetField("spiritDetailView", Private)
-                    .GetValue(typeof(EncyclopediaPanelManager).GetField("detailPanel", Private).GetValue(manager));
-                var chainSkill = new GameObject("chainSkill").AddComponent<EncyclopediaChainSkill>();
-                chainSkill.transform.SetParent(spiritView.transform, false);
-                var slotType = typeof(EncyclopediaChainSkill).GetNestedType("ChainSkill", BindingFlags.NonPublic);
-                var slots = Array.CreateInstance(slotType, 3);
-                for (var i = 0; i < 3; i++)
-                {
-                    var slot = Activator.CreateInstance(slotType, true);
-                    var image = new GameObject("chain" + i).AddComponent<Image>();
-                    image.transform.SetParent(chainSkill.transform, false);
-                    slotType.GetField("chainSkillImage", Private).SetValue(slot, image);
-                    slotType.GetField("skillNameLabel", Private).SetValue(slot, image.gameObject.AddComponent<Text>());
-                    slots.SetValue(slot, i);
-                }
-                typeof(EncyclopediaChainSkill).GetField("chainSkills", Private).SetValue(chainSkill, slots);
-                typeof(EncyclopediaDetailView).GetField("encyclopediaData", Private).SetValue(spiritView, new EncyclopediaData[] { chainSkill });
-                manager.EncyclopediaViewObject = null;
-                manager.CurrentEncyclopediaType = EncyclopediaType.Spirit;
-                manager.UpdatePanel(EncyclopediaType.Spirit);
+                // the spirits' tab and a spirit's chain skills
+                Pointer.Tap(At("Encyclopedia/encyclopediaFooter/spiritTab"));
                 Assert.Equal(new[] { "Spirit301" }, Cells());
                 Pointer.Tap(At(List + "/Spirit301/cellButton"));
                 Player.RunFrame(); // the footer enables its detail button for the selection
                 Pointer.Tap(At("Encyclopedia/encyclopediaFooter/detailButton"));
-                Assert.NotNull(At(List + "/detailPanel/spiritDetailView/chainSkill"));
-                Assert.Equal("Chain Blaze", Label(List + "/detailPanel/spiritDetailView/chainSkill/chain0"));
-                Assert.Equal("Chain Frost", Label(List + "/detailPanel/spiritDetailView/chainSkill/chain1"));
-                Assert.Null(At(List + "/detailPanel/spiritDetailView/chainSkill/chain2"));
+                const string Chain = List + "/detailPanel/spiritDetailView/encyclopediaChainSkill/";
+                Assert.Equal("Chain Blaze", Label(Chain + "chain1skillNameLabel"));
+                Assert.Equal("Chain Frost", Label(Chain + "chain2skillNameLabel"));
+                Assert.Null(At(Chain + "chain3chainSkillImage"));
                 Pointer.Tap(At("Encyclopedia/encyclopediaFooter/backButton"));
 
                 // back from the list: the scene left; home from the header's left-top button

@@ -1,5 +1,3 @@
-using Otogi.ApiClients;
-using Otogi.Scenes.Gacha;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
@@ -88,7 +86,8 @@ namespace Otogi.Tests
                 Assert.Null(At("Gacha/lineupWindow"));
 
                 // the footer's second tab: its stepup gacha in the stepup panel, only the current step's button
-                UnityEngine.Object.FindObjectOfType<GachaScene>().ChangeGachaList((GachaTabs)2, true);
+                Assert.False(At("Gacha/gachaListFooter/gachaTab1/button").GetComponent<Button>().interactable); // the shown tab
+                Pointer.Tap(At("Gacha/gachaListFooter/gachaTab2/button"));
                 Assert.True(Shown("Gacha/detailsController/stepupGachaPanel"), game.Printed);
                 Assert.Null(At("Gacha/Banner1"));
                 Assert.NotNull(At("Gacha/Banner3"));

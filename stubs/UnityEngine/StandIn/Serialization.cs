@@ -3,7 +3,8 @@
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
 // blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
-// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects; a line
+// `name (Script)` gives an element of an abstract type the game's script of that name). A field
 // of one of the game's script types that an object above carries points at that script (the scene's own). Scene data
 // that the game needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art and objects as
 // names (a blank piece of art, or a blank child object with the field's component; an array gives one of each, and a
@@ -175,6 +176,8 @@ namespace UnityEngine.StandIn
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
+                var typed = name.Split(" (", 2); // a listed element of an abstract type names its script: `encyclopediaChainSkill (EncyclopediaChainSkill)`
+                if (typed.Length == 2) (name, type) = (typed[0], Array.Find(type.Assembly.GetTypes(), t => t.Name == typed[1].TrimEnd(')')));
                 if (type.IsAbstract || type.IsInterface) return null;
                 if (type.Assembly != typeof(Object).Assembly && Linked(type, name, owner) is Component linked) return linked;
                 GameObject go;
