@@ -68,8 +68,10 @@ public class StadiumScene : SceneBase
     {
         allParameters.ShowDP = false;
         allParameters.RefreshPossession();
+        // パーティ選択が使うパーティと精霊を読んでから (TowerScene、DungeonScene と同じく)
+        GlobalDataManager.Instance.UpdateUPartys().SelectMany(_ => GlobalDataManager.Instance.UpdateUSpirits()).SelectMany(_ =>
         OtogiApiClientCreator.Instance.GetApiClient<EventsClient>().
-            GetEventInfoAsync(arg.WorldID).ToObservable().ObserveOnMainThread().
+            GetEventInfoAsync(arg.WorldID).ToObservable()).ObserveOnMainThread().
             Subscribe(eventResponse =>
             {
                 stadiumData = eventResponse.Result.Stadium;

@@ -46,12 +46,9 @@ namespace Otogi.Tests
             game.Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}}]");
             game.Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
             game.Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
-            var done = 0;
-            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
-            // the parties and spirits that the panels read from GlobalDataManager (the tower loads them itself)
-            GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
-            GlobalDataManager.Instance.UpdateUSpirits().Subscribe(_ => done++);
-            Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
+            var done = false; // the scenes load the parties and spirits that their panels read themselves
+            MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done = true);
+            Assert.True(Player.RunUntil(() => done, 20), game.Printed);
         }
 
 
@@ -207,8 +204,10 @@ namespace Otogi.Tests
             game.Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
             game.Answer("api/Quests/901/start.POST.json", "{\"BattleId\":555,\"QuestType\":2,\"FailedReason\":0}");
 
+            var before = game.Printed.Length;
             Open(UnityConstants.UnitySceneNames.Stadium, new CountryMapScene.Arguments { WorldID = 301 });
             Assert.True(Player.RunUntil(() => Text("Stadium/MyPoint") == "123,456 ", 10), game.Printed);
+            Assert.Contains("GET /api/USpiritSlots", game.Printed[before..]); // the scene loads what its quest panel reads
             Assert.Equal("10", Text("Stadium/LimitDays"));
             Assert.True(Player.RunUntil(() => Obj("OKDialog") != null, 10));
             Assert.StartsWith("已領取參加獎\n", Text("OKDialog/messageLabel"));
