@@ -5,7 +5,9 @@
 //   type PATH TEXT  type TEXT into the InputField at that path
 //   screen          print the active objects as an indented tree
 //   next SCENE [FIELD=VALUE ...]  go to SCENE through SceneChanger.Next, as a button of the game does, with the
-//                   scene's Arguments (its nested class) holding those values, e.g. next UnisonEvent EventId=3
+//                   scene's Arguments (its nested class) holding those values, e.g. next UnisonEvent EventId=3;
+//                   a field written Scene.FIELD fills that scene's Arguments instead, for a scene that takes the
+//                   arguments of the one opening it: next Stadium CountryMap.WorldID=6600
 //   quit
 using System.Text;
 using UnityEngine;
@@ -66,8 +68,9 @@ while ((line = Console.ReadLine()) != null)
 static void Next(string[] words)
 {
     var game = System.Reflection.Assembly.Load("Otogi");
-    var sceneType = game.GetTypes().FirstOrDefault(t => t.Name == words[0] + "Scene" && typeof(MonoBehaviour).IsAssignableFrom(t))
-        ?? game.GetTypes().FirstOrDefault(t => t.Name == words[0] && typeof(MonoBehaviour).IsAssignableFrom(t));
+    var owner = words.Skip(1).Select(w => w.Split('=')[0].Split('.')).FirstOrDefault(n => n.Length > 1)?[0] ?? words[0];
+    var sceneType = game.GetTypes().FirstOrDefault(t => t.Name == owner + "Scene" && typeof(MonoBehaviour).IsAssignableFrom(t))
+        ?? game.GetTypes().FirstOrDefault(t => t.Name == owner && typeof(MonoBehaviour).IsAssignableFrom(t));
     var argumentsType = sceneType?.GetNestedType("Arguments");
     object context = null;
     if (argumentsType != null && words.Length > 1)
@@ -75,10 +78,11 @@ static void Next(string[] words)
         context = Activator.CreateInstance(argumentsType);
         foreach (var pair in words.Skip(1).Select(w => w.Split('=', 2)))
         {
-            var field = argumentsType.GetField(pair[0]);
-            var property = argumentsType.GetProperty(pair[0]);
+            var member = pair[0].Split('.')[^1];
+            var field = argumentsType.GetField(member);
+            var property = argumentsType.GetProperty(member);
             var type = field?.FieldType ?? property?.PropertyType;
-            if (type == null) { Console.WriteLine($"{argumentsType.FullName} has no {pair[0]}"); continue; }
+            if (type == null) { Console.WriteLine($"{argumentsType.FullName} has no {member}"); continue; }
             var value = type.IsEnum ? Enum.Parse(type, pair[1]) : Convert.ChangeType(pair[1], Nullable.GetUnderlyingType(type) ?? type);
             if (field != null) field.SetValue(context, value); else property.SetValue(context, value);
         }
