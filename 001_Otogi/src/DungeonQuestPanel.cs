@@ -187,7 +187,7 @@ public class DungeonQuestPanel : MonoBehaviour
 							})
 							.AddTo(this);
 			})
-			.AddTo(this);
+			.AddTo(autoDispose);
 
 		// tab action...
 		questTabs[0].OnTabActionAsObservable().Subscribe(isOn =>
