@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UniRx;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -9,8 +10,9 @@ using static Otogi.Tests.Screen;
 namespace Otogi.Tests
 {
     // Issue 5 job 1: the Dungeon. The map's quests with their medals, the stars and star rewards with the days left,
-    // the unread-story prompt, the description and market; a quest's missions and monster ranking; the start checks
-    // the conditions (not enough DP: the message) and goes through QuestService. Ends on Title.
+    // the unread-story prompt, the description (its rule window closes on a missing page) and market; a quest's
+    // missions and monster ranking; the start checks the conditions (not enough DP: the message) and goes through
+    // QuestService once, though the quest was opened twice. Ends on Title.
     [Collection("game")]
     public class DungeonTests : IDisposable
     {
@@ -77,8 +79,10 @@ namespace Otogi.Tests
             Assert.Equal(new[] { true, true, false, true, false, false }, new[] { 1, 2 }.SelectMany(p => new[] { "a", "b", "c" }.Select(m => Obj($"Dungeon/dungeonPin{p}/medal{p}{m}") != null)));
             Assert.True(Player.RunUntil(() => Text("Dungeon/episodeConfirmWindow/message")?.Contains("【Into the Depths】") == true, 10), game.Printed);
             Tap("Dungeon/episodeConfirmWindow/cancelButton");
-            Tap("Dungeon/descriptionButton");
+            Tap("Dungeon/descriptionButton"); // the rule window: its first page is missing (404), so it closes as read
             Assert.True(Got("/api/Events/401"));
+            Assert.True(Got("GET /static/sp/events/401/tutorial_1.png"), game.Printed);
+            Assert.True(Player.RunUntil(() => Obj("Dungeon/ruleWindows") == null, 10));
             game.Answer("api/Events/401/exchangeItems.json", "{\"Items\":[{\"Id\":1,\"Price\":[{\"MItemId\":9,\"Price\":5}],\"ItemId\":3,\"ItemType\":3,\"ItemName\":\"AP Potion\",\"Quantity\":2,\"Order\":1,\"FilterGroups\":[]}],\"FilterGroups\":[]}");
             game.Answer("api/Worlds/401.json", "{\"Id\":401,\"WorldType\":0,\"Name\":\"Dungeon\",\"DisplayPattern\":0,\"Locations\":[],\"Event\":{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
                 + "\"HasUsersCollaborationMissions\":false,\"IsFirstVisit\":false,\"HasVoteEvent\":false,\"Currency\":[9],\"DisplaySpines\":[]}}");
@@ -94,16 +98,21 @@ namespace Otogi.Tests
             Obj("Dungeon/dungeonQuestPanel/rankingTabtab").GetComponent<Toggle>().isOn = true;
             Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonQuestPanel/rank1/name") == "Momotaro", 10), game.Printed);
             Assert.Equal("42.5", Text("Dungeon/dungeonQuestPanel/rank1/rate"));
+            Tap("Dungeon/dungeonQuestPanel/backButton"); // opened again: one go-button, one start
+            Tap("Dungeon/dungeonPin1/questButton");
+            Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonQuestPanel/questCell/titleLabel") == "Depth 1", 10), game.Printed);
 
             Tap("Dungeon/dungeonQuestPanel/goButton");
             Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "DP不足\n無法前往關卡。", 10), game.Printed);
             Assert.DoesNotContain("POST /api/Quests/951/start", game.Printed);
             Tap("OKDialog/okButton");
             game.Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            var before = game.Printed.Length;
             Tap("Dungeon/dungeonQuestPanel/goButton");
             Assert.True(Got("POST /api/Quests/951/start"), game.Printed);
             Assert.True(Got("{\"PlayerPartyCategoryId\":106,\"MLocationId\":1600101}"), game.Printed);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+            Assert.Single(Regex.Matches(game.Printed[before..], "POST /api/Quests/951/start"));
             SceneChanger.Instance.ToTitle();
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
         }

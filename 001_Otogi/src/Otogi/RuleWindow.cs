@@ -56,6 +56,8 @@ namespace Otogi
                 .DownloadStaticImage($"events/{arguments.OrinnaiEventReleaseId}/tutorial_{next}.png")
                 .Subscribe(sprite =>
                 {
+                    //! 無いページ(404)もエラーにならず、大きさのない画像で届く
+                    if (sprite.rect.width == 0) { Close(); return; }
                     page = next;
                     pageImage.sprite = sprite;
                     prevButton.interactable = 1 < page;
