@@ -143,7 +143,7 @@ public class StadiumQuestPanel : MonoBehaviour
                             });
                         });
                     }).AddTo(this);
-            }).AddTo(this);
+            }).AddTo(autoDispose);
 
 
         foreach (PartySelectData data in partyButtons)

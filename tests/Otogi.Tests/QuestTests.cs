@@ -243,8 +243,14 @@ namespace Otogi.Tests
             Assert.DoesNotContain("POST /api/Quests/901/start", game.Printed);
             Tap("OKDialog/okButton");
             game.Answer("api/Quests/901/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
+            Tap("Stadium/partySelectPanel/backButton"); // opened again: one go-button, one start
+            Tap("Stadium/battleButton");
+            Assert.True(Player.RunUntil(() => Obj("Stadium/partySelectPanel") != null, 10), game.Printed);
+            before = game.Printed.Length;
             Tap("Stadium/partySelectPanel/goButton");
             Assert.True(Got("POST /api/Quests/901/start"), game.Printed);
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(game.Printed[before..], "POST /api/Quests/901/start"));
             Assert.True(Got("\"MLocationId\":"), game.Printed);
             BackToTitle();
         }
