@@ -62,7 +62,7 @@ namespace Otogi.Tests
             Assert.Equal("Clear 3 quests", Text("RewardEvent/rewardPanel/missionTitleText"));
 
             Pointer.Tap(Obj("RewardEvent/rewardPanel/rewardButton"));
-            const string content = "RewardEvent/rewardPanel/scrollPanel/respond/scrollRect/Content";
+            const string content = "RewardEvent/rewardPanel/scrollPanel/respond";
             Assert.True(Player.RunUntil(() => Obj(content)?.transform.childCount == 3, 10), game.Printed);
             GameObject Cell(int i) => Obj(content).transform.GetChild(i).gameObject;
             string Button(int i) => Cell(i).transform.Find("ReceiveButton").GetComponent<Image>().sprite.name;
@@ -119,11 +119,11 @@ namespace Otogi.Tests
 
             Pointer.Tap(Obj("Aprilfool/rankingButton"));
             const string window = "Aprilfool/aprilfoolRankingWindow";
-            Assert.True(Player.RunUntil(() => Obj($"{window}/respondToLayoutElement/scrollRect/Content")?.transform.childCount == 10, 10), game.Printed);
+            Assert.True(Player.RunUntil(() => Obj($"{window}/respondToLayoutElement")?.transform.childCount == 10, 10), game.Printed);
             Assert.Equal("Player", Text($"{window}/myRankingCell/cellName"));
             Assert.Equal("11", Text($"{window}/myRankingCell/cellRank"));
             Assert.Equal("07:01", Text($"{window}/myRankingCell/cellTime")); // 421 seconds
-            var top = Obj($"{window}/respondToLayoutElement/scrollRect/Content").transform;
+            var top = Obj($"{window}/respondToLayoutElement").transform;
             Assert.Equal("Alice", top.GetChild(0).Find("cellName").GetComponent<Text>().text);
             Assert.Equal("no1", top.GetChild(0).Find("cellRankImage").GetComponent<Image>().sprite.name);
             Assert.Equal("08:50", top.GetChild(9).Find("cellTime").GetComponent<Text>().text);
@@ -158,7 +158,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("CollectionEvent/collectionPanel/currency2") == "7", 10), game.Printed);
             Assert.Equal("40", Text("CollectionEvent/collectionPanel/currency1"));
             Assert.True(Player.RunUntil(() => Text("CollectionEvent/collectionVote/ticketCountText") == "3", 10), game.Printed);
-            var candidates = Obj("CollectionEvent/collectionVote/candidateList/scrollRect/Content").transform;
+            var candidates = Obj("CollectionEvent/collectionVote/candidateList").transform;
             Assert.Equal(new[] { "120", "95" }, Enumerable.Range(0, 2).Select(i => candidates.GetChild(i).GetComponent<Text>().text));
 
             var infos = Count("GET /api/Events/5601/vote/info");
@@ -199,7 +199,7 @@ namespace Otogi.Tests
 
             // an empty slot: the monster list, then a monster goes in
             Pointer.Tap(Obj($"{top}/memberParent/Member2/button"));
-            const string list = "OrganizationTwelve/monsterListPage/respondToLayoutElement/scrollRect/Content";
+            const string list = "OrganizationTwelve/monsterListPage/respondToLayoutElement";
             Assert.True(Player.RunUntil(() => Obj($"{list}/Monster2") != null, 10), game.Printed);
             Pointer.Tap(Obj($"{list}/Monster2/button"));
             Assert.True(Player.RunUntil(() => Text($"{top}/memberParent/Member2/nameText") == "金太郎", 10), game.Printed);

@@ -138,7 +138,7 @@ namespace Otogi.Tests
                 Assert.True(Shown("Gacha/resultWindow/closeButton"));
                 Assert.Null(At("gacha_prm_android(Clone)"));
                 Assert.Equal("下列道具已送至禮物箱。", Label("Gacha/resultWindow/messageLabel"));
-                var cells = At("Gacha/resultWindow/list/scrollRect/Content").GetComponentsInChildren<Text>().Select(t => t.text);
+                var cells = At("Gacha/resultWindow/list").GetComponentsInChildren<Text>().Select(t => t.text);
                 Assert.Equal(new[] { "Momotaro", "Potion×3" }, cells);
 
                 int Details() => game.Printed.Split("GET /api/UGachas/1 ").Length;
@@ -180,7 +180,7 @@ namespace Otogi.Tests
                 Assert.DoesNotContain("POST /api/UGachas/2/scratch/3", game.Printed);
                 Pointer.Tap(At("Gacha/ScratchCard/clearButton"));
                 Assert.True(Shown("Gacha/resultWindow/closeButton"));
-                Assert.Equal("黃金x500", At("Gacha/resultWindow/list/scrollRect/Content").GetComponentInChildren<Text>().text);
+                Assert.Equal("黃金x500", At("Gacha/resultWindow/list").GetComponentInChildren<Text>().text);
 
                 int Details() => game.Printed.Split("GET /api/UGachas/2 ").Length;
                 var details = Details();

@@ -138,7 +138,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
         }
 
-        private const string List = "Organization/monsterListPage/respondToLayoutElement/scrollRect/Content";
+        private const string List = "Organization/monsterListPage/respondToLayoutElement";
         private const string Sort = "Organization/monsterListPage/sortManager";
 
         [Fact]
@@ -219,8 +219,8 @@ namespace Otogi.Tests
             Assert.Null(Obj(scene + "/monsterDetailPage/skillEquipment"));
             Tap(scene + "/monsterDetailPage/dungeonSkillEquipment/subSkill1IconPosition/smallSizeIconPrefab(Clone)/button");
             Assert.True(Sent("GET /api/USkills"), game.Printed);
-            Assert.True(Player.RunUntil(() => Obj(scene + "/respond/scrollRect/Content/Skill2002") != null, 10));
-            Tap(scene + "/respond/scrollRect/Content/Skill2002/button");
+            Assert.True(Player.RunUntil(() => Obj(scene + "/respond/Skill2002") != null, 10));
+            Tap(scene + "/respond/Skill2002/button");
             Assert.Equal("斬撃", Text(scene + "/organizationEquipmentStatus/nameText"));
             Assert.Equal("將從金太郎移動裝備。", Text(scene + "/organizationEquipmentCharacters/messageText"));
 
@@ -269,7 +269,7 @@ namespace Otogi.Tests
             const string slot = "OrganizationSpirit/slotsHeader/organizationListPageHeaderElementBase(Clone)";
             Assert.True(Player.RunUntil(() => Text(slot + "/nameText") == "火", 10), game.Printed);
             Tap(slot + "/button");
-            const string list = "OrganizationSpirit/respond/scrollRect/Content";
+            const string list = "OrganizationSpirit/respond";
             Assert.True(Player.RunUntil(() => Obj(list + "/Spirit403") != null, 10));
             Assert.Equal(new[] { "Spirit401", "Spirit403" }, Children(list)); // the fire slot's spirits
             Assert.Equal("選擇精靈", Text("OrganizationSpirit/header/titleText"));

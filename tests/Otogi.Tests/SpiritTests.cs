@@ -21,7 +21,7 @@ namespace Otogi.Tests
             Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10);
 
         // The user's spirits listed (a favourite can't be chosen); the chosen ones fill the target slots and the
-        // estimate of the materials their reincarnation gives; a target slot's tap takes its spirit out again.
+        // estimate of the materials their reincarnation gives; a target slot's tap takes its spirit out again, unmarked in the list.
         [Fact]
         public void ReincarnationTargetsAndTheirEstimate()
         {
@@ -51,8 +51,10 @@ namespace Otogi.Tests
             var estimate = target.GetComponentsInChildren<Text>(true).Single(t => t.name == "estimateText");
             Assert.True(Player.RunUntil(() => estimate.text != ""), game.Printed);
             Assert.Equal("Spirit Dust ×8\nSpirit Gem ×1", estimate.text);
-            Tap(2);
+            Pointer.Tap(Otogi.Tests.Screen.Obj("SpiritReincarnation/spiritSelectPanel/targetPanel/target2Button")); // the second target slot's tap
             Assert.Equal(new[] { 1 }, target.USpiritIdList);
+            Assert.False(Cell(2).Selected);
+            Assert.Equal(3, scene.GetComponentsInChildren<SkillMetempsychosisMonsterSelectCell>().Length); // no blank cells
             Assert.Equal("Spirit Dust ×3", estimate.text);
             SceneChanger.Instance.ToTitle();
             Assert.True(On(UnityConstants.UnitySceneNames.Title));

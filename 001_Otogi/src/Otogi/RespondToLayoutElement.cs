@@ -7,10 +7,12 @@ namespace Otogi
 {
     /// <summary>
     /// データの配列からスクロールの中身を作る データ一つにセル一つを並べ、セルの内容は呼び出し側が設定する
+    /// スクロールの中身(content)に付き、セルは自分の子になる (呼び出し側はtransformの子をセルとして見る)
     /// </summary>
     public class RespondToLayoutElement : MonoBehaviour
     {
-        [SerializeField] private ScrollRect scrollRect;
+        //! 自分を中身に持つスクロール
+        private ScrollRect scrollRect => GetComponentInParent<ScrollRect>();
         //! 並べるセル
         [SerializeField] private GameObject cellPrefab;
         //! セルの高さ
@@ -29,7 +31,7 @@ namespace Otogi
         public void Setting<T>(T[] data, Action<T, GameObject> setup, bool scrollToTop = true, int spacing = 0, bool isCenterOn = false, int extraListHeight = 0)
         {
             Clear();
-            var content = scrollRect.content;
+            var content = (RectTransform)transform;
             for (var i = 0; i < data.Length; i++)
             {
                 var cell = Instantiate(cellPrefab, content, false);
@@ -48,7 +50,7 @@ namespace Otogi
             refresh();
             if (isCenterOn)
             {
-                scrollRect.verticalNormalizedPosition = 0.5f;
+                scrollRect?.verticalNormalizedPosition = 0.5f;
             }
             else if (scrollToTop)
             {
@@ -66,7 +68,7 @@ namespace Otogi
 
         public void ScrollToTop()
         {
-            scrollRect.verticalNormalizedPosition = 1f;
+            scrollRect?.verticalNormalizedPosition = 1f;
         }
 
         /// <summary>
