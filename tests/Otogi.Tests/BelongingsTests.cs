@@ -39,12 +39,15 @@ namespace Otogi.Tests
 
         private bool Printed(string line) => Player.RunUntil(() => game.Printed.Contains(line), 10);
 
+        // Entered from an event; the back button returns to it.
         [Fact]
         public void TrophyTabListsAndEquips()
         {
             Write("api/UItems.json", "[{\"Id\":11,\"UUserId\":1,\"MItemId\":1,\"Stock\":3,\"OverallStock\":3}]");
             Write("api/UTrophies.json", "[{\"Id\":81,\"MTrophyId\":1,\"IsActive\":false}]");
             Write("api/UTrophies/Equip/81.POST.json", "{\"Id\":81,\"MTrophyId\":1,\"IsActive\":true}");
+            SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
+            Assert.True(Player.RunUntil(() => SceneChanger.Instance.MainScene.name == UnityConstants.UnitySceneNames.UnisonEvent, 20));
             var scene = Enter<BelongingsScene>(UnityConstants.UnitySceneNames.Belongings);
             Assert.True(Printed("GET /api/UItems"), game.Printed);
             scene.transform.Find("trophyButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); // its type is its BelongingsTypeReference
@@ -57,6 +60,10 @@ namespace Otogi.Tests
             scene.GetComponentInChildren<BelongingsTrophyList>().SetTrophy();
             Assert.True(Printed("POST /api/UTrophies/Equip/81"), game.Printed);
             Assert.True(Player.RunUntil(() => cell.Equipped.activeSelf, 10));
+            int EventImages() => game.Printed.Split("GET /static/sp/events/7/background.png").Length;
+            var before = EventImages();
+            scene.transform.Find("backButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); // back to the event, with its context
+            Assert.True(Player.RunUntil(() => EventImages() > before, 10), game.Printed);
             Leave();
         }
 

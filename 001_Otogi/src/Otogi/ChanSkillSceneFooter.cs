@@ -15,7 +15,7 @@ namespace Otogi
         public void SetFooterButton(SpiritDetailScene.Arguments args)
         {
             backButton.OnClickAsObservableWithEffect()
-                .Subscribe(_ => SceneChanger.Instance.Prev(null, new FadeTransition(FadeTransition.Control.Auto)))
+                .Subscribe(_ => SceneChanger.Instance.Prev(SceneChanger.Instance.GetHistoryContext(), new FadeTransition(FadeTransition.Control.Auto)))
                 .AddTo(this);
             spiritDetailButton.OnClickAsObservableWithEffect()
                 .Subscribe(_ => SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.SpiritDetail, args, new FadeTransition(FadeTransition.Control.Auto), false))

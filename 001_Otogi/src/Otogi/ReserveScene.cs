@@ -24,7 +24,7 @@ namespace Otogi
         {
             reserveButton.OnClickAsObservableWithEffect().Subscribe(_ => Confirm()).AddTo(this);
             backButton.OnClickAsObservableWithEffect()
-                .Subscribe(_ => SceneChanger.Instance.Prev(null, new FadeTransition(FadeTransition.Control.Auto))).AddTo(this);
+                .Subscribe(_ => SceneChanger.Instance.Prev(SceneChanger.Instance.GetHistoryContext(), new FadeTransition(FadeTransition.Control.Auto))).AddTo(this);
             Load().Subscribe(_ => base.SceneStart(onSceneInitialized)).AddTo(this);
         }
 

@@ -49,7 +49,7 @@ namespace Otogi.Scenes.Belongings
             }
             lockButton.OnClickAsObservableWithEffect().Subscribe(_ => SetLock(!locking)).AddTo(this);
             backButton.OnClickAsObservableWithEffect()
-                .Subscribe(_ => SceneChanger.Instance.Prev(null, new FadeTransition(FadeTransition.Control.Auto))).AddTo(this);
+                .Subscribe(_ => SceneChanger.Instance.Prev(SceneChanger.Instance.GetHistoryContext(), new FadeTransition(FadeTransition.Control.Auto))).AddTo(this);
             ChangeTab(BelongingsType.Item);
             base.SceneStart(onSceneInitialized);
         }

@@ -39,7 +39,7 @@ namespace Assets.Scenes.Main.Home.Scenes.Event.MiniGames.Sukima
             points.Initialize(Resources.Load<Texture>("MiniGames/Sukima/GameAssets/OrangeNumbers"));
             resultPanel.transform.localScale = Vector3.zero;
             resultPanel.OnReplay().Subscribe(_ => Play()).AddTo(this);
-            resultPanel.OnReturn().Subscribe(_ => SceneChanger.Instance.Prev()).AddTo(this);
+            resultPanel.OnReturn().Subscribe(_ => SceneChanger.Instance.Prev(SceneChanger.Instance.GetHistoryContext())).AddTo(this);
             resultPanel.OnAction().Subscribe().AddTo(this);
 
             Observable.WhenAll(
