@@ -27,11 +27,12 @@ namespace Otogi.Tests
             var serverAssets = GlobalDataManager.Instance.ServerAssetBundleVersion;
             var cases = new[]
             {
+                // first: the start enabled the asset version check, a forced return disables it
+                ($"200\nX-OtogiSp-AssetsVersion: {GlobalDataManager.Instance.LocalAssetBundleVersion + 1}", "有新的更新檔。將回到標題畫面。"),
                 ("401", "有別的裝置登入，將回到標題畫面。"),
                 ("503", "目前維護中。"),
                 ("500", "發生錯誤。將回到標題畫面。"),
                 ("200\nX-OtogiSp-ClientVersion: 2", "有新版本。\n請前往DMM GAMES商店更新。"),
-                ($"200\nX-OtogiSp-AssetsVersion: {GlobalDataManager.Instance.LocalAssetBundleVersion + 1}", "有新的更新檔。將回到標題畫面。"),
                 ($"200\nDate: {DateTimeOffset.UtcNow.AddDays(1):R}", "日期已變更。"),
             };
             var titleLoads = 0;
@@ -44,7 +45,6 @@ namespace Otogi.Tests
                     var (status, message) = cases[i];
                     File.WriteAllText(Path.Combine(game.Data, "api", $"Forced{i}.json"), "{}");
                     File.WriteAllText(Path.Combine(game.Data, "api", $"Forced{i}.status"), status);
-                    if (status.Contains("AssetsVersion")) network.EnableAssetBundleVersionCheck();
                     var loads = titleLoads;
                     var since = Player.Time;
                     network.MakeRequest($"{game.Url}/api/Forced{i}").Subscribe();

@@ -41,11 +41,13 @@ namespace Otogi.Tests
 
         private static Transform Child(Component root, string name) => root.transform.Find(name);
 
-        // Job 9: the sliders set AudioManager's volumes and their texts; OK keeps them in the local settings.
+        // Job 9: the window shows the volumes kept before the start (StartedGame), which the start applied; the sliders
+        // set AudioManager's volumes and their texts; OK keeps them in the local settings.
         [Fact]
         public void SoundSettingsChangeVolumesAndKeepThem()
         {
             var window = Open<SoundSettingsWindow>();
+            Assert.Equal(("75", "25"), (Child(window, "bgmVolumeText").GetComponent<Text>().text, Child(window, "voiceVolumeText").GetComponent<Text>().text));
             Child(window, "bgmSlider").GetComponent<Slider>().value = 0.4f;
             Child(window, "seSlider").GetComponent<Slider>().value = 0.25f;
             Assert.Equal(0.4f, AudioManager.Instance.Bgm.volume);

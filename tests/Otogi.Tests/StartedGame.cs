@@ -1,3 +1,4 @@
+using Otogi.Settings;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
@@ -30,6 +31,9 @@ namespace Otogi.Tests
             server = Otogi.ServerStandIn.ServerStandIn.Start(0, Data, printing);
             Environment.SetEnvironmentVariable("OTOGI_SERVER", server.Url);
 
+            // the player's saved data in a folder of its own, holding the volumes a run before kept
+            Application.persistentDataPath = Directory.CreateTempSubdirectory("otogi-prefs").FullName;
+            LocalUserSettings.Instance.Set(LocalSettingsType.SoundVolume, new SoundVolumeSettings { Bgm = 0.75f, SE = 0.5f, Voice = 0.25f });
             System.Reflection.Assembly.Load("Otogi"); // the game assembly, as the host loads it
             Player.Bind();
             SceneManager.LoadScene("Startup");

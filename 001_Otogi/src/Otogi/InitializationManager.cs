@@ -37,8 +37,12 @@ namespace Otogi
                     return MasterDataManager.Instance.InitializationCompleted;
                 })
                 .SelectMany(_ => Global.AssetBundleMng.Initialize(environment.AssetUrl, environment.StaticContentUrl, network))
+                //! 読み込んだアセットバンドルの版(応答のヘッダーが伝えた版)を記録し、それより新しい版の応答でタイトルに戻す
+                .Do(_ => GlobalDataManager.Instance.LocalAssetBundleVersion = GlobalDataManager.Instance.ServerAssetBundleVersion)
+                .Do(_ => network.EnableAssetBundleVersionCheck())
                 .SelectMany(_ => nowLoading.Initialize())
                 .SelectMany(_ => Global.AudioMng.Initialize())
+                .Do(_ => Global.AudioMng.LoadVolumeSettings()) //! 保存した音量
                 .SelectMany(_ => GlobalDataManager.Instance.UpdateAtom())
                 .ObserveOnMainThread()
                 .Subscribe(_ => Initialized = true, Debug.LogException)
