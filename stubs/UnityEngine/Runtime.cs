@@ -56,7 +56,7 @@ namespace UnityEngine
         {
             get
             {
-                persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Otogi");
+                persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Otogi");
                 Directory.CreateDirectory(persistent);
                 return persistent;
             }
