@@ -50,6 +50,25 @@ namespace Otogi.Tests
             SceneManager.UnloadSceneAsync(nameof(TrainerSelectConfirmWindow));
         }
 
+        // The training result: each trained status with its value before and after (the arrow where it changed); OK answers Yes.
+        [Fact]
+        public void TrainingResultShowsTheTrainedStatuses()
+        {
+            var window = Load<TrainingResultWindow>();
+            TrainingResultWindow.Result? answer = null;
+            window.ShowAsObservable(Constant.SoulStatusFlags.HP | Constant.SoulStatusFlags.Speed, new GrowingSoulViewModel(), new TrainHumanResultViewModel
+            {
+                StatusBeforeTraining = new SoulStatusViewModel { Hp = 100, Speed = 7 },
+                StatusAfterTraining = new SoulStatusViewModel { Hp = 120, Speed = 7 },
+            }).Subscribe(r => answer = r);
+            Assert.Equal(new[] { "hp", "speed" }, window.GetComponentsInChildren<TrainingResultParameter>().Select(p => p.name));
+            Assert.Equal(("HP", "100", "120"), (TextAt(window, "hp/statusTypeText"), TextAt(window, "hp/beforeParamText"), TextAt(window, "hp/afterParamText")));
+            Assert.Equal(("速度", true, false), (TextAt(window, "speed/statusTypeText"), window.transform.Find("hp/arrow").gameObject.activeSelf, window.transform.Find("speed/arrow").gameObject.activeSelf));
+            Tap(window, "okButton");
+            Assert.Equal(TrainingResultWindow.Result.Yes, answer);
+            SceneManager.UnloadSceneAsync(nameof(TrainingResultWindow));
+        }
+
         // The equipped soul's panel: its skill from master data, its status, its picture by colour and slot rank.
         [Fact]
         public void SoulInformationShowsTheSoulsSkillAndStatus()

@@ -256,7 +256,7 @@ namespace Otogi.Tests
             var original = File.ReadAllText(init);
             Write("api/UStamps.json", """[{"MStampId": 3, "IsInUse": true}, {"MStampId": 4, "IsInUse": true}]""");
             File.WriteAllText(init, original.Replace("\"BattleMode\": 1", "\"BattleMode\": 9")); // a tower battle has stamps
-            Write("api/UUser/Preferences.json", "{}");
+            Write("api/UUser/Preferences.json", """{"BattleStamps": "[19]"}"""); // a favourite, as the stamp settings window saves it
             var preferences = false;
             GlobalDataManager.Instance.UpdateUserPreference().Subscribe(_ => preferences = true); // as the party-select panel leaves them
             Assert.True(Player.RunUntil(() => preferences, 10));
@@ -264,10 +264,14 @@ namespace Otogi.Tests
             {
                 StartBattle();
                 Assert.Contains("GET /api/UStamps?isInUse=true", game.Printed);
-                var stamps = Shown<BattleStampObject>().Single().GetComponentsInChildren<ItemIcon>(true).Where(i => i.name.EndsWith("(Clone)")).ToArray();
+                var stampObject = Shown<BattleStampObject>().Single();
+                var stamps = stampObject.GetComponentsInChildren<ItemIcon>(true).Where(i => i.name.EndsWith("(Clone)")).ToArray();
                 Assert.Equal(2, stamps.Length);
                 stamps[1].GetComponent<Button>().onClick.Invoke();
                 Assert.True(Player.RunUntil(() => game.Printed.Contains("SendStamp(15) 00-00-00-04"), 10), game.Printed);
+                stampObject.GetComponentsInChildren<Toggle>(true).Single(t => t.name == "toggle").isOn = true; // the list with the favourites
+                Find<ItemIcon>("favStamp1").GetComponent<Button>().onClick.Invoke();
+                Assert.True(Player.RunUntil(() => game.Printed.Contains("SendStamp(15) 00-00-00-13"), 10), game.Printed);
                 BackToTitle();
             }
             finally { File.WriteAllText(init, original); Global.BattleMng.StampList = null; }

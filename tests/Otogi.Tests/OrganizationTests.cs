@@ -95,7 +95,7 @@ namespace Otogi.Tests
                 new { Id = (int?)null, Position = 0, Name = "", Type = 0, Exist = false },
                 new { Id = (int?)70, Position = 1, Name = "Boss", Type = 0, Exist = true },
             });
-            Write("api/UPartyCategoryPresets/70.json", Category(70, 1, Party(80, 1, monsters[2])));
+            Write("api/UPartyCategoryPresets/70.json", Category(70, 1, Party(80, 1, monsters[2]), Party(82, 2, monsters[0])));
             Write("api/UPartyCategories/16/save/0.POST.json", Category(16, 6, Party(50, 1, monsters[0])));
             Write("api/UPartyCategories/16/load/1.POST.json", Category(16, 6, Party(81, 1, monsters[2])));
             Write("api/USpirits.json", new object[]
@@ -252,7 +252,8 @@ namespace Otogi.Tests
             Assert.Equal("Boss", Text(scene + "/presetNameText"));
             Tap(scene + "/loadButton");
             Assert.True(Player.RunUntil(() => Text(scene + "/confirmation/titleText") == "Boss", 10), game.Printed);
-            Assert.Equal("浦島太郎", Text(scene + "/confirmation/presetMonster/NameText"));
+            Assert.Equal(new[] { "浦島太郎", "桃太郎" }, new[] { 1, 2 }.Select(n => Text(scene + $"/confirmation/presetMonster{n}/NameText")));
+            Assert.Null(Obj(scene + "/confirmation/presetMonster3"));
             Assert.Equal("攻撃力が上がる", Text(scene + "/confirmation/leaderSkillText"));
             Tap(scene + "/confirmation/resultButton");
             Assert.True(Sent("POST /api/UPartyCategories/16/load/1"), game.Printed);
@@ -294,13 +295,13 @@ namespace Otogi.Tests
                 Category(11, 1, Party(60, 1, Monster(1, 101, 10)), Party(61, 2, Monster(3, 103, 30)))));
 
             Assert.False(window.CheckRestriction(party, 3, 5)); // rarities 3 and 5 are inside
-            Assert.True(window.CheckRestriction(party, null, 4)); // 浦島太郎 (5) is above 4
-            Assert.Contains("限定稀有度4以下", Text("QuestRestrictionWindow/caution"));
-            Assert.Single(Children("QuestRestrictionWindow"), n => n == "restrictionIcon");
+            Assert.True(window.CheckRestriction(party, null, 2)); // both are above 2
+            Assert.Contains("限定稀有度2以下", Text("QuestRestrictionWindow/caution"));
+            Assert.Equal(new[] { "restrictionIcon1", "restrictionIcon2" }, Children("QuestRestrictionWindow").Where(n => n.StartsWith("restrictionIcon")));
             window.Close();
             Assert.True(Player.RunUntil(() => !window.gameObject.activeSelf, 10));
             Assert.True(window.CheckRestriction(party, 4, null)); // 桃太郎 (3) is below 4
-            Assert.Single(Children("QuestRestrictionWindow"), n => n == "restrictionIcon");
+            Assert.Equal(new[] { "restrictionIcon1" }, Children("QuestRestrictionWindow").Where(n => n.StartsWith("restrictionIcon")));
 
             Tap("QuestRestrictionWindow/organizationButton");
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Organization", 10));

@@ -19,14 +19,11 @@ namespace Otogi.Tests
 
         // No scene class of the source holds these windows (scene data): each is loaded as a scene of its own beside
         // Title, its fields blank parts, and shown.
-        private const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-
-        private static T Open<T>(Window.Arguments args = null, Action<T> sceneData = null) where T : Window
+        private static T Open<T>(Window.Arguments args = null) where T : Window
         {
             SceneManager.LoadScene(typeof(T).Name, LoadSceneMode.Additive);
             Player.RunFrame();
             var window = World.Roots.Select(r => r.GetComponent<T>()).First(w => w != null);
-            sceneData?.Invoke(window);
             window.Show(args);
             Player.RunFrames(120); // the open animation
             return window;
@@ -58,8 +55,8 @@ namespace Otogi.Tests
             SceneManager.UnloadSceneAsync(nameof(SoundSettingsWindow));
         }
 
-        // Job 7: the owned stamps listed with the favourite marked; choosing another and confirming puts the
-        // favourites to the server's preferences.
+        // Job 7: the owned stamps listed with the favourite marked; choosing another, taking the first off and
+        // confirming puts the favourites to the server's preferences.
         [Fact]
         public void StampsChosenAsFavouritesGoToThePreferences()
         {
@@ -68,20 +65,17 @@ namespace Otogi.Tests
             GlobalDataManager.Instance.UpdateUserPreference().Subscribe();
             Assert.True(Player.RunUntil(() => GlobalDataManager.Instance.UserPreference.Value != null));
             var stamps = new[] { 3, 1, 2 }.Select(id => new Otogi.ApiClients.UserStampViewModel { MStampId = id }).ToArray();
-            var window = Open<StampSetWindow>(new StampSetWindow.Arguments(stamps, new int?[] { 2 }), w =>
-            {
-                var content = (GameObject)typeof(StampSetWindow).GetField("favoriteStampContent", Private).GetValue(w);
-                typeof(StampSetWindow).GetField("favoriteStampCell", Private).SetValue(w,
-                    Enumerable.Range(0, 5).Select(i => content.transform.Find("cell" + i).gameObject).ToArray()); // the scene's five favourite slots
-            });
+            var window = Open<StampSetWindow>(new StampSetWindow.Arguments(stamps, new int?[] { 2 }));
             var cells = window.GetComponentsInChildren<StampListCell>();
             Assert.Equal(new[] { 1, 2, 3 }, cells.Select(c => c.Id));
             Assert.Equal(new[] { false, true, false }, cells.Select(c => c.IsSelected));
+            Assert.Equal(2, Child(window, "favoriteStampContent/cell1").GetComponent<StampSetListCell>().Id); // the scene's favourite slots
             Child(cells[2], "itemButton").GetComponent<Button>().onClick.Invoke();
+            Child(cells[1], "itemButton").GetComponent<Button>().onClick.Invoke(); // taken off again
             Child(window, "confirmButton").GetComponent<Button>().onClick.Invoke();
             Assert.True(Player.RunUntil(() => game.Printed.Contains("/api/UUser/Preference/BattleStamps")), game.Printed);
-            Assert.Contains("\"Value\":\"[2,3]\"", game.Printed.Substring(game.Printed.IndexOf("/api/UUser/Preference/BattleStamps")));
-            Assert.Equal("[2,3]", Global.UserMng.preference.BattleStamps);
+            Assert.Contains("\"Value\":\"[3]\"", game.Printed.Substring(game.Printed.IndexOf("/api/UUser/Preference/BattleStamps")));
+            Assert.Equal("[3]", Global.UserMng.preference.BattleStamps);
             SceneManager.UnloadSceneAsync(nameof(StampSetWindow));
         }
 

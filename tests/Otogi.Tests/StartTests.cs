@@ -3,7 +3,7 @@ using Xunit;
 namespace Otogi.Tests
 {
     // Job 1, the start: from the entry scene Startup against the server stand-in on example/data, the game signs in,
-    // sends the user's token with the requests after that, and reaches Title.
+    // sends the user's token with the requests after that, shows its logos and reaches Title.
     [Collection("game")]
     public class StartTests
     {
@@ -19,6 +19,7 @@ namespace Otogi.Tests
             var signIn = requests.IndexOf("POST /api/TORVATRA/auth");
             Assert.True(signIn >= 0, requests);
             Assert.Contains("GET /api/UUser/atom token=user-token-1001", requests.Substring(signIn));
+            Assert.Equal(new[] { "adultLogo1", "adultLogo2" }, game.Logos); // Startup's logos (the app id unused1 is an adult one)
         }
     }
 }

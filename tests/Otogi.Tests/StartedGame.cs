@@ -33,12 +33,19 @@ namespace Otogi.Tests
             System.Reflection.Assembly.Load("Otogi"); // the game assembly, as the host loads it
             Player.Bind();
             SceneManager.LoadScene("Startup");
-            ReachedTitle = Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 60);
+            ReachedTitle = Player.RunUntil(() =>
+            {
+                var logo = Screen.Obj("Startup/titleLogo")?.GetComponent<UnityEngine.UI.Image>().sprite?.name;
+                if (logo != null && Logos.LastOrDefault() != logo) Logos.Add(logo);
+                return SceneManager.GetActiveScene().name == "Title";
+            }, 60);
         }
 
         public string Data { get; }
         public string Url => server.Url;
         public bool ReachedTitle { get; }
+        /// <summary>The sprites that Startup's logo showed on the way to Title, in order.</summary>
+        public List<string> Logos { get; } = new List<string>();
 
         /// <summary>Writes an answer file into the data folder, keeping what it replaced for RestoreAnswers.</summary>
         public void Answer(string path, string json)

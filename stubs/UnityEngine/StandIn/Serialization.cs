@@ -3,7 +3,8 @@
 // blank object named after the field; a text asset field is read from the Resources file `{object}.{field}.*` where
 // there is one (e.g. Resources/NetworkConnectionManager.clientVersionAsset.txt), else blank; so is an array field: one
 // blank element named by each line of that file (e.g. Resources/RewardEvent.headerSprites.txt), else none (an element
-// of a [Serializable] class gets that name in its string fields and before the names of its blank objects). A field
+// of a [Serializable] class gets that name in its string fields and before the names of its blank objects; a line
+// `part/name` makes the element under that part of the object). A field
 // of one of the game's script types that an object above carries points at that script (the scene's own). Scene data
 // that the game needs as values comes the same way from `{object}.{field}.json`: a value's JSON, art and objects as
 // names (a blank piece of art, or a blank child object with the field's component; an array gives one of each, and a
@@ -178,8 +179,9 @@ namespace UnityEngine.StandIn
                 if (type.IsAbstract || type.IsInterface) return null;
                 if (type.Assembly != typeof(Object).Assembly && Linked(type, name, owner) is Component linked) return linked;
                 GameObject go;
+                var slash = name.LastIndexOf('/'); // a part under another part of the object: its path from the object
                 if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go = Asset(name);
-                else go = Child(owner, name, depth - 1);
+                else go = Child(slash < 0 ? owner : owner.transform.Find(name.Substring(0, slash)).gameObject, name.Substring(slash + 1), depth - 1);
                 return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type))
