@@ -105,7 +105,7 @@ namespace Otogi.Tests
 
         // Job 1: the tower's battle button and its party-select panel start the quest through QuestService; the Battle
         // scene reads battle 7 and quest 3, authenticates with the battle's token, and shows the party, the enemy with
-        // their HP gauges and the wave counter.
+        // their HP gauges, the wave and turn counters and the background.
         // From the tower's scene: its boss button and the party-select panel start the floor's quest (battle 7).
         private void StartFromTower()
         {
@@ -138,6 +138,9 @@ namespace Otogi.Tests
             Assert.Contains("NotifyBattleStartAnimationEnded(14)", game.Printed);
             // The party-select panel's BattlePreloadManager loaded the battle's sprite sheets (assets/Android/ui/*).
             Assert.Equal("41", World.Roots.SelectMany(r => r.GetComponentsInChildren<Image>(true)).Single(i => i.name == "monsterLock").sprite?.name);
+            Assert.True(Player.RunUntil(() => Find<Image>("turnDigit1")?.sprite?.name == "1", 20)); // turn 1, lowest digit first
+            Assert.False(Find<Image>("turnDigit2").enabled);
+            Assert.Equal(new[] { "bg_battle_0053_back", "bg_battle_0053_middle", "bg_battle_0053_front" }, new[] { "bgBack", "bgMiddle", "bgFront" }.Select(n => Find<Image>(n).sprite.name));
             BackToTitle();
         }
 
@@ -208,6 +211,9 @@ namespace Otogi.Tests
                 Assert.True(Player.RunUntil(() => !Shown<FadePanel>().Any(), 10)); // the fade-in is over
                 Find<Button>("nextButton").onClick.Invoke();
                 Assert.True(On(UnityConstants.UnitySceneNames.Tower)); // where the battle was started from
+                Assert.True(Player.RunUntil(() => Find<Text>("messageLabel")?.text?.StartsWith("已取得道具。") == true, 10)); // the floor's reward
+                Assert.Equal("openDoor", World.Roots.SelectMany(r => r.GetComponentsInChildren<Image>(true)).Single(i => i.name == "doorImge").sprite.name);
+                Find<Button>("okButton").onClick.Invoke();
                 BackToTitle();
             });
         }

@@ -239,6 +239,10 @@ namespace Otogi.Tests
             Tap("Stadium/battleButton");
             Assert.True(Player.RunUntil(() => Text("Stadium/partySelectPanel/questCell/titleLabel") == "Stadium Battle", 10), game.Printed);
             Assert.Equal("消耗BP：1", Text("Stadium/partySelectPanel/questCell/costLabel"));
+            Assert.Equal(3, Enumerable.Range(1, 5).Count(i => Obj($"Stadium/partySelectPanel/questCell/star{i}").GetComponent<Image>().enabled)); // difficulty 3
+            Assert.True(Player.RunUntil(() => !Obj("Stadium/partySelectPanel/member2").GetComponent<Image>().enabled, 10), game.Printed); // one member
+            Assert.True(Obj("Stadium/partySelectPanel/member1").GetComponent<Image>().enabled); // the party's leader
+            Assert.Equal(("Win", "沒有任務"), (Text("Stadium/partySelectPanel/mission1missionDescription"), Text("Stadium/partySelectPanel/mission2missionDescription")));
             Tap("Stadium/partySelectPanel/goButton");
             Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "DP不足\n無法前往關卡。", 10), game.Printed);
             Assert.DoesNotContain("POST /api/Quests/901/start", game.Printed);
