@@ -261,7 +261,7 @@ namespace Otogi.Tests
             var init = Path.Combine(game.Data, "battle", "init.json");
             var original = File.ReadAllText(init);
             Write("api/UStamps.json", """[{"MStampId": 3, "IsInUse": true}, {"MStampId": 4, "IsInUse": true}]""");
-            File.WriteAllText(init, original.Replace("\"BattleMode\": 1", "\"BattleMode\": 9")); // a tower battle has stamps
+            File.WriteAllText(init, original.Replace("\"BattleMode\": 1", "\"BattleMode\": 2")); // a tower battle (the raid's mode) has stamps
             Write("api/UUser/Preferences.json", """{"BattleStamps": "[19]"}"""); // a favourite, as the stamp settings window saves it
             var preferences = false;
             GlobalDataManager.Instance.UpdateUserPreference().Subscribe(_ => preferences = true); // as the party-select panel leaves them

@@ -288,15 +288,11 @@ namespace Otogi.Tests
             BackToTitle();
         }
 
-        // Job 3 from an event's quest list: a quest without helpers starts with the chosen party; one that allows them
-        // opens the helper list, and the chosen helper goes with the party to QuestService; a raid of one's own starts
-        // through the raid's participation.
-        [Fact]
-        public void QuestListStartsWithThePartyOrAChosenHelper()
+        // The Boss Room's quests (the event's quest list): their details and starts, a helper to choose.
+        private void QuestList()
         {
             Parties();
             game.Answer("api/Locations/701.json", "{\"Id\":701,\"Name\":\"Boss Room\",\"IsUnlocked\":true,\"Quests\":" + Quests + "}");
-            game.Answer("api/Quests/903/raidParticipate.POST.json", "{\"BattleId\":557,\"QuestType\":1,\"FailedReason\":0}");
             foreach (var id in new[] { 901, 902, 903 })
             {
                 game.Answer($"api/Quests/{id}.json", "{\"Name\":\"Quest\",\"ApCost\":10,\"BpCost\":0,\"DpCost\":0,\"CanParticipate\":true,\"Type\":0,\"FirstClearReward\":[],\"Missions\":[],"
@@ -304,26 +300,59 @@ namespace Otogi.Tests
                 game.Answer($"api/Quests/{id}/start.POST.json", "{\"BattleId\":556,\"QuestType\":0,\"FailedReason\":0}");
             }
             game.Answer("api/Quest/HelperList.json", "[{\"UUserId\":7,\"UMonsterId\":70,\"MMonsterId\":1,\"NativeMSkillId\":10,\"PlayerName\":\"Friend\",\"PlayerLevel\":40,\"IsFriend\":true}]");
+        }
 
-            foreach (var (quest, helper) in new[] { (901, false), (902, true), (903, false) })
+        // From the event's footer: the quest list, the quest's cell, the party-select panel's ok (and the helper); the
+        // start (the raid of one's own through its participation) goes to QuestService, then to the Battle scene.
+        private void StartFromQuestList(int quest, bool helper)
+        {
+            Open(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
+            Assert.True(Player.RunUntil(() => Text("UnisonEvent/roomPanel/memberText") == "2/4", 10), game.Printed); // the event is read
+            Tap("UnisonEvent/sceneFooter/questButton");
+            var list = "UnisonEvent/sceneFooter/questListPanel";
+            Assert.True(Player.RunUntil(() => Obj(list)?.GetComponentsInChildren<Button>().Count(b => b.name == "templateCellGO(Clone)") == 3, 10), game.Printed);
+            Pointer.Tap(Obj(list).GetComponentsInChildren<Button>().Where(b => b.name == "templateCellGO(Clone)").ElementAt(quest - 901).gameObject);
+            Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
+            Tap(list + "/partySelectPanel/okButton");
+            if (helper)
             {
-                Open(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
-                Assert.True(Player.RunUntil(() => Text("UnisonEvent/roomPanel/memberText") == "2/4", 10), game.Printed); // the event is read
-                Tap("UnisonEvent/sceneFooter/questButton");
-                var list = "UnisonEvent/sceneFooter/questListPanel";
-                Assert.True(Player.RunUntil(() => Obj(list)?.GetComponentsInChildren<Button>().Count(b => b.name == "templateCellGO(Clone)") == 3, 10), game.Printed);
-                Pointer.Tap(Obj(list).GetComponentsInChildren<Button>().Where(b => b.name == "templateCellGO(Clone)").ElementAt(quest - 901).gameObject);
-                Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
-                Tap(list + "/partySelectPanel/okButton");
-                if (helper)
-                {
-                    Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)") == "Friend Lv.40 (好友)", 10), game.Printed);
-                    Tap(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)");
-                }
-                Assert.True(Got(quest == 903 ? "POST /api/Quests/903/raidParticipate" : $"POST /api/Quests/{quest}/start"), game.Printed);
-                Assert.True(Got(helper ? "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701,\"SupportUMonsterId\":70}" : "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701}"), game.Printed);
-                Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+                Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)") == "Friend Lv.40 (好友)", 10), game.Printed);
+                Tap(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)");
             }
+            Assert.True(Got(quest == 903 ? "POST /api/Quests/903/raidParticipate" : $"POST /api/Quests/{quest}/start"), game.Printed);
+            Assert.True(Got(helper ? "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701,\"SupportUMonsterId\":70}" : "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701}"), game.Printed);
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
+        }
+
+        // Job 3 from an event's quest list: a quest without helpers starts with the chosen party; one that allows them
+        // opens the helper list, and the chosen helper goes with the party to QuestService.
+        [Fact]
+        public void QuestListStartsWithThePartyOrAChosenHelper()
+        {
+            QuestList();
+            StartFromQuestList(901, helper: false);
+            StartFromQuestList(902, helper: true);
+            BackToTitle();
+        }
+
+        // Issue 19: the raid of one's own from the quest list is battle 7 as a raid (BattleMode 2, RaidBattle): its turn
+        // timer shows the raid's turn time left (State_LogicViewUpdate key 3) and counts down with it.
+        [Fact]
+        public void RaidFromTheQuestListPlaysItsTurnWithTheTimer()
+        {
+            QuestList();
+            game.Answer("api/Quests/903/raidParticipate.POST.json", "{\"BattleId\":7,\"QuestType\":1,\"FailedReason\":0}");
+            game.Answer("api/UStamps.json", "[]");
+            game.Answer("battle/init.json", File.ReadAllText(Path.Combine(game.Data, "battle/init.json")).Replace("\"BattleMode\": 1", "\"BattleMode\": 2"));
+            string Timer(int milliseconds) => $"packet State_LogicViewUpdate\nint 3\nbyte 1\nint {milliseconds}\n";
+            game.Answer("battle/2-timer.txt", Timer(30000)); // with turn 1
+            game.Answer("battle/4-timer.txt", "after EndTurnTransition\n" + Timer(24000)); // with turn 2
+            StartFromQuestList(903, helper: false);
+            var timer = "Battle/objectManager/Turn/";
+            Assert.True(Player.RunUntil(() => Text(timer + "seconds") == "30", 20), game.Printed);
+            Assert.Equal(1f, Obj(timer + "gage").GetComponent<Image>().fillAmount);
+            Assert.True(Player.RunUntil(() => Text(timer + "seconds") == "24", 20), game.Printed);
+            Assert.Equal(0.8f, Obj(timer + "gage").GetComponent<Image>().fillAmount);
             BackToTitle();
         }
     }

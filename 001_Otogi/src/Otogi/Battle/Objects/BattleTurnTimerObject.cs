@@ -40,10 +40,11 @@ namespace Otogi.Battle.Objects
         }
 
         /// <summary>
-        /// 残り時間を表示する
+        /// 残り時間を表示する（フェーズ制バトルでは Set されないので、ここで出す）
         /// </summary>
         public void Setup(int timeLeftMilliseconds, BattleSpriteManager battleSpriteManager)
         {
+            gameObject.SetActive(true);
             if (timeLeftMilliseconds > lastMilliseconds)
             {
                 turnMilliseconds = timeLeftMilliseconds;

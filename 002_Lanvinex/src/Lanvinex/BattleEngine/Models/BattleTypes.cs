@@ -27,9 +27,10 @@ namespace Lanvinex.BattleEngine.Models
         // 名前は001の戦闘クライアントが使うもの (既存に相当するものがない)
         Sea,
         Tutorial,
-        TowerBattle,
-        TowerSpaceMapBattle,
         BOTH,
+        // 001の塔バトルの名前: ターンのタイマー(とスタンプ)を出すレイド・フェーズ制のバトル
+        TowerBattle = RaidBattle,
+        TowerSpaceMapBattle = PhasedTurnBattle,
     }
 
     public enum BattleFeatures
