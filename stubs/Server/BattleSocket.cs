@@ -6,8 +6,11 @@
 // sent that control command or action (e.g. `after Start`, `after UseSkill`). `packet TYPE` (name or number) starts
 // a packet; its payload follows: `byte N`, `bool true|false`, `int N`, `long N`, `float F` (all big-endian),
 // `string TEXT` (rest of the line), `file NAME` (the text of DIR/battle/NAME as a string). `drop` drops the connection
-// (no closing handshake) once the frame is sent.
+// (no closing handshake) once the frame is sent; the battle's next connection (the client reconnecting with its token)
+// gets the initialization data and the battle start again (the frames up to the first held `after Start`), then the
+// frames after the drop.
 using System.Buffers.Binary;
+using System.Collections.Concurrent;
 using System.Globalization;
 using System.Net.WebSockets;
 using System.Text;
@@ -34,6 +37,7 @@ namespace Otogi.ServerStandIn
             "NotifyBattleStartAnimationEnded", "SendStamp", "AcceptVictory",
         };
         private const byte AwaitingAuthentication = 1, Authenticated = 3; // ConnectionStates
+        private static readonly ConcurrentDictionary<string, string> Dropped = new ConcurrentDictionary<string, string>(); // token: the frame dropped after
 
         public static async Task Run(WebSocket socket, string dataDir, Action<string> print)
         {
@@ -44,6 +48,7 @@ namespace Otogi.ServerStandIn
             var sent = new HashSet<string>();
             var next = 0;
             var authenticated = false;
+            string token = null;
             var buffer = new byte[4096];
             var message = new MemoryStream();
             try
@@ -73,6 +78,13 @@ namespace Otogi.ServerStandIn
                         if (type == 1 && !authenticated)
                         {
                             authenticated = true;
+                            token = Describe(type, payload);
+                            if (Dropped.TryRemove(token, out var dropped))
+                            {
+                                frames = frames.Take(Array.FindIndex(frames, f => ReadFrame(f).after == "Start") + 1)
+                                    .Union(frames.Where(f => string.CompareOrdinal(f, dropped) > 0)).ToArray();
+                                print($"battle: reconnected: {string.Join(", ", frames.Select(Path.GetFileName))}");
+                            }
                             await Send(socket, Packet(1, Authenticated));
                         }
                     }
@@ -84,6 +96,7 @@ namespace Otogi.ServerStandIn
                         print($"battle: sent {Path.GetFileName(frames[next])}");
                         if (!drop) continue;
                         print("battle: dropped the connection");
+                        Dropped[token] = frames[next];
                         socket.Abort();
                         return;
                     }

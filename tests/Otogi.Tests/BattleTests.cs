@@ -45,10 +45,10 @@ namespace Otogi.Tests
 
         private static T Find<T>(string name) where T : Component => Shown<T>().FirstOrDefault(c => c.name == name);
 
-        private BattleClient StartBattle()
+        private BattleClient StartBattle(int battle = 7)
         {
             var starts = Printed("client Battle_ControlCommand(2) Start(2)");
-            SceneChanger.Instance.ToBattle(new BattleClient.SceneStartParameters { BattleId = 7, LocationId = 1, QuestId = 3 });
+            SceneChanger.Instance.ToBattle(new BattleClient.SceneStartParameters { BattleId = battle, LocationId = 1, QuestId = 3 });
             Assert.True(On(UnityConstants.UnitySceneNames.Battle));
             Assert.True(Player.RunUntil(() => Printed("client Battle_ControlCommand(2) Start(2)") > starts, 20), game.Printed);
             return Shown<BattleClient>().Single();
@@ -285,12 +285,15 @@ namespace Otogi.Tests
     
 
         // The server drops the battle socket when the skill is used: the client reconnects with the battle's token and
-        // starts again (the stand-in replays the battle from its start); refused (DIR/battle.status), it gives up after
-        // its retries and the network error leads out.
+        // starts again; the stand-in sends the initialization data and the battle start again, then the frames after the
+        // drop, and the battle goes on to its victory. Refused (DIR/battle.status; battle 8, whose drop stays unresumed),
+        // it gives up after its retries and the network error leads out.
         [Fact]
         public void DroppedSocketReconnectsOrLeaves()
         {
-            With("4-drop.txt", "after UseSkill\ndrop\n", () =>
+            Write("api/Battles/7/victory.POST.json", "{\"IsConfirmed\": true, \"MoneyReward\": 300}");
+            Write("api/Battles/8.json", "{\"Id\": 8, \"UUserId\": 1001, \"MQuestId\": 3, \"BattleBackgroundId\": 1, \"AccessToken\": \"battle-token-8\", \"Status\": 0}");
+            With("4-drop.txt", "after UseSkill\ndrop\n", () => With("5-victory.txt", "after EndTurnTransition\npacket Battle_Event\nbyte 4\nbyte 1\npacket Battle_Event\nbyte 54\n", () =>
             {
                 GlobalDataManager.Instance.InitializedQuestDetailsViewModel();
                 void UseSkill()
@@ -304,10 +307,12 @@ namespace Otogi.Tests
                 UseSkill();
                 Assert.True(Player.RunUntil(() => Printed("token=battle-token-7") == tokens + 1 && Printed("Start(2)") == starts + 1, 30), game.Printed);
                 Assert.Contains("battle: dropped the connection", game.Printed);
-                Assert.Equal(UnityConstants.UnitySceneNames.Battle, SceneManager.GetActiveScene().name);
+                Assert.Contains("battle: reconnected: 1-init.txt, 2-start.txt, 5-victory.txt", game.Printed);
+                Assert.True(On(UnityConstants.UnitySceneNames.BattleResult), game.Printed);
+                Assert.Contains("POST /api/Battles/7/victory", game.Printed);
                 BackToTitle();
 
-                StartBattle();
+                StartBattle(8);
                 Write("battle.status", "503");
                 try
                 {
@@ -320,7 +325,7 @@ namespace Otogi.Tests
                 }
                 finally { File.Delete(Path.Combine(game.Data, "battle.status")); }
                 BackToTitle();
-            });
+            }));
         }
     }
 }

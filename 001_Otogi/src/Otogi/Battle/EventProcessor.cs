@@ -70,6 +70,10 @@ namespace Otogi.Battle
                 // つなぎ直す（初期化データが来たらバトルを再開する）。つなげなければ通信エラーを知らせてバトルを抜ける
                 pending.Clear();
                 api.Reconnection = true;
+                // 初期化データとバトル開始がまた来て足し直されるもの（ウェーブのスキル、ユーザーデータ更新の受け取り）を外す
+                api.BattleSkillCardManager.ActiveSkills.Clear();
+                Global.gUI.UserDataUpdated -= api.BattleWindowManager.UserDataUpdated;
+                Global.gUI.UserDataUpdateRequested -= api.BattleWindowManager.UserDataUpdateRequested;
                 api.BattleEngine.Reconnect()
                     .Where(reconnected => !reconnected)
                     .SelectMany(_ => Dialog.ShowOk("發生網路錯誤。\n請從參加中的分頁再度參加。"))
