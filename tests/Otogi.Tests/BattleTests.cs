@@ -255,6 +255,28 @@ namespace Otogi.Tests
         }
     
 
+        // Almost won: the confirmation panel (its prefab from Resources/BattlePrefabs) asks to keep the result; yes accepts the victory.
+        [Fact]
+        public void AlmostVictoriousAcceptsTheVictory()
+        {
+            With("4-almost.txt", """
+                after EndTurnTransition
+                packet Battle_Event
+                byte 60     # PlayerAlmostVictorious
+                packet Battle_Event
+                byte 54
+                """, () =>
+            {
+                GlobalDataManager.Instance.InitializedQuestDetailsViewModel();
+                StartBattle();
+                Assert.True(Player.RunUntil(() => Find<Text>("description")?.text == "戰鬥勝利。要保存此次結果嗎？", 20), game.Printed);
+                Find<Button>("yesButton").onClick.Invoke();
+                Assert.True(Player.RunUntil(() => game.Printed.Contains("AcceptVictory(16)"), 10), game.Printed);
+                Assert.True(Player.RunUntil(() => !Shown<Otogi.Battle.Components.VictoryConfirmationPanel>().Any(), 10));
+                BackToTitle();
+            });
+        }
+
         [Fact]
         public void StampsListedAndSent()
         {
