@@ -6,6 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
@@ -90,17 +91,6 @@ namespace Otogi.Tests
             GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
             GlobalDataManager.Instance.UpdateUSpirits().Subscribe(_ => done++);
             Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
-        }
-
-        // The active object at a path of names from a root, as the example's tap finds it.
-        private static void Tap(string path)
-        {
-            var names = path.Split('/');
-            var found = World.Roots.FirstOrDefault(r => r.activeInHierarchy && r.name == names[0])?.transform;
-            foreach (var name in names.Skip(1))
-                found = found?.Cast<Transform>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.name == name);
-            Assert.True(found != null, path);
-            Pointer.Tap(found.gameObject);
         }
 
         // Job 1: the tower's battle button and its party-select panel start the quest through QuestService; the Battle

@@ -29,14 +29,6 @@ namespace Otogi.Tests
             Player.RunUntil(() => done == 2, 20);
         }
 
-        private static void Tap(string path)
-        {
-            Assert.True(Obj(path) != null, path);
-            Pointer.Tap(Obj(path));
-        }
-
-        private bool Got(string request) => Player.RunUntil(() => game.Printed.Contains(request), 10);
-
         // The dungeon's party is the seventh (index 6): a leader, monster 1, with its spirit.
         private void Party()
         {
@@ -80,8 +72,8 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("Dungeon/episodeConfirmWindow/message")?.Contains("【Into the Depths】") == true, 10), game.Printed);
             Tap("Dungeon/episodeConfirmWindow/cancelButton");
             Tap("Dungeon/descriptionButton"); // the rule window: its first page is missing (404), so it closes as read
-            Assert.True(Got("/api/Events/401"));
-            Assert.True(Got("GET /static/sp/events/401/tutorial_1.png"), game.Printed);
+            Assert.True(game.Got("/api/Events/401"));
+            Assert.True(game.Got("GET /static/sp/events/401/tutorial_1.png"), game.Printed);
             Assert.True(Player.RunUntil(() => Obj("Dungeon/ruleWindows") == null, 10));
             game.Answer("api/Events/401/exchangeItems.json", "{\"Items\":[{\"Id\":1,\"Price\":[{\"MItemId\":9,\"Price\":5}],\"ItemId\":3,\"ItemType\":3,\"ItemName\":\"AP Potion\",\"Quantity\":2,\"Order\":1,\"FilterGroups\":[]}],\"FilterGroups\":[]}");
             game.Answer("api/Worlds/401.json", "{\"Id\":401,\"WorldType\":0,\"Name\":\"Dungeon\",\"DisplayPattern\":0,\"Locations\":[],\"Event\":{\"Id\":401,\"EventType\":0,\"StartDate\":\"2026-12-01T00:00:00\",\"EndDate\":\"" + end + "\",\"ShowLandingPage\":false,\"Order\":1,"
@@ -110,8 +102,8 @@ namespace Otogi.Tests
             game.Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":true,\"FailedConditions\":0}");
             var before = game.Printed.Length;
             Tap("Dungeon/dungeonQuestPanel/goButton");
-            Assert.True(Got("POST /api/Quests/951/start"), game.Printed);
-            Assert.True(Got("{\"PlayerPartyCategoryId\":106,\"MLocationId\":1600101}"), game.Printed);
+            Assert.True(game.Got("POST /api/Quests/951/start"), game.Printed);
+            Assert.True(game.Got("{\"PlayerPartyCategoryId\":106,\"MLocationId\":1600101}"), game.Printed);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
             Assert.Single(Regex.Matches(game.Printed[before..], "POST /api/Quests/951/start"));
             SceneChanger.Instance.ToTitle();

@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
@@ -37,12 +38,6 @@ namespace Otogi.Tests
         }
 
         private static string[] Cells(string list) => Obj(Manager + list + "/content")?.GetComponentsInChildren<Text>().Select(t => t.text).ToArray() ?? new string[0];
-
-        private static void Tap(string path)
-        {
-            Assert.True(Obj(path) != null, path);
-            Pointer.Tap(Obj(path));
-        }
 
         private static bool On(string scene) => Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10);
 

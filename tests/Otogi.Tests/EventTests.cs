@@ -21,18 +21,6 @@ namespace Otogi.Tests
 
         private int Count(string request) => game.Printed.Split(request).Length - 1;
 
-        private static void Open(string scene, object context)
-        {
-            SceneChanger.Instance.Next(scene, context);
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10));
-        }
-
-        private static void BackToTitle()
-        {
-            SceneChanger.Instance.ToTitle();
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
-        }
-
         [Fact]
         public void UnisonEventShowsPeriodBossAndRoomAndLeavesTheParty()
         {

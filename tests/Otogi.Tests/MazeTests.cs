@@ -7,6 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
@@ -35,12 +36,6 @@ namespace Otogi.Tests
             Pointer.Tap(At("characterSelect/dorothyButton"));
             Pointer.Tap(At("characterSelect/okButton"));
             Assert.True(Player.RunUntil(() => At("timer/timerLabel").GetComponent<Text>().text == "00:01", 20));
-        }
-
-        private static void BackToTitle()
-        {
-            SceneChanger.Instance.ToTitle();
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
         }
 
         [Fact]

@@ -113,30 +113,9 @@ namespace Otogi.Tests
 
 
 
-        private static void Tap(string path)
-        {
-            var target = Obj(path);
-            Assert.True(target != null, path);
-            Pointer.Tap(target);
-        }
-
         private static string[] Children(string path) =>
             Enumerable.Range(0, Obj(path).transform.childCount).Select(i => Obj(path).transform.GetChild(i).gameObject)
                 .Where(c => c.activeInHierarchy).Select(c => c.name).ToArray();
-
-        private bool Sent(string request) => Player.RunUntil(() => game.Printed.Contains(request), 10);
-
-        private static void Open(string scene)
-        {
-            SceneChanger.Instance.Next(scene);
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10));
-        }
-
-        private static void BackToTitle()
-        {
-            SceneChanger.Instance.ToTitle();
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
-        }
 
         private const string List = "Organization/monsterListPage/respondToLayoutElement";
         private const string Sort = "Organization/monsterListPage/sortManager";
@@ -154,7 +133,7 @@ namespace Otogi.Tests
             Assert.Equal(new[] { "Remove", "Monster3", "Monster2", "Monster1" }, Children(List));
             Assert.NotNull(Obj(List + "/Monster1/insidePartyMark"));
             Tap(List + "/Monster2/button");
-            Assert.True(Sent("POST /api/UParty/Add/10/2/2"), game.Printed);
+            Assert.True(game.Got("POST /api/UParty/Add/10/2/2"), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Organization/topPage/memberParent/Member2/nameText") == "金太郎", 10));
 
             // a filled slot opens the monster; changing it and removing empties the slot
@@ -162,7 +141,7 @@ namespace Otogi.Tests
             Tap("Organization/monsterDetailPage/changeButton");
             Assert.True(Player.RunUntil(() => Obj(List + "/Remove") != null, 10));
             Tap(List + "/Remove/button");
-            Assert.True(Sent("/api/UParty/Remove/10/2"), game.Printed);
+            Assert.True(game.Got("/api/UParty/Remove/10/2"), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Organization/topPage/memberParent/Member2/nameText") == "", 10));
 
             // sorted by rarity, fire only
@@ -218,7 +197,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text(scene + "/monsterDetailPage/dungeonProfile/profileText") == "鬼退治の英雄", 10));
             Assert.Null(Obj(scene + "/monsterDetailPage/skillEquipment"));
             Tap(scene + "/monsterDetailPage/dungeonSkillEquipment/subSkill1IconPosition/smallSizeIconPrefab(Clone)/button");
-            Assert.True(Sent("GET /api/USkills"), game.Printed);
+            Assert.True(game.Got("GET /api/USkills"), game.Printed);
             Assert.True(Player.RunUntil(() => Obj(scene + "/respond/Skill2002") != null, 10));
             Tap(scene + "/respond/Skill2002/button");
             Assert.Equal("斬撃", Text(scene + "/organizationEquipmentStatus/nameText"));
@@ -233,7 +212,7 @@ namespace Otogi.Tests
             Tap(scene + "/monsterEquipmentPage/applyButton");
             Assert.DoesNotContain("/api/USkill/Equipment/", game.Printed);
             Tap(scene + "/monsterEquipmentPage/confirmApplyWindow/okButton");
-            Assert.True(Sent("POST /api/USkill/Equipment/1/2002/1"), game.Printed);
+            Assert.True(game.Got("POST /api/USkill/Equipment/1/2002/1"), game.Printed);
             Assert.True(Player.RunUntil(() => Text(scene + "/monsterDetailPage/dungeonSkillEquipment/subSkill1IconPosition/smallSizeIconPrefab(Clone)/skillNameText") == "斬", 10));
 
             // an empty save slot takes the party under a name
@@ -242,7 +221,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Obj("OrganizationNameDialog") != null, 10));
             Obj("OrganizationNameDialog/nameInput").GetComponent<InputField>().text = "速攻";
             Tap("OrganizationNameDialog/okButton");
-            Assert.True(Sent("POST /api/UPartyCategories/16/save/0"), game.Printed);
+            Assert.True(game.Got("POST /api/UPartyCategories/16/save/0"), game.Printed);
             Assert.Contains("{\"Name\":\"速攻\"}", game.Printed);
             Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "已保存編組。", 10));
             Tap("OKDialog/okButton");
@@ -256,7 +235,7 @@ namespace Otogi.Tests
             Assert.Null(Obj(scene + "/confirmation/presetMonster3"));
             Assert.Equal("攻撃力が上がる", Text(scene + "/confirmation/leaderSkillText"));
             Tap(scene + "/confirmation/resultButton");
-            Assert.True(Sent("POST /api/UPartyCategories/16/load/1"), game.Printed);
+            Assert.True(game.Got("POST /api/UPartyCategories/16/load/1"), game.Printed);
             Assert.True(Player.RunUntil(() => Text("OKDialog/messageLabel") == "已叫出編組。", 10));
             Assert.Equal("浦島太郎", Text(scene + "/topPage/memberParent/Member1/nameText"));
             Tap("OKDialog/okButton");
@@ -277,7 +256,7 @@ namespace Otogi.Tests
 
             Write("api/USpiritSlots.json", Slots(403));
             Tap(list + "/Spirit403/button");
-            Assert.True(Sent("POST /api/USpiritSlots/Setup/Fire"), game.Printed);
+            Assert.True(game.Got("POST /api/USpiritSlots/Setup/Fire"), game.Printed);
             Assert.Contains("{\"USpiritIdToSet\":403}", game.Printed);
             Assert.True(Player.RunUntil(() => Text(slot + "/levelText") == "Lv.12", 10), game.Printed);
             Assert.Equal("精靈編組", Text("OrganizationSpirit/header/titleText"));

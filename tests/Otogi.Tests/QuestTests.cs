@@ -51,29 +51,6 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => done, 20), game.Printed);
         }
 
-
-
-        private static void Tap(string path)
-        {
-            var button = Obj(path);
-            Assert.True(button != null, path + ": " + string.Join(" ", World.Roots.Where(r => r.activeInHierarchy).Select(r => r.name)));
-            Pointer.Tap(button);
-        }
-
-        private bool Got(string request) => Player.RunUntil(() => game.Printed.Contains(request), 10);
-
-        private static void Open(string scene, object context)
-        {
-            SceneChanger.Instance.Next(scene, context);
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10));
-        }
-
-        private static void BackToTitle()
-        {
-            SceneChanger.Instance.ToTitle();
-            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
-        }
-
         private void Tower(int currentTickets)
         {
             var levels = string.Join(",", Enumerable.Range(1, 12).Select(l =>
@@ -110,7 +87,7 @@ namespace Otogi.Tests
             Assert.Equal("8", Text("Tower/partySelectPanel/tickets"));
 
             Tap("Tower/partySelectPanel/okButton");
-            Assert.True(Got("POST /api/Towers/1/start"), game.Printed);
+            Assert.True(game.Got("POST /api/Towers/1/start"), game.Printed);
             Assert.Contains("{\"UTowerRivalId\":41,\"UPartyCategoryId\":101,\"TicketsUsed\":8,\"MQuestId\":0}", game.Printed);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
             BackToTitle();
@@ -125,7 +102,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
             Assert.False(Obj("Tower/partySelectPanel").transform.Find("TicketsObj").gameObject.activeSelf);
             Tap("Tower/partySelectPanel/okButton");
-            Assert.True(Got("{\"UPartyCategoryId\":101,\"TicketsUsed\":1,\"MQuestId\":900}"), game.Printed);
+            Assert.True(game.Got("{\"UPartyCategoryId\":101,\"TicketsUsed\":1,\"MQuestId\":900}"), game.Printed);
             BackToTitle();
         }
 
@@ -138,7 +115,7 @@ namespace Otogi.Tests
             Tap("Tower/battleButton");
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
             Tap("Tower/partySelectPanel/partyRightButton");
-            Assert.True(Got("{\"Value\":\"2\"}"), game.Printed);
+            Assert.True(game.Got("{\"Value\":\"2\"}"), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第3PT", 10));
             foreach (var shown in new[] { "第2PT", "第1PT", "第5PT" }) // before the first party: the fifth
             {
@@ -155,18 +132,18 @@ namespace Otogi.Tests
             Pointer.Tap(cells[0].gameObject); // the same item only once
             Pointer.Tap(cells[1].gameObject);
             Tap(panel + "/decideButton");
-            Assert.True(Got("POST /api/UPartyCategories/FoodAdd/104/21"), game.Printed);
+            Assert.True(game.Got("POST /api/UPartyCategories/FoodAdd/104/21"), game.Printed);
             Assert.Contains("POST /api/UPartyCategories/ItemAdd?uPartyCategoryId=104&uItemId1=31&uItemId2=&uItemId3=&uItemId4=", game.Printed);
             Assert.True(Player.RunUntil(() => !Obj("Tower/partySelectPanel").transform.Find("battleItemSelectPanel").gameObject.activeSelf, 10));
 
             game.Answer("api/PVP.json", "{\"UPVPUser\":{\"MClassId\":1,\"UUserId\":1001,\"TrophyCount\":0,\"VictoryCount\":0,\"CurrentPVPPoints\":100,\"PVPPointsRestoredAt\":\"2026-12-11T00:00:00\"},\"Classes\":[],\"CurrentClassNumber\":1,\"DefaultPVPPoints\":100,\"DefaultPVPPointsSpentPerBattle\":10,\"UserLeaderId\":1}");
             game.Answer("api/PVP/start.POST.json", "778");
             Tap("Tower/pvpButton");
-            Assert.True(Got("GET /api/PVP "), game.Printed);
+            Assert.True(game.Got("GET /api/PVP "), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
             Tap("Tower/partySelectPanel/okButton");
-            Assert.True(Got("POST /api/PVP/start"), game.Printed);
-            Assert.True(Got("\"UPartyCategoryId\":101}"), game.Printed); // the second party, no rival
+            Assert.True(game.Got("POST /api/PVP/start"), game.Printed);
+            Assert.True(game.Got("\"UPartyCategoryId\":101}"), game.Printed); // the second party, no rival
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
             BackToTitle();
         }
@@ -252,10 +229,10 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Obj("Stadium/partySelectPanel") != null, 10), game.Printed);
             before = game.Printed.Length;
             Tap("Stadium/partySelectPanel/goButton");
-            Assert.True(Got("POST /api/Quests/901/start"), game.Printed);
+            Assert.True(game.Got("POST /api/Quests/901/start"), game.Printed);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(game.Printed[before..], "POST /api/Quests/901/start"));
-            Assert.True(Got("\"MLocationId\":"), game.Printed);
+            Assert.True(game.Got("\"MLocationId\":"), game.Printed);
             BackToTitle();
         }
     
@@ -319,8 +296,8 @@ namespace Otogi.Tests
                 Assert.True(Player.RunUntil(() => Text(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)") == "Friend Lv.40 (好友)", 10), game.Printed);
                 Tap(list + "/partySelectPanel/helperSelectPanel/templateCellGO(Clone)");
             }
-            Assert.True(Got(quest == 903 ? "POST /api/Quests/903/raidParticipate" : $"POST /api/Quests/{quest}/start"), game.Printed);
-            Assert.True(Got(helper ? "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701,\"SupportUMonsterId\":70}" : "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701}"), game.Printed);
+            Assert.True(game.Got(quest == 903 ? "POST /api/Quests/903/raidParticipate" : $"POST /api/Quests/{quest}/start"), game.Printed);
+            Assert.True(game.Got(helper ? "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701,\"SupportUMonsterId\":70}" : "{\"PlayerPartyCategoryId\":101,\"MLocationId\":701}"), game.Printed);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
         }
 

@@ -71,6 +71,9 @@ namespace Otogi.Tests
         /// <summary>What the server stand-in printed so far.</summary>
         public string Printed { get { lock (printing) return log.ToString(); } }
 
+        /// <summary>Whether the server stand-in prints the request within ten seconds of frames.</summary>
+        public bool Got(string request) => Player.RunUntil(() => Printed.Contains(request), 10);
+
         public void Dispose()
         {
             server.Dispose();
@@ -99,5 +102,26 @@ namespace Otogi.Tests
         }
 
         public static string Text(string path) => Obj(path)?.GetComponent<UnityEngine.UI.Text>().text;
+
+        /// <summary>Taps the active object at a path, as the example's tap does.</summary>
+        public static void Tap(string path)
+        {
+            var target = Obj(path);
+            Assert.True(target != null, path + ": " + string.Join(" ", World.Roots.Where(r => r.activeInHierarchy).Select(r => r.name)));
+            Pointer.Tap(target);
+        }
+
+        /// <summary>Goes to a scene as the game's buttons do, until it is the main scene.</summary>
+        public static void Open(string scene, object context = null)
+        {
+            SceneChanger.Instance.Next(scene, context);
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == scene && SceneChanger.Instance.MainScene.name == scene, 10));
+        }
+
+        public static void BackToTitle()
+        {
+            SceneChanger.Instance.ToTitle();
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
+        }
     }
 }
