@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.SceneManagement (not Unity). There are no scene files: loading scene `X` makes a
 // root object named `X` holding the game's MonoBehaviour class named `X` (or `XScene`), its fields filled with
-// blank objects; where no class matches, the scene is empty. A load completes in the next frame.
+// blank objects; where no class matches, the scene is empty. The parts that the scene holds hidden are listed in
+// Resources/{X}.hidden.txt, a path from the root a line. A load completes in the next frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -143,6 +144,8 @@ namespace UnityEngine.SceneManagement
                 var root = new GameObject(name);
                 root.SetActive(false);
                 root.AddComponent(type, Blanks.Depth);
+                foreach (var part in Resources.Load<TextAsset>($"{name}.hidden")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0])
+                    root.transform.Find(part.Trim()).gameObject.SetActive(false);
                 // The scene's parts wake before the scene's script, which uses them in its Awake.
                 root.active = true;
                 foreach (var b in Enumerable.Reverse(Engine.Subtree<Behaviour>(root))) Engine.Refresh(b);

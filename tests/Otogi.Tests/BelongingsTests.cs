@@ -77,6 +77,8 @@ namespace Otogi.Tests
             Pointer.Tap(scene.transform.Find("footer/weaponButton").gameObject);
             Assert.True(Player.RunUntil(() => scene.Shown.Length == 1, 10), game.Printed);
             Assert.Equal(51, scene.Shown[0].Id); // the favourite stays out
+            Pointer.Tap(scene.transform.Find("levelSort").gameObject); // one order at a time: only the tapped sort button is on
+            Assert.Equal(new[] { "Off", "On", "Off" }, new[] { "raritySort", "levelSort", "newSort" }.Select(b => scene.transform.Find(b).GetComponent<UnityEngine.UI.Image>().sprite.name));
             Assert.Equal("武器", scene.transform.Find("footer/titleText").GetComponent<UnityEngine.UI.Text>().text);
             Pointer.Tap(scene.transform.Find("favoriteFilter").gameObject); // until its filter lets it in
             Assert.Equal(new[] { 51, 52 }, scene.Shown.Select(d => d.Id));

@@ -93,12 +93,20 @@ namespace Otogi.Tests
             BackToTitle();
         }
 
-        // The tower's boss (job 3): the current floor's quest, no rival, the tickets hidden.
+        // The tower's boss (job 3): the boss performance, hidden until the boss button, plays on the loaded floor
+        // backgrounds (the first one, here 1 pixel wide); then the current floor's quest, no rival, the tickets hidden.
         [Fact]
         public void TowerBossStartsTheFloorsQuest()
         {
-            Tower(currentTickets: 3);
+            for (var n = 1; n <= 3; n++) game.Answer($"static/sp/tower/1/bg_bossfloor_{n}.png.json", $"xPNG\r\n\u001a\n\0\0\0\rIHDR\0\0\0{(char)n}\0\0\0\u0001");
+            var exceptions = new List<string>();
+            Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+            Application.logMessageReceived += log;
+            try { Tower(currentTickets: 3); }
+            finally { Application.logMessageReceived -= log; }
+            Assert.Empty(exceptions);
             Tap("Tower/bossButton");
+            Assert.True(Player.RunUntil(() => Obj("Tower/bossPerformance/backgroundImage")?.GetComponent<Image>().sprite?.rect.width == 1, 10), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);
             Assert.False(Obj("Tower/partySelectPanel").transform.Find("TicketsObj").gameObject.activeSelf);
             Tap("Tower/partySelectPanel/okButton");

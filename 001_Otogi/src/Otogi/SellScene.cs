@@ -34,6 +34,7 @@ namespace Otogi
         //! お気に入りは出さず、編成保存中のものは出す
         private readonly HashSet<FilterSwitchType> switches = new HashSet<FilterSwitchType> { FilterSwitchType.Preset };
         private FilterStatusType sortType = FilterStatusType.Rarity;
+        private readonly List<Action> redraws = new List<Action>();
 
         public IEnumerable<SellItemData> SelectedData => selectedPanel.SellItemDataList;
 
@@ -56,11 +57,13 @@ namespace Otogi
         private void Toggle(GameObject button, Sprite on, Sprite off, Action change, Func<bool> isOn)
         {
             var image = button.GetComponent<Image>();
-            image.sprite = isOn() ? on : off;
+            Action redraw = () => image.sprite = isOn() ? on : off;
+            redraws.Add(redraw);
+            redraw();
             button.GetComponent<Button>().OnClickAsObservableWithEffect().Subscribe(_ =>
             {
                 change();
-                image.sprite = isOn() ? on : off;
+                redraws.ForEach(r => r()); // 並べ替えは一つだけ選ぶので、ほかのボタンも描き直す
                 Show();
             }).AddTo(this);
         }
