@@ -144,7 +144,7 @@ namespace UnityEngine.SceneManagement
                 var root = new GameObject(name);
                 root.SetActive(false);
                 root.AddComponent(type, Blanks.Depth);
-                foreach (var part in Resources.Load<TextAsset>($"{name}.hidden")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0])
+                foreach (var part in Blanks.Lines($"{name}.hidden"))
                     root.transform.Find(part.Trim()).gameObject.SetActive(false);
                 // The scene's parts wake before the scene's script, which uses them in its Awake.
                 root.active = true;

@@ -83,6 +83,10 @@ namespace UnityEngine.StandIn
             catch (JsonReaderException) { return null; }
         }
 
+        /// <summary>The lines of the Resources text file of that name; none where there is no file.</summary>
+        internal static string[] Lines(string resource) =>
+            Resources.Load<TextAsset>(resource)?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
+
         private static Object Art(Type type, string name)
         {
             Object art = type == typeof(Texture2D) ? new Texture2D(0, 0)
@@ -164,7 +168,7 @@ namespace UnityEngine.StandIn
             }
             if (type.IsArray)
             {
-                var lines = Resources.Load<TextAsset>($"{owner.name}.{name}")?.text.Split('\n', StringSplitOptions.RemoveEmptyEntries) ?? new string[0];
+                var lines = Lines($"{owner.name}.{name}");
                 var array = Array.CreateInstance(type.GetElementType(), lines.Length);
                 for (var i = 0; i < lines.Length; i++)
                 {
