@@ -32,16 +32,10 @@ namespace Otogi.Tests
         // The dungeon's party is the seventh (index 6): a leader, monster 1, with its spirit.
         private void Party()
         {
-            for (var i = 0; i < 7; i++)
-                game.Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
-                    + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
-            game.Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a => $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
-            game.Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
+            game.AnswerParties();
             game.Answer("api/UFoods.json", "[]");
             game.Answer("api/UItems.json", "[]");
             game.Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}},{\"id\":2,\"n\":\"Kintaro\",\"a\":2,\"rmid\":2,\"mlsid\":10,\"ls\":{}}]");
-            game.Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
-            game.Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
             Assert.True(Player.RunUntil(() => done == 1, 20), game.Printed);

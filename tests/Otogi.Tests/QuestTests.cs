@@ -32,20 +32,13 @@ namespace Otogi.Tests
         // A leader (monster 1, fire) in each of the seven parties, a spirit in each attribute's slot, their master data.
         private void Parties()
         {
-            for (var i = 0; i < 7; i++)
-                game.Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
-                    + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
-            game.Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a =>
-                $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
+            game.AnswerParties();
             game.Answer("api/UUser/Preferences.json", "{\"SelectedPartyIndex\":\"1\"}");
-            game.Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
             game.Answer("api/UFoods.json", "[{\"Id\":21,\"UUserId\":1001,\"MFoodId\":3,\"Stock\":2}]");
             game.Answer("api/UItems.json", "[{\"Id\":31,\"UUserId\":1001,\"MItemId\":8001,\"Stock\":4,\"OverallStock\":4}]");
             game.Answer("api/UPartyCategories/ItemAdd.POST.json", "{\"Id\":101,\"Fav\":false,\"Position\":1,\"Type\":0}");
             game.Answer("api/UPartyCategories/FoodAdd/104/21.POST.json", "{\"Id\":104,\"Fav\":false,\"Position\":1,\"Type\":0}");
             game.Answer("master/MMonsters.json.json", "[{\"id\":1,\"n\":\"Momotaro\",\"a\":1,\"rmid\":1,\"mlsid\":10,\"ls\":{}}]");
-            game.Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
-            game.Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
             var done = false; // the scenes load the parties and spirits that their panels read themselves
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done = true);
             Assert.True(Player.RunUntil(() => done, 20), game.Printed);

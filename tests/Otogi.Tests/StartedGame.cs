@@ -60,6 +60,21 @@ namespace Otogi.Tests
             File.WriteAllText(file, json);
         }
 
+        /// <summary>Answers a leader (monster 1, fire) in each of the seven parties, a spirit (5) in each attribute's
+        /// slot, the skills (10, 11) and spirit they name, and the saving of the selected party; the caller answers
+        /// the monsters' master data and refreshes the master data.</summary>
+        public void AnswerParties()
+        {
+            for (var i = 0; i < 7; i++)
+                Answer($"api/UParty/Deck/{i}.json", $"{{\"Id\":{100 + i},\"Fav\":false,\"Position\":{i},\"Type\":0,\"UParties\":[{{\"Id\":1,\"Fav\":false,\"Position\":1,"
+                    + "\"UMonster\":{\"Id\":50,\"Fav\":false,\"InsideParty\":true,\"InsidePartyPreset\":false,\"Level\":10,\"TotalExp\":0,\"CurrentExp\":0,\"NextExp\":10,\"MMonsterId\":1,\"IsHelper\":false}}]}");
+            Answer("api/USpiritSlots.json", "[" + string.Join(",", Enumerable.Range(1, 5).Select(a =>
+                $"{{\"Attribute\":{a},\"USpirit\":{{\"Id\":{a},\"Fav\":false,\"MSpiritId\":5,\"Level\":1}}}}")) + "]");
+            Answer("api/UUser/Preference/SelectedPartyIndex.PUT.json", "true");
+            Answer("master/MSkills.json.json", "[{\"id\":10,\"n\":\"Oni Slayer\",\"d\":\"Attack up\"},{\"id\":11,\"n\":\"Blessing\",\"d\":\"HP up\"}]");
+            Answer("master/MSpirits.json.json", "[{\"id\":5,\"n\":\"Spirit\",\"a\":1,\"rmsid\":5,\"mpsid\":11,\"ls\":{}}]");
+        }
+
         /// <summary>Puts the data folder back as it was before the answers written since the last call.</summary>
         public void RestoreAnswers()
         {
