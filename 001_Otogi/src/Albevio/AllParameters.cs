@@ -167,9 +167,14 @@ namespace Albevio
         private PointData apData;
 
         /// <summary>
-        /// BP/DP數據
+        /// BP數據
         /// </summary>
         private PointData pointData;
+
+        /// <summary>
+        /// DP數據
+        /// </summary>
+        private PointData dpData;
 
         /// <summary>
         /// AP計時CoRoutine
@@ -291,9 +296,9 @@ namespace Albevio
         {
             pointData.CurrentPoint += currentAdd;
             pointData.MaxPoint += maxAdd;
-            for (var i = 0; i < pointData.CurrentPoint && i < bpPoints.Length; i++)
+            for (var i = 0; i < bpPoints.Length; i++)
             {
-                bpPoints[i].enabled = i < pointData.MaxPoint;
+                bpPoints[i].enabled = i < pointData.CurrentPoint;
             }
             if (pointData.CurrentPoint > pointData.MaxPoint)
             {
@@ -483,30 +488,30 @@ namespace Albevio
             var serverTimeDifference = DateTime.UtcNow - dungeonPointsStatus.ServerTime;
             var originTimeDifference = DateTime.UtcNow - dungeonPointsStatus.OriginRestoredAt;
             var RecoveryTimeSpan = TimeSpan.FromMinutes((dungeonPointsStatus.MaxDungeonPoints - dungeonPointsStatus.OriginDungeonPoints) * 30) - (originTimeDifference - serverTimeDifference);
-            pointData = new PointData
+            dpData = new PointData
             {
                 CurrentPoint = dungeonPointsStatus.CurrentDungeonPoints,
                 MaxPoint = dungeonPointsStatus.MaxDungeonPoints
             };
             dpTimer.enabled = true;
 
-            dpGageBar.fillAmount = (float)pointData.CurrentPoint / pointData.MaxPoint;
-            dpGageValue.text = $"{pointData.CurrentPoint}/{pointData.MaxPoint}";
-            if (pointData.CurrentPoint > pointData.MaxPoint)
+            dpGageBar.fillAmount = (float)dpData.CurrentPoint / dpData.MaxPoint;
+            dpGageValue.text = $"{dpData.CurrentPoint}/{dpData.MaxPoint}";
+            if (dpData.CurrentPoint > dpData.MaxPoint)
             {
                 dpTimer.enabled = false;
                 dpOverPoint.enabled = true;
-                dpOverPoint.text = $"+{pointData.CurrentPoint - pointData.MaxPoint}";
+                dpOverPoint.text = $"+{dpData.CurrentPoint - dpData.MaxPoint}";
             }
             else
             {
                 dpOverPoint.text = string.Empty;
             }
-            if (pointData.CurrentPoint > pointData.MaxPoint) // DP 超過的時候不顯示Timer
+            if (dpData.CurrentPoint > dpData.MaxPoint) // DP 超過的時候不顯示Timer
             {
                 dpTimer.text = string.Empty;
             }
-            else if (pointData.CurrentPoint == pointData.MaxPoint)
+            else if (dpData.CurrentPoint == dpData.MaxPoint)
             {
                 dpTimer.text = "MAX";
             }
@@ -537,6 +542,7 @@ namespace Albevio
                 if (apData.CurrentPoint >= apData.MaxPoint)
                 {
                     apTimer.text = "MAX";
+                    apTimerCoroutine = null;
                     break;
                 }
                 yield return new WaitForSeconds(1);
@@ -563,9 +569,10 @@ namespace Albevio
         {
             while (true)
             {
-                if (pointData.CurrentPoint >= pointData.MaxPoint)
+                if (PointsOf(points).CurrentPoint >= PointsOf(points).MaxPoint)
                 {
-                    if(pointData.CurrentPoint > pointData.MaxPoint)
+                    if (points == dpPoints) dpTimerCoroutine = null; else bpTimerCoroutine = null;
+                    if(PointsOf(points).CurrentPoint > PointsOf(points).MaxPoint)
                     {
                         timerText.enabled = false;
                         yield break;
@@ -577,12 +584,17 @@ namespace Albevio
                 recoveryTime -= TimeSpan.FromSeconds(1);
                 if (recoveryTime.TotalSeconds <= 0)
                 {
-                    points[pointData.CurrentPoint].enabled = true;
-                    pointData.CurrentPoint += 1;
+                    points[PointsOf(points).CurrentPoint].enabled = true;
+                    PointsOf(points).CurrentPoint += 1;
                     recoveryTime += TimeSpan.FromMinutes(30);
                 }
                 timerText.text = $"{recoveryTime.Minutes:00}:{recoveryTime.Seconds:00}";
             }
+        }
+
+        private PointData PointsOf(Image[] points)
+        {
+            return points == dpPoints ? dpData : pointData;
         }
 
 #endregion
