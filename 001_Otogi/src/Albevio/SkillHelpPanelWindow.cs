@@ -26,6 +26,11 @@ namespace Albevio
 		public override void Show(Window.Arguments args = null)
 		{
 			base.Show(args);
+			var arguments = args as Arguments;
+			if(arguments != null && arguments.Sprites != null)
+			{
+				Sprites = arguments.Sprites;
+			}
 			spriteIndex = 0;
 			panel.sprite = Sprites[spriteIndex];
 
