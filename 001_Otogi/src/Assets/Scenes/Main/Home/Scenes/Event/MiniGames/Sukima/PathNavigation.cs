@@ -92,7 +92,7 @@ namespace Assets.Scenes.Main.Home.Scenes.Event.MiniGames.Sukima
         {
             if (this.delayTimer > TimeSpan.FromMilliseconds(0))
             {
-                this.delayTimer -= TimeSpan.FromMilliseconds(100);
+                this.delayTimer -= TimeSpan.FromSeconds(Time.deltaTime);
             }
             else
             {
@@ -103,13 +103,13 @@ namespace Assets.Scenes.Main.Home.Scenes.Event.MiniGames.Sukima
         void InitializeNextPathPoint()
         {
             if (this.path == null || this.path.Length <= 0) { return; }
-            if (this.path[this.nextPointIndex].IsResetPoint) { this.ResetObjectPosition(); }
             if (this.path[this.nextPointIndex].IsSpeedChanger) { this.velocity = this.path[this.nextPointIndex].SpeedOnExit; }
             if (this.path[this.nextPointIndex].TimeDelayOnExit > 0f)
             {
                 this.delayTimer = TimeSpan.FromSeconds(this.path[this.nextPointIndex].TimeDelayOnExit);
                 this.delayIsActive = true;
             }
+            if (this.path[this.nextPointIndex].IsResetPoint) { this.ResetObjectPosition(); return; }
 
             this.nextPointIndex += this.pathDirection;
 
