@@ -79,16 +79,12 @@ namespace Assets.Scripts
 
         public static Coord operator +(Coord a, Coord b)
         {
-            a.x += b.x;
-            a.y += b.y;
-            return a;
+            return new Coord(a.x + b.x, a.y + b.y);
         }
 
         public static Coord operator -(Coord a, Coord b)
         {
-            a.x -= b.x;
-            a.y -= b.y;
-            return a;
+            return new Coord(a.x - b.x, a.y - b.y);
         }
     }
 }
