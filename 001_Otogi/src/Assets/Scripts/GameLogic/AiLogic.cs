@@ -16,7 +16,7 @@ namespace Assets.Scripts.GameLogic
                 distance = unit.PathFinder.GetDistanceToPoint(unit.Position, playerUnit.Position);
             }
 
-            float volume = (unit.SoundVolume / distance > 0.0f ? distance : 1);
+            float volume = (distance > 0.0f ? unit.SoundVolume / distance : unit.SoundVolume);
             volume = volume > unit.SoundVolume ? unit.SoundVolume : volume;
 
             unit.AudioSource.volume = distance <= 10 ? volume : 0.0f;
