@@ -149,8 +149,6 @@ namespace Assets.Scripts.GameLogic
                     curPoint = oldPoint;
                 }
 
-                lastRecordedPath = lastRecordedPath.Parent;
-
                 curPoint = oldPoint;
 
                 oldPoint.Parent = null;
