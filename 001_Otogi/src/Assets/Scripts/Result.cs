@@ -122,6 +122,7 @@ namespace Assets.Scripts
 
         public IObservable<MiniGamePlayResultViewModel> StopResultTimer(int score, MiniGameCosetteCharacter characterId)
         {
+            timerDisposable.Clear();
             return OtogiApiClientCreator.Instance.GetApiClient<MiniGamesClient>().PostPingViewModelAsync().ToObservable()
                 .ObserveOnMainThread()
                 .Do(response =>
