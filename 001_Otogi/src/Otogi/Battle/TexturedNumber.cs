@@ -388,7 +388,7 @@ namespace Otogi.Battle
             //現在の数値の最大の幅を取得する
             Vector2 parentSize = transform.GetComponent<RectTransform>().sizeDelta;
             Vector2 digitSize = digits[0].GetComponent<RectTransform>().sizeDelta;
-            Vector2 delimiterSize = delimiters[0].GetComponent<RectTransform>().sizeDelta;
+            Vector2 delimiterSize = delimiters.Length != 0 ? delimiters[0].GetComponent<RectTransform>().sizeDelta : Vector2.zero;
 
             //親オブジェクトのサイズを可変化させる
             parentSize.x = digitsInUse * digitSize.x + delimitersinUse * delimiterSize.x;
