@@ -26,7 +26,7 @@ namespace UnityEngine.Profiling
         public void End()
         {
             watch.Stop();
-            recorder.elapsedNanoseconds = watch.Elapsed.Ticks * 100;
+            if (recorder.enabled) recorder.elapsedNanoseconds = watch.Elapsed.Ticks * 100;
         }
     }
 
@@ -42,6 +42,9 @@ namespace UnityEngine.Profiling
         internal static void Named(Sampler sampler) => named[sampler.name] = sampler;
 
         public bool isValid { get; private set; } = true;
+
+        /// <summary>As in the engine, a recorder records only once it is enabled.</summary>
+        public bool enabled { get; set; }
 
         /// <summary>The length of the last Begin..End, in nanoseconds.</summary>
         public long elapsedNanoseconds { get; internal set; }

@@ -53,7 +53,9 @@ namespace Otogi
             }
 
             gfxWaitForPresentRecorder = Recorder.Get("Gfx.WaitForPresent");
+            gfxWaitForPresentRecorder.enabled = true;
             cameraRenderRecorder = Recorder.Get("Camera.Render");
+            cameraRenderRecorder.enabled = true;
 
 			checkAllButton.OnClickAsObservableWithEffect().Subscribe(async _ =>
 			{
