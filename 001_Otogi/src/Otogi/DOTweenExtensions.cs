@@ -52,7 +52,7 @@ namespace Otogi
                     observer.OnNext(Unit.Default);
                     observer.OnCompleted();
                 });
-                return Disposable.Create(tween.Kill);
+                return Disposable.Create(() => tween.Kill());
             });
         }
     }
