@@ -36,7 +36,7 @@ namespace Otogi
 
           progress.OnNext(new Unit());
           progress.OnCompleted();
-        });
+        }, progress.OnError);
 
       return progress;
     }
@@ -67,7 +67,7 @@ namespace Otogi
 
           progress.OnNext(bytes);
           progress.OnCompleted();
-        });
+        }, progress.OnError);
 
       return progress;
     }
