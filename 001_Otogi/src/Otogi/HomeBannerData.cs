@@ -103,8 +103,10 @@ namespace Otogi
                         {
                             SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Aprilfool, default, new FadeTransition(), true);
                         }
-
-                        MovePageIdTransitionManager.JumpScene(bannerData.MovePageId, bannerData.MovePageMWorldId);
+                        else
+                        {
+                            MovePageIdTransitionManager.JumpScene(bannerData.MovePageId, bannerData.MovePageMWorldId);
+                        }
                     }).AddTo(this);
 
                     return Observable.Return(true);
