@@ -144,7 +144,7 @@ namespace Otogi
             try
             {
                 var cleanupList = new List<Request>();
-                foreach (var request in requests)
+                foreach (var request in requests.ToArray())
                 {
                     var doCleanup = false;
                     switch (request.state)
@@ -633,9 +633,11 @@ namespace Otogi
             forceTitleTransition = new ReplaySubject<TitleTransitionReason>();
             delayDisposable =  Disposable.Create(() =>
             {
+                var replay = forceTitleTransition;
                 forceTitleTransition = delayedTitleTransition;
                 delayDisposable = null;
                 delayedTitleTransition = null;
+                replay.Subscribe(forceTitleTransition);
             });
 
             return delayDisposable;
