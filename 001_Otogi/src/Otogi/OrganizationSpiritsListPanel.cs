@@ -270,6 +270,7 @@ namespace Otogi
 				{
 					leftSlot.SelectedImage.enabled = true;
 					leftSlot.DisabledImage.enabled = false;
+					slotsData [1].SelectedImage.enabled = false;
 					selectPosition = 0;
 				}).AddTo (this);
 
@@ -280,6 +281,7 @@ namespace Otogi
 				{
 					rightSlot.SelectedImage.enabled = true;
 					rightSlot.DisabledImage.enabled = false;
+					slotsData [0].SelectedImage.enabled = false;
 					selectPosition = 1;
 				}).AddTo (this); 
 
