@@ -99,6 +99,17 @@ namespace Otogi
                     .ToObservable()
                     .ObserveOnMainThread()
                     .Select(response => response.Result)
+                    .Do(success =>
+                    {
+                        if (!success)
+                        {
+                            Dialog.Show<OKDialog>(
+                                new OKDialog.Arguments("內含不適當文字，故無法變更。", () =>
+                                {
+                                    Show(args);
+                                }));
+                        }
+                    })
                     .Where(success => success)
                     .SelectMany(_ => GlobalDataManager.Instance.UpdateAtom())
                     .ObserveOnMainThread()
