@@ -50,7 +50,7 @@ namespace Otogi
             refresh();
             if (isCenterOn)
             {
-                scrollRect?.verticalNormalizedPosition = 0.5f;
+                if (scrollRect != null) scrollRect.verticalNormalizedPosition = 0.5f;
             }
             else if (scrollToTop)
             {
@@ -68,7 +68,7 @@ namespace Otogi
 
         public void ScrollToTop()
         {
-            scrollRect?.verticalNormalizedPosition = 1f;
+            if (scrollRect != null) scrollRect.verticalNormalizedPosition = 1f;
         }
 
         /// <summary>
