@@ -145,6 +145,7 @@ namespace Otogi
                 {
                     raidPointsButton.interactable = false;
                     killPointsButton.interactable = true;
+                    rewardType = Events.RaidProgress;
                     respond.Setting(collectMissions.ToArray(), (mission, obj) => { obj.GetComponent<RewardItemData>().SettingRewardData(mission); }, false, 50);
                     if (!collectMissions.Where(em => em.IsCompleted && !em.IsReceived).Any())
                     {
