@@ -454,7 +454,7 @@ namespace Otogi
                     SceneContext = sceneContext,
                 };
             }
-            if (currentHistory.SceneName == UnityConstants.UnitySceneNames.Temple)
+            if (currentHistory.SceneName == UnityConstants.UnitySceneNames.Temple && Global.GameData.Map.worldID != null)
             {
                 nextContext = new CountryMapScene.Arguments
                 {
@@ -464,7 +464,7 @@ namespace Otogi
                     Category = Global.GameData.Map.category,
                 };
             }
-            if (currentHistory.SceneName == UnityConstants.UnitySceneNames.Stadium)
+            if (currentHistory.SceneName == UnityConstants.UnitySceneNames.Stadium && Global.GameData.Map.worldID != null)
             {
                 nextContext = new CountryMapScene.Arguments
                 {
@@ -747,7 +747,7 @@ namespace Otogi
 
                 transitioning = false;
 
-                CallSceneAwake(scene, req.Context, beforeMainSceneResult, req.Transition);
+                CallSceneAwake(scene, currentMainSceneContext, beforeMainSceneResult, req.Transition);
             }
             
         }
