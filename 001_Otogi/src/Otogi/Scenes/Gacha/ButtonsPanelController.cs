@@ -34,9 +34,12 @@ namespace Otogi.Scenes.Gacha {
             }
 
             var subject = new Subject<Unit>();
+            var hidingButtons = activeButtons;
+            activeButtons = null;
             seq.OnComplete(() => {
-                activeButtons.gameObject.SetActive(false);
-                activeButtons = null;
+                if (activeButtons != hidingButtons) {
+                    hidingButtons.gameObject.SetActive(false);
+                }
                 subject.OnCompleted();
             });
 
