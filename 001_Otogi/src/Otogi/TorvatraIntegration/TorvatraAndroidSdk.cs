@@ -100,7 +100,7 @@ namespace Otogi.TorvatraIntegration
             }).Subscribe((result) => {
                 paymentSubject.OnNext(result);
                 paymentSubject.OnCompleted();
-            });
+            }, (error) => paymentSubject.OnError(error));
 
             return paymentSubject.AsObservable();
         }
@@ -125,7 +125,7 @@ namespace Otogi.TorvatraIntegration
                             subect.OnNext(payment);
                             subect.OnCompleted();
                         }
-                    });
+                    }, (error) => subect.OnError(error));
 
             return subect.AsObservable();
         }
