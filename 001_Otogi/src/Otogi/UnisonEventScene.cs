@@ -82,6 +82,10 @@ namespace Otogi
         {
             if(isRefresh)
             {
+                if(spinePrefab != null)
+                {
+                    Destroy(spinePrefab);
+                }
                 spinePrefab = null;
             }
             GlobalDataManager.Instance.UpdateAtom()
