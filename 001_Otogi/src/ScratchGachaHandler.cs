@@ -408,6 +408,10 @@ public class ScratchGachaHandler : MonoBehaviour
             });
             this.textsScrollWindow.Show(arguments);
         }
+        else
+        {
+            action();
+        }
 
         return Observable.ReturnUnit();
     }
