@@ -48,9 +48,7 @@ public class SkillSlot : MonoBehaviour
         if (this.neko.ContainsKey($"slot_{(int)skillCategory}_{(int)rank}"))
         {
             this.slotImage.sprite = this.neko[$"slot_{(int)skillCategory}_{(int)rank}"];
-            this.SetSkill(mSkillId);
-
-            return Observable.ReturnUnit();
+            return this.SetSkill(mSkillId);
         }
 
         SingletonMonoBehaviour<OtogiAssetBundleManager>.Instance.LoadAsset<SpriteAtlas>("skill_icon", "skill_icon")
