@@ -77,8 +77,8 @@ public class StampSetWindow : AnimationWindow
 
     protected override void WindowStart()
     {
-        ShowStampList(argument.StampList);
         ShowFavStampList(battleStampsBefore.ToArray());
+        ShowStampList(argument.StampList);
     }
     void SetupButtons()
     {
@@ -111,7 +111,7 @@ public class StampSetWindow : AnimationWindow
         {
             var cell = obj.GetComponent<StampListCell>();
             cell.Setup(data.MStampId, ItemType.Stamp);
-            cell.IsSelected = battleStampsBefore.Contains(data.MStampId);
+            cell.IsSelected = favoriteStampCell.Any(x => x.GetComponent<StampSetListCell>().Id == data.MStampId);
             cell.Select(cell.IsSelected);
 
             if (cell.Subscription != null)
