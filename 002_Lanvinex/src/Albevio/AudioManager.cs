@@ -21,6 +21,8 @@ namespace Albevio
         }
         private Dictionary<string, Dictionary<string, AudioClip>> generalVoiceClips;
         SaveVolume masterVolume;
+        private bool isSoundVolumeMuted;
+        private readonly Dictionary<AudioSource, Coroutine> waitClipEndCoroutines = new Dictionary<AudioSource, Coroutine>();
 
         public GameObject Bg;
         public GameObject Panel;
@@ -487,20 +489,25 @@ namespace Albevio
             if (volume == 0)
             {
                 //リセットする為にvolumeを保管
-                masterVolume.BgmVolume = Bgm.volume;
-                masterVolume.SEVolume = SE.volume;
-                masterVolume.VoiceVolume = Voice.volume;
+                if (!isSoundVolumeMuted)
+                {
+                    masterVolume.BgmVolume = Bgm.volume;
+                    masterVolume.SEVolume = SE.volume;
+                    masterVolume.VoiceVolume = Voice.volume;
+                }
+                isSoundVolumeMuted = true;
 
                 Bgm.volume = volume;
                 SE.volume = volume;
                 Voice.volume = volume;
                 return;
             }
-            else
+            else if (isSoundVolumeMuted)
             {
                 Bgm.volume = masterVolume.BgmVolume;
                 SE.volume = masterVolume.SEVolume;
                 Voice.volume = masterVolume.VoiceVolume;
+                isSoundVolumeMuted = false;
             }
         }
         public void OpenSoundConfig()
@@ -651,7 +658,7 @@ namespace Albevio
         //コルーチンで止まるまで待機
         public void WaitClipEnd(AudioSource audioSource, Action complete)
         {
-            StartCoroutine(WaitClipEndCoroutine(audioSource, complete));
+            waitClipEndCoroutines[audioSource] = StartCoroutine(WaitClipEndCoroutine(audioSource, complete));
         }
 
         public void StopClip(AudioSource audioSource)
@@ -660,7 +667,12 @@ namespace Albevio
             {
                 return;
             }
-            StopCoroutine(WaitClipEndCoroutine(audioSource, () => {}));
+            Coroutine waitCoroutine;
+            if (waitClipEndCoroutines.TryGetValue(audioSource, out waitCoroutine) && waitCoroutine != null)
+            {
+                StopCoroutine(waitCoroutine);
+                waitClipEndCoroutines.Remove(audioSource);
+            }
             audioSource.Stop();
         }
 
