@@ -86,6 +86,12 @@ public class DataManager : MonoBehaviour
     {
         Global.DataMng.HttpGetRequest<SaveModel>("api/UUser/Preferences", response =>
         {
+            if (response.Data == null)
+            {
+                endCallBack();
+                return;
+            }
+
             SaveModels = response.Data;
 
             if (SaveModels.Monster == null)
@@ -331,6 +337,12 @@ public class DataManager : MonoBehaviour
 
         var request = new HTTPRequest(new Uri(EnvironmentManager.Instance.GetApiBaseUrl().TrimEnd('/') + "/" + url.TrimStart('/')), method, isKeepAlive: true, disableCache: false, callback: (request, response) =>
         {
+            if (response == null)
+            {
+                onComplete(new ApiResponse<string>() { IsSuccess = false });
+                return;
+            }
+
             var wrappedResponse = new ApiResponse<string>()
             {
                 RawData = response.DataAsText,
@@ -350,6 +362,7 @@ public class DataManager : MonoBehaviour
                 else if (response.StatusCode == 401)
                 {
                     Global.PopMng.btnAction = new Action[0];
+                    onComplete(wrappedResponse);
                     Global.PopMng.PopOpen("Error");
 
                     //컨펌이 호출된 시점에서 콜백이 바로 오면 부모 함수의 바운더리 밖이라 오류 
@@ -413,6 +426,12 @@ public class DataManager : MonoBehaviour
 
         var request = new HTTPRequest(new Uri(EnvironmentManager.Instance.GetApiBaseUrl().TrimEnd('/') + "/" + url.TrimStart('/')), method, isKeepAlive: true, disableCache: false, callback: (request, response) =>
         {
+            if (response == null)
+            {
+                onComplete(new ApiResponse<TResponse>() { IsSuccess = false });
+                return;
+            }
+
             var wrappedResponse = new ApiResponse<TResponse>()
             {
                 RawData = response.DataAsText,
