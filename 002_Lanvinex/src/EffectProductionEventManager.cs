@@ -115,7 +115,7 @@ public class EffectProductionEventManager
                 break;
 
             case Constant.EffectProductionSoundType.Se:
-                this.onSoundEvent.OnNext(strId);
+                this.onSoundEvent?.OnNext(strId);
                 break;
 
             case Constant.EffectProductionSoundType.Voice:
