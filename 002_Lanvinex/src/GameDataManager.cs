@@ -43,7 +43,7 @@ public class GameDataManager
         public int hardWorldID;     //現在選択されているワールドマップのID(地獄の難易度)
         public bool isLandingPage;  //現在ワールドマップにいるか
         public Constant.WorldCategories category;   //ワールドマップのカテゴリー
-        public EventTypes eventType;       //イベントのタイプ
+        public Constant.EventTypes eventType;       //イベントのタイプ
         public int towerId;                         //タワーで使用するID
         public bool showKeyQuest;                   //メインクエストボタン表示フラグ
         public bool showWeekQuest;                  //期間限定クエストボタン表示フラグ
