@@ -231,10 +231,13 @@ namespace Lanvinex.BattleEngine.Events
 
                     if (!monsterEffects.ContainsKey(targetState))
                     {
-                        monsterEffects[targetState] = new AttackEffect[effectCount];
+                        monsterEffects[targetState] = new AttackEffect[0];
                     }
 
-                    monsterEffects[targetState][j] = new AttackEffect
+                    var targetEffects = monsterEffects[targetState];
+                    Array.Resize(ref targetEffects, targetEffects.Length + 1);
+                    monsterEffects[targetState] = targetEffects;
+                    targetEffects[targetEffects.Length - 1] = new AttackEffect
                     {
                         Monster = targetState,
                         OriginalMonster = iOriginalTargetMonsterSTate == null ? null : MonsterEntities[iOriginalTargetMonsterSTate.Value],
@@ -595,9 +598,10 @@ namespace Lanvinex.BattleEngine.Events
                     var monsterId = packet.ReadInt32();
                     var monsterState = MonsterEntities.Values.FirstOrDefault(ms => ms.MonsterId == monsterId);
 
+                    var effectTypes = packet.ReadInt32Array();
                     if (monsterState != null)
                     {
-                        skillEffects[monsterState] = packet.ReadInt32Array().Select(type => (SkillEffectTypes) type)
+                        skillEffects[monsterState] = effectTypes.Select(type => (SkillEffectTypes) type)
                             .ToArray();
                     }
                 }
@@ -845,10 +849,13 @@ namespace Lanvinex.BattleEngine.Events
 
                     if (!monsterEffects.ContainsKey(state))
                     {
-                        monsterEffects[state] = new SkillEffectResult[effectCount];
+                        monsterEffects[state] = new SkillEffectResult[0];
                     }
 
-                    monsterEffects[state][j] = new SkillEffectResult
+                    var stateEffects = monsterEffects[state];
+                    Array.Resize(ref stateEffects, stateEffects.Length + 1);
+                    monsterEffects[state] = stateEffects;
+                    stateEffects[stateEffects.Length - 1] = new SkillEffectResult
                     {
                         Monster = state,
                         EffectType = type,
