@@ -46,6 +46,9 @@ namespace Lanvinex.BattleEngine.Network {
 
             foreach (var packet in packets) {
                 var packetBuffer = packet.GetBuffer();
+                if (length + packetBuffer.Length > this.sendBuffer.Length) {
+                    Array.Resize(ref this.sendBuffer, Math.Max(this.sendBuffer.Length * 2, length + packetBuffer.Length));
+                }
                 Buffer.BlockCopy(packetBuffer, 0, this.sendBuffer, length, packetBuffer.Length);
                 length += packetBuffer.Length;
             }
