@@ -75,9 +75,24 @@ public static class OperationExtensions
         Func<IEnumerator> routineGenerator = () =>
         {
             var newOperation = operation.Nest(label);
-            return routine(newOperation);
+            return RunAndDone(newOperation, routine(newOperation));
         };
 
         return monoBehaviour.StartCoroutine(routineGenerator());
+    }
+
+    private static IEnumerator RunAndDone(Operation operation, IEnumerator inner)
+    {
+        try
+        {
+            while (inner.MoveNext())
+            {
+                yield return inner.Current;
+            }
+        }
+        finally
+        {
+            operation.Done();
+        }
     }
 }
