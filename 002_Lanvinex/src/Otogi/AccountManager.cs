@@ -236,7 +236,7 @@ namespace Otogi
                 }
                 userTokenProcess.OnNext(Unit.Default);
                 userTokenProcess.OnCompleted();
-            });
+            }, userTokenProcess.OnError);
 
             return userTokenProcess.AsObservable();
         }
