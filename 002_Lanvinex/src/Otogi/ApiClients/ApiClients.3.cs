@@ -603,7 +603,7 @@ namespace Otogi.ApiClients
 		/// </summary>
 		public override bool keepWaiting
 		{
-			get { return this.Response == null; }
+			get { return this.Response == null && !this.task.IsFaulted && !this.task.IsCanceled; }
 		}
 
 		/// <summary>
@@ -621,7 +621,7 @@ namespace Otogi.ApiClients
 		/// </summary>
 		private void Start()
 		{
-			this.task.ToObservable().Subscribe(r => this.Response = r); // Keep subscription until completing request
+			this.task.ToObservable().Subscribe(r => this.Response = r, e => Debug.LogException(e)); // Keep subscription until completing request
 		}
 	}
 
