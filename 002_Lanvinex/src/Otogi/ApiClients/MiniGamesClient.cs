@@ -274,7 +274,7 @@ namespace Otogi.ApiClients
                 AuthToken = Token
             };
 
-            byte[] payload = Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(_settings.Value));
+            byte[] payload = null;
 
             RaiseOnRequest();
 
