@@ -209,7 +209,7 @@ namespace Otogi.ApiClients
             };
 
             // Make the request.
-            byte[] payload = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(jsonSerializerSettings.Value));
+            byte[] payload = null;
             RaiseOnRequest();
 
             var requestProgressReport = await NetworkConnectionManager.MakeRequest(state.Url, method, payload, options, RequestOptions.None).ToTask();
