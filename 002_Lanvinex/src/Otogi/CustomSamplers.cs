@@ -25,6 +25,8 @@ namespace Otogi
 
             // キー名を指定してインスタンスの作成
             if (!customSamplers.ContainsKey(name)) customSamplers.Add(name, CustomSampler.Create(name));
+            customSamplers[name].GetRecorder().enabled = true;
+            customSamplers[name].Begin();
         }
 
         /// <summary>
@@ -35,6 +37,7 @@ namespace Otogi
         {
             if (Enable == false) return;
 
+            if (customSamplers.TryGetValue(name, out var sampler)) sampler.End();
         }
 
         /// <summary>
