@@ -37,34 +37,34 @@ namespace Otogi
         /// UUserViewModelの情報を更新する毎に流れる
         /// プレイヤーの情報等が取得できる
         /// </summary>
-        public IReadOnlyReactiveProperty<UUserViewModel> Atom => atom.ToReadOnlyReactiveProperty();
+        public IReadOnlyReactiveProperty<UUserViewModel> Atom => atom;
 
         UniRx.ReactiveProperty<UserPreferenceModel> userPreferenceModel = new UniRx.ReactiveProperty<UserPreferenceModel>();
-        public IReadOnlyReactiveProperty<UserPreferenceModel> UserPreference => userPreferenceModel.ToReadOnlyReactiveProperty();
+        public IReadOnlyReactiveProperty<UserPreferenceModel> UserPreference => userPreferenceModel;
 
         /// <summary>
         /// クエストアナウンス：ダメージ情報確認
         /// </summary>
         private UniRx.ReactiveProperty<QuestDetailsViewModel> questDetailsViewModel = new UniRx.ReactiveProperty<QuestDetailsViewModel>();
-        public IReadOnlyReactiveProperty<QuestDetailsViewModel> QuestDetailsViewModel => questDetailsViewModel.ToReadOnlyReactiveProperty();
+        public IReadOnlyReactiveProperty<QuestDetailsViewModel> QuestDetailsViewModel => questDetailsViewModel;
 
         /// <summary>
         /// ゲーム内の各種クライアント設定情報
         /// </summary>
         private UniRx.ReactiveProperty<GameConfigurationViewModel> gameConfigModel = new UniRx.ReactiveProperty<GameConfigurationViewModel>();
-        public IReadOnlyReactiveProperty<GameConfigurationViewModel> GameConfig => gameConfigModel.ToReadOnlyReactiveProperty();
+        public IReadOnlyReactiveProperty<GameConfigurationViewModel> GameConfig => gameConfigModel;
 
         private UniRx.ReactiveProperty<UPartyCategoryViewModel[]> uPartys = new UniRx.ReactiveProperty<UPartyCategoryViewModel[]>();
         /// <summary>
         /// ユーザのパーティリストビューモデルの配列が流れる
         /// </summary>
-        public IReadOnlyReactiveProperty<UPartyCategoryViewModel[]> UPartys => uPartys.ToReadOnlyReactiveProperty();
+        public IReadOnlyReactiveProperty<UPartyCategoryViewModel[]> UPartys => uPartys;
 
         private UniRx.ReactiveProperty<USpiritSlotViewModel[]> uSpirits = new UniRx.ReactiveProperty<USpiritSlotViewModel[]>();
         /// <summary>
         /// ユーザの精霊リストビューモデルの配列が流れる
         /// </summary>
-        public IReadOnlyReactiveProperty<USpiritSlotViewModel[]> USpirits => uSpirits.ToReadOnlyReactiveProperty();
+        public IReadOnlyReactiveProperty<USpiritSlotViewModel[]> USpirits => uSpirits;
 
         /// <summary>
         /// タイトルにて表示するポップアップ
