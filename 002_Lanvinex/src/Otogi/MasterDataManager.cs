@@ -86,6 +86,12 @@ namespace Otogi
 
                         timer = Observable.Timer(TimeSpan.Zero, TimeSpan.FromMinutes(5)).AsUnitObservable();
                         Observable.Merge(timer, refreshRequested).Subscribe(_ => RefreshData());
+                    }, error =>
+                    {
+                        Debug.LogException(error);
+
+                        timer = Observable.Timer(TimeSpan.Zero, TimeSpan.FromMinutes(5)).AsUnitObservable();
+                        Observable.Merge(timer, refreshRequested).Subscribe(_ => RefreshData());
                     });
 
                 refreshCompleted.Take(1).ObserveOnMainThread().Subscribe(_ =>
@@ -120,7 +126,7 @@ namespace Otogi
                     MWeapons.ReplaceTokens();
                     MSpirits.ReplaceTokens();
                     MTrophies.ReplaceTokens();
-                });
+                }, Debug.LogException);
         }
 
         private void RefreshData()
@@ -248,6 +254,7 @@ namespace Otogi
                 case ItemType.Monster:
                     return Instance.MMonsters[itemId].Rarity;
                 case ItemType.Trophy:
+                    return Rarity.Rare1;
                 case ItemType.Spirit:
                     return (Rarity)Instance.MSpirits[itemId].Rarity;
                 default:
