@@ -382,6 +382,7 @@ namespace Otogi
 				var dummyMMonsterId = 10571;
 				Debug.LogWarning($"LoadCharaStandImageLargeSprite（{mMonsterId}）に失敗しました。ダミーを読み込みます。");
 				assetBundleName = $"chara/standimagelarge/{dummyMMonsterId}";
+				assetName = dummyMMonsterId.ToString();
 				return LoadAsset<Sprite>(assetBundleName, assetName, LoadOptions.None, AssetDownloadPriority.Normal).Take(1);
 			}
 		}
