@@ -111,6 +111,10 @@ public class ResourceManager
                 }
 
                 onLoadCompleted?.Invoke();
+            },
+            ex =>
+            {
+                onLoadCompleted?.Invoke();
             });
     }
 
@@ -259,7 +263,18 @@ public class ResourceManager
             return;
         }
 
-        OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(int.Parse(id))
+        int modelId;
+        IObservable<GameObject> load;
+        if (int.TryParse(id, out modelId))
+        {
+            load = OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(modelId);
+        }
+        else
+        {
+            load = OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(id);
+        }
+
+        load
             .Subscribe(go =>
             {
                 if (!Spine.ContainsKey(id))
@@ -267,6 +282,10 @@ public class ResourceManager
                     Spine.Add(id, go);
                 }
 
+                onLoadCompleted?.Invoke();
+            },
+            ex =>
+            {
                 onLoadCompleted?.Invoke();
             });
     }
@@ -308,6 +327,11 @@ public class ResourceManager
 
             subject.OnNext(Spine[id]);
             subject.OnCompleted();
+        },
+        ex =>
+        {
+            objectProgress.Remove(id);
+            subject.OnError(ex);
         });
 
         return subject.AsObservable();
