@@ -141,12 +141,46 @@ namespace Otogi.Tests
         [Fact]
         public void TurnsAttackAndHpGauges()
         {
-            StartBattle();
-            Assert.True(Player.RunUntil(() => Printed("EndTurnTransition(4)") > 0 && game.Printed.Contains("sent 3-turn2.txt"), 20), game.Printed);
-            Assert.True(Player.RunUntil(() => Shown<Text>().Any(t => t.name == "number" && t.text == "200"), 20)); // the damage number
-            Assert.True(Player.RunUntil(() => Hp(1) == 0.8f, 20));
-            Assert.Equal(1f, Hp(2));
-            BackToTitle();
+            With("4-hits.txt", """
+                after EndTurnTransition
+                packet Battle_Event
+                byte 11     # MonsterAttacked: attacker 2, two attacks of one effect each on entity 1: 111, then 222
+                int 2
+                int 2
+                int 1
+                int 1
+                byte 0
+                long 111
+                byte 0
+                bool false
+                byte 0
+                byte 0
+                bool false
+                int 1
+                int 1
+                byte 0
+                long 222
+                byte 0
+                bool false
+                byte 0
+                byte 0
+                bool false
+                int 0
+                int 0
+                packet Battle_Event
+                byte 54
+                """, () =>
+            {
+                StartBattle();
+                Assert.True(Player.RunUntil(() => Printed("EndTurnTransition(4)") > 0 && game.Printed.Contains("sent 3-turn2.txt"), 20), game.Printed);
+                Assert.True(Player.RunUntil(() => Shown<Text>().Any(t => t.name == "number" && t.text == "200"), 20)); // the damage number
+                Assert.True(Player.RunUntil(() => Hp(1) == 0.8f, 20));
+                Assert.Equal(1f, Hp(2));
+                var numbers = new HashSet<string>(); // a multi-hit attack on one target shows each hit
+                Assert.True(Player.RunUntil(() => { numbers.UnionWith(Shown<Text>().Where(t => t.name == "number").Select(t => t.text)); return numbers.IsSupersetOf(["111", "222"]); }, 20),
+                    string.Join(",", numbers));
+                BackToTitle();
+            });
         }
 
         [Fact]
