@@ -70,12 +70,19 @@ namespace Otogi.Tests
             var timer = Scene.GetComponentInChildren<Assets.Scripts.GameVisualization.Timer>();
             var seconds = timer.Minutes * 60 + (int)timer.Seconds;
             Assert.Contains("POST /api/MiniGames/ping", game.Printed);
+            Assert.DoesNotContain("\"ReferenceLoopHandling\"", game.Printed.Split("POST /api/MiniGames/ping")[1].Split('\n')[1]); // the line after: no settings as its body
             Assert.Contains($"{{\"Score\":{seconds},\"CharacterId\":2,\"Sushi\":{{\"1\":\"signature-1\"}}}}", game.Printed);
             Assert.Equal($"{timer.Minutes:D2}:{(int)timer.Seconds:D2}", At("result/timerLabel").GetComponent<Text>().text);
             Assert.Equal("120", At("result/pointLabel").GetComponent<Text>().text);
             Assert.Equal("コゼコゼ", At("result/serifLabel").GetComponent<Text>().text);
             Assert.Equal(new[] { true, true, true, false, false },
                 new[] { 1, 2, 3, 4, 5 }.Select(i => At($"result/rarity{i}").activeSelf).ToArray());
+            // The pings stop with the game.
+            int Pings() => game.Printed.Split("POST /api/MiniGames/ping").Length;
+            var pings = Pings();
+            var since = Player.Time;
+            Player.RunUntil(() => Player.Time > since + 25, 20);
+            Assert.Equal(pings, Pings());
 
             // Retry plays again; the title button leaves for the login bonus that the server has today (else the event).
             var first = Scene;

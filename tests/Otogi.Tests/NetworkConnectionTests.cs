@@ -72,6 +72,32 @@ namespace Otogi.Tests
             }
         }
 
+        // A request started from another's answer goes out and is answered, and the frame loop logs no error.
+        [Fact]
+        public void RequestStartedFromAnAnswerGetsThrough()
+        {
+            Assert.True(game.ReachedTitle, game.Printed);
+            var network = NetworkConnectionManager.Instance;
+            var exceptions = new List<string>();
+            Application.LogCallback logged = (text, _, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+            Application.logMessageReceived += logged;
+            try
+            {
+                var done = false;
+                network.MakeRequest($"{game.Url}/api/UUser/atom").Subscribe(r =>
+                {
+                    if (r.type == ReportTypes.Done)
+                        network.MakeRequest($"{game.Url}/api/UUser/atom").Subscribe(s => done |= s.type == ReportTypes.Done);
+                });
+                Assert.True(Player.RunUntil(() => done, 10));
+            }
+            finally
+            {
+                Application.logMessageReceived -= logged;
+            }
+            Assert.Empty(exceptions);
+        }
+
         private static Dialog Dialog() => (Dialog)UnityEngine.Object.FindObjectOfType<OKDialog>() ?? UnityEngine.Object.FindObjectOfType<NewVersionDialog>();
 
         [Fact]

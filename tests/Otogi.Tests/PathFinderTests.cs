@@ -40,5 +40,17 @@ namespace Otogi.Tests
                 "....");
             Assert.False(new PathFinder().GenerateConstantPath(new Coord(0, 0), new Coord(3, 3), walledOff));
         }
+
+        // Each tick the unit steps to the point the finder returns; between path updates it follows the kept path.
+        [Fact]
+        public void NextPointsWalkUpToTheTarget()
+        {
+            var map = Map("............");
+            var finder = new PathFinder { PathUpdateTimer = 1 };
+            var at = new Coord(0, 0);
+            for (var tick = 0; tick < 30 && at.x != 11; tick++)
+                at = finder.GetFirstNextPoint(at, new Coord(11, 0), map);
+            Assert.Equal((11, 0), (at.x, at.y));
+        }
     }
 }
