@@ -35,10 +35,13 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Count("GET /api/Worlds/7") > 0, 10), game.Printed);
 
             var infos = Count("GET /api/Events/7 ");
+            Obj("UnisonEvent/roomPanel/memberText").GetComponent<Text>().text = "";
             Pointer.Tap(Obj("UnisonEvent/sceneFooter/retireButton"));
             Assert.True(Player.RunUntil(() => Obj("YesNoDialog/yesButton") != null, 10));
             Pointer.Tap(Obj("YesNoDialog/yesButton"));
             Assert.True(Player.RunUntil(() => Count("POST /api/Events/7/leaveParty") == 1 && Count("GET /api/Events/7 ") > infos, 10), game.Printed);
+            Assert.True(Player.RunUntil(() => Text("UnisonEvent/roomPanel/memberText") == "2/4", 10), game.Printed); // the boss came again
+            Assert.Equal(1, Obj("UnisonEvent/unisonBossCameraTF").transform.childCount); // in place of the old one
             BackToTitle();
         }
 
@@ -246,6 +249,16 @@ namespace Otogi.Tests
             Pointer.Tap(Obj("HomeTop/bannerParent/LeftBanner2/bannerButton"));
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.RewardEvent, 10), game.Printed);
             Assert.True(Player.RunUntil(() => Count("GET /api/Events/8 ") >= 2, 10), game.Printed); // the banner's look-up, then the scene's
+
+            // a collaboration banner of the April Fool event opens it and nothing else
+            game.Answer("api/Home.json", File.ReadAllText(Path.Combine(game.Data, "api", "Home.json")).Replace("\"Banners\": [",
+                "\"Banners\": [{ \"HomeBannerPosition\": 6, \"Order\": 2, \"ImagePath\": \"collection.png\", \"MovePageId\": 2, \"MovePageMWorldId\": 5603 },"));
+            Open(UnityConstants.UnitySceneNames.HomeTop, null);
+            Assert.True(Player.RunUntil(() => Obj("HomeTop/bannerParent/CollaborationBanner2") != null, 10), game.Printed);
+            game.RestoreAnswers();
+            Pointer.Tap(Obj("HomeTop/bannerParent/CollaborationBanner2/bannerButton"));
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Aprilfool, 10), game.Printed);
+            Assert.False(Player.RunUntil(() => SceneManager.GetActiveScene().name != UnityConstants.UnitySceneNames.Aprilfool, 2), SceneManager.GetActiveScene().name);
             BackToTitle();
         }
     }

@@ -45,6 +45,12 @@ namespace Otogi.Tests
             changer.FromBattle();
             Assert.True(On(UnityConstants.UnitySceneNames.UnisonEvent));
             Assert.True(Player.RunUntil(() => EventImages() > before, 10), game.Printed); // the event's id came back
+            changer.Next(UnityConstants.UnitySceneNames.CyneNixSandbox);
+            Assert.True(On(UnityConstants.UnitySceneNames.CyneNixSandbox));
+            before = EventImages();
+            changer.Prev();
+            Assert.True(On(UnityConstants.UnitySceneNames.UnisonEvent));
+            Assert.True(Player.RunUntil(() => EventImages() > before, 10), game.Printed); // back with the context it was left with
 
             changer.ClearHistory();
             changer.ToSandbox(UnityConstants.UnitySceneNames.CyneNixSandbox, false);
