@@ -26,7 +26,8 @@ namespace Otogi.Tests
             var done = 0;
             MasterDataManager.Instance.RequestDataRefresh().Subscribe(_ => done++);
             GlobalDataManager.Instance.UpdateUPartys().Subscribe(_ => done++);
-            Player.RunUntil(() => done == 2, 20);
+            GlobalDataManager.Instance.UpdateAtom().Subscribe(_ => done++);
+            Player.RunUntil(() => done == 3, 20);
         }
 
         // The dungeon's party is the seventh (index 6): a leader, monster 1, with its spirit.
@@ -59,8 +60,17 @@ namespace Otogi.Tests
             game.Answer("api/Quests/951/checkConditions.json", "{\"CanStart\":false,\"FailedConditions\":16384}"); // NotEnoughDungeonPoints
             game.Answer("api/Quests/951/start.POST.json", "{\"BattleId\":556,\"QuestType\":3,\"FailedReason\":0}");
 
+            var atom = File.ReadAllText(Path.Combine(game.Data, "api", "UUser", "atom.json")); // BP 3 of 5 (the next in 26 minutes), DP full
+            game.Answer("api/UUser/atom.json", Regex.Replace(atom, "\"ViewBattlePointsStatus\": \\{[^}]*\\}", "\"ViewBattlePointsStatus\":{\"CurrentBattlePoints\":3,\"MaxBattlePoints\":5,"
+                + "\"OriginRestoredAt\":\"2026-12-11T11:56:00\",\"ServerTime\":\"2026-12-11T12:00:00\",\"OriginBattlePoints\":3}"));
+            GlobalDataManager.Instance.UpdateAtom().Subscribe();
+            Assert.True(Player.RunUntil(() => GlobalDataManager.Instance.Atom.Value.ViewBattlePointsStatus.CurrentBattlePoints == 3, 10));
+
             SceneChanger.Instance.Next(UnityConstants.UnitySceneNames.Dungeon, null); // it loads the parties and spirit slots itself
             Assert.True(Player.RunUntil(() => Text("Dungeon/dungeonRewardPanel/hasStars") == "3", 10), game.Printed);
+            Assert.True(Player.RunUntil(() => Text("Dungeon/allParameters/dpGageValue") == "5/5", 10)); // the header's DP shown, its BP counting down
+            Player.RunFrames(90);
+            Assert.Matches(@"^\d\d:\d\d$", Text("Dungeon/allParameters/bpTimer"));
             Assert.Equal("5", Text("Dungeon/dungeonRewardPanel/limitDays"));
             Assert.Equal(new[] { true, true, false, true, false, false }, new[] { 1, 2 }.SelectMany(p => new[] { "a", "b", "c" }.Select(m => Obj($"Dungeon/dungeonPin{p}/medal{p}{m}") != null)));
             Assert.True(Player.RunUntil(() => Text("Dungeon/episodeConfirmWindow/message")?.Contains("【Into the Depths】") == true, 10), game.Printed);

@@ -183,8 +183,22 @@ namespace Otogi.Tests
 
                 int Details() => game.Printed.Split("GET /api/UGachas/2 ").Length;
                 var details = Details();
+                var card = At("Gacha/ScratchCard");
                 Pointer.Tap(At("Gacha/resultWindow/closeButton"));
                 Assert.True(Player.RunUntil(() => Details() > details, 10)); // the card again, after the scratch
+
+                // a scratch that receives nothing: clearing it brings the card again all the same
+                Answer("api/UGachas/2/scratch/2.POST.json", @"{""ReceivedItems"": [], ""SentToGiftBox"": false, ""IconResourceUri"": ""gacha/prize.png"", ""ShowGachaResult"": true}");
+                Assert.True(Player.RunUntil(() => At("Gacha/ScratchCard") is { } again && again != card, 10), game.Printed);
+                Pointer.Tap(At("Gacha/RollButton1/button"));
+                Player.RunFrames(120);
+                Pointer.Tap(At("Gacha/ScratchCard/Square2"));
+                Assert.True(Shown("YesNoDialog/yesButton"));
+                Pointer.Tap(At("YesNoDialog/yesButton"));
+                Assert.True(Shown("Gacha/ScratchCard/clearButton"), game.Printed);
+                details = Details();
+                Pointer.Tap(At("Gacha/ScratchCard/clearButton"));
+                Assert.True(Player.RunUntil(() => Details() > details, 10));
             }
             finally
             {

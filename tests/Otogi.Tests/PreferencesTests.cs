@@ -26,6 +26,20 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => game.Printed.Contains("PUT /api/UUser/Preference/Friend"), 10), game.Printed);
             Assert.DoesNotContain("PUT /api/UUser/Preference/Monster", game.Printed);
 
+            // refused (503): the end still comes, and no default is put
+            var status = Path.Combine(game.Data, "api", "UUser", "Preferences.status");
+            try
+            {
+                File.WriteAllText(status, "503");
+                var before = game.Printed.Length;
+                read = false;
+                Global.DataMng.GetSaveValue(() => read = true);
+                Assert.True(Player.RunUntil(() => read, 10), game.Printed[before..]);
+                Player.RunUntil(() => false, 0.3);
+                Assert.DoesNotContain("PUT /api/UUser/Preference/", game.Printed[before..]);
+            }
+            finally { File.Delete(status); }
+
             ApiClients.UUserViewModel atom = null;
             UserPreferenceModel preference = null;
             GlobalDataManager.Instance.UpdateAtom().Subscribe(a => atom = a);

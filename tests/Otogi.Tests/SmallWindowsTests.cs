@@ -74,6 +74,8 @@ namespace Otogi.Tests
             Assert.Equal(2, Child(window, "favoriteStampContent/cell1").GetComponent<StampSetListCell>().Id); // the scene's favourite slots
             Child(cells[2], "itemButton").GetComponent<Button>().onClick.Invoke();
             Child(cells[1], "itemButton").GetComponent<Button>().onClick.Invoke(); // taken off again
+            window.GetComponentInChildren<RespondToLayoutElement>().RefreshScrollContentData(); // set up again, as on a scroll
+            Assert.Equal(new[] { false, false, true }, cells.Select(c => c.IsSelected));
             Child(window, "confirmButton").GetComponent<Button>().onClick.Invoke();
             Assert.True(Player.RunUntil(() => game.Printed.Contains("/api/UUser/Preference/BattleStamps")), game.Printed);
             Assert.Contains("\"Value\":\"[3]\"", game.Printed.Substring(game.Printed.IndexOf("/api/UUser/Preference/BattleStamps")));
