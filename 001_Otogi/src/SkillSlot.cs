@@ -20,7 +20,7 @@ public class SkillSlot : MonoBehaviour
     [SerializeField]
     private ItemIcon icon;
 
-    Dictionary<string, Sprite> neko = new Dictionary<string, Sprite>();
+    Dictionary<string, Sprite> slotSprites = new Dictionary<string, Sprite>();
     
     void Reset()
     {
@@ -45,9 +45,9 @@ public class SkillSlot : MonoBehaviour
     /// </summary>
     public IObservable<Unit> SetSlot(SkillCategory skillCategory, SlotRank rank, int? mSkillId)
     {
-        if (this.neko.ContainsKey($"slot_{(int)skillCategory}_{(int)rank}"))
+        if (this.slotSprites.ContainsKey($"slot_{(int)skillCategory}_{(int)rank}"))
         {
-            this.slotImage.sprite = this.neko[$"slot_{(int)skillCategory}_{(int)rank}"];
+            this.slotImage.sprite = this.slotSprites[$"slot_{(int)skillCategory}_{(int)rank}"];
             return this.SetSkill(mSkillId);
         }
 
@@ -59,7 +59,7 @@ public class SkillSlot : MonoBehaviour
                 this.slotImage.sprite = skillSprite;
 
                 //保存してロードを減らす
-                this.neko[$"slot_{(int)skillCategory}_{(int)rank}"] = skillSprite;
+                this.slotSprites[$"slot_{(int)skillCategory}_{(int)rank}"] = skillSprite;
             }).AddTo(this);
         //プリセットが無かったら先にプリセットを構築するのでスキルセットもここにいれる
 

@@ -28,10 +28,10 @@ public class ResourceManager
     /// <summary>スパインキャッシュ</summary>
     public Dictionary<string, GameObject> Spine { get; private set; } = new Dictionary<string, GameObject>();
 
-    private int neko = 0;
+    private int loadingCount = 0;
 
     /// <summary>ロード中の数</summary>
-    public int Neko => this.neko;
+    public int LoadingCount => this.loadingCount;
 
     /// <summary>
     /// ロードの進行状態
@@ -457,7 +457,7 @@ public class ResourceManager
 
         var subject = new ReplaySubject<GameObject>();
         objectProgress[listKey] = subject.AsObservable();
-        Interlocked.Increment(ref neko);
+        Interlocked.Increment(ref loadingCount);
 
         OtogiAssetBundleManager.Instance.LoadAsset<GameObject>(assetBundleName, assetName)
             .Subscribe(
@@ -473,7 +473,7 @@ public class ResourceManager
                     effectRootGameObject.DescendantsAndSelf();
                     
 
-                    Interlocked.Decrement(ref neko);
+                    Interlocked.Decrement(ref loadingCount);
 
                     subject.OnNext(list[listKey]);
                     subject.OnCompleted();
@@ -485,7 +485,7 @@ public class ResourceManager
                     {
                         list.Add(listKey, list.Values.FirstOrDefault());
                     }
-                    Interlocked.Decrement(ref neko);
+                    Interlocked.Decrement(ref loadingCount);
                     subject.OnNext(list[listKey]);
                     subject.OnCompleted();
                 });
@@ -498,7 +498,7 @@ public class ResourceManager
     /// </summary>
     private IObservable<Unit> LoadGameEffectBandle(string assetBundleName, IDictionary<string, GameObject> list)
     {
-        Interlocked.Increment(ref neko);
+        Interlocked.Increment(ref loadingCount);
 
         return Observable.Create<Unit>(observer =>
         {
@@ -527,7 +527,7 @@ public class ResourceManager
                     observer.OnNext(Unit.Default);
                     observer.OnCompleted();
 
-                    Interlocked.Decrement(ref neko);
+                    Interlocked.Decrement(ref loadingCount);
                 }, 
                 ex =>
                 {
@@ -535,7 +535,7 @@ public class ResourceManager
                     observer.OnNext(Unit.Default);
                     observer.OnCompleted();
 
-                    Interlocked.Decrement(ref neko);
+                    Interlocked.Decrement(ref loadingCount);
                 });
 
             return Disposable.Empty;
