@@ -281,7 +281,7 @@ public class DataManager : MonoBehaviour
         callback(www.texture);
     }
 
-    private Action<T> MakeSomeCurry<T>(Action<T> ingredients, RequestState requestState)
+    private Action<T> WrapCallback<T>(Action<T> callback, RequestState requestState)
     {
         return result =>
         {   
@@ -290,7 +290,7 @@ public class DataManager : MonoBehaviour
 
             try
             {                
-                ingredients(result);
+                callback(result);
             }
             finally
             {
@@ -325,7 +325,7 @@ public class DataManager : MonoBehaviour
         Debug.Log($"+ HTTP {method} {url}\n{ActiveRequestsCount} Active requests");
 
         var requestState = new RequestState() { RequestStartedAt = DateTime.UtcNow, Method = method, Url = url };
-        var onComplete = this.MakeSomeCurry(callback, requestState);
+        var onComplete = this.WrapCallback(callback, requestState);
 
         if (String.IsNullOrEmpty(url))
         {
@@ -414,7 +414,7 @@ public class DataManager : MonoBehaviour
         Debug.Log($"+ HTTP {method} {url}\n{ActiveRequestsCount} Active requests");
 
         var requestState = new RequestState() { RequestStartedAt = DateTime.UtcNow, Method = method, Url = url };
-        var onComplete = this.MakeSomeCurry(callback, requestState);
+        var onComplete = this.WrapCallback(callback, requestState);
 
         if (String.IsNullOrEmpty(url))
         {

@@ -85,7 +85,7 @@ namespace Otogi
                 "Neko",
                 button =>
                 {
-                    Neko();
+                    LogTopLevelAssetBundleNames();
                 }
                 );
             
@@ -390,7 +390,7 @@ namespace Otogi
                 });
         }
 
-        private void Neko()
+        private void LogTopLevelAssetBundleNames()
         {
             foreach (var x in OtogiAssetBundleManager.Instance
                 .GetAllAssetBundleNames()

@@ -94,7 +94,7 @@ namespace Otogi
         private LogLevel logLevel;
         private bool assetBundleVersionCheckEnabled;
 
-        internal void Neko()
+        internal void ResetToday()
         {
             today = DateTimeOffset.MinValue;
         }

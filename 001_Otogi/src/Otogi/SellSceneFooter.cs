@@ -257,31 +257,31 @@ namespace Otogi
 			return Observable.Defer(() => Observable.Return(sellScene.SelectedData.Any(sd => sd.IsPreset)))
 				.SelectMany(isPreset => {
 					if (isPreset) {
-						var kuromaku = "";
+						var itemKindName = "";
 						switch (itemType) {
 						case ItemType.Weapon: {
-							kuromaku = "武器";
+							itemKindName = "武器";
 							break;
 						}
 						case ItemType.Accessory: {
-							kuromaku = "飾品";
+							itemKindName = "飾品";
 							break;
 						}
 						case ItemType.Skill: {
-							kuromaku = "技能";
+							itemKindName = "技能";
 							break;
 						}
 						case ItemType.Monster:
 						case ItemType.Monster2: {
-							kuromaku = "角色";
+							itemKindName = "角色";
 							break;
 						}
 						default: {
-							kuromaku = "";
+							itemKindName = "";
 							break;
 						}
 						}
-						return Dialog.ShowYesNo("確認", "內含編組保存的" + kuromaku + "。\n該編組保存將被刪除，確定嗎？");
+						return Dialog.ShowYesNo("確認", "內含編組保存的" + itemKindName + "。\n該編組保存將被刪除，確定嗎？");
 					}
 					return Observable.Return(true);
 				});

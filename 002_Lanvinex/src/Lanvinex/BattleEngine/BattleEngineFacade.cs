@@ -770,7 +770,7 @@ namespace Lanvinex.BattleEngine
       }
     }
 
-    public void MakeSomeProfitroli()
+    public void DropConnection()
     {
       connection.Disconnect();
     }
