@@ -51,7 +51,7 @@ namespace Lanvinex.BattleEngine.Network {
         InboundPacket(InboundPacketTypes packetType, ArraySegment<byte> data) {
             this.packetType = packetType;
             this.buffer = data;
-            this.position = 5; // Packet type (byte) + payload size (int)
+            this.position = HeaderSize; // Packet type (byte) + payload size (int)
         }
 
         private byte BufferAt(int position) {
@@ -183,13 +183,13 @@ namespace Lanvinex.BattleEngine.Network {
         }
 
         public byte[] ReadByteArray() {
-            Int32 tid = this.ReadInt32();
-            if (tid == 0) {
+            Int32 count = this.ReadInt32();
+            if (count == 0) {
                 return emptyByteArray;
             }
 
-            byte[] result = new byte[tid];
-            for (int i = 0; i < tid; i++) {
+            byte[] result = new byte[count];
+            for (int i = 0; i < count; i++) {
                 result[i] = this.ReadByte();
             }
 
