@@ -56,7 +56,7 @@ public class AprilfoolScene : SceneBase
     private GameObject effectLoop;
 
     private int eventId = 5603;
-    private CultureInfo jpCultureInfo = new CultureInfo("zh-TW");
+    private CultureInfo twCultureInfo = new CultureInfo("zh-TW");
 
     public override void SceneAwake(object context, object result, Transition transition)
     {
@@ -131,8 +131,8 @@ public class AprilfoolScene : SceneBase
                         collectionPanel.SetupPanel(eventId, datas.Items, datas.Event);
                         TradeItemSet(datas.Items.ToArray()[0]);
 
-                        startAndEndDateText.text = EventStartDate.ToString("yyyy年MM月dd日(ddd)", jpCultureInfo) + "～\n" + EventEndDate.ToString("yyyy年MM月dd日(ddd)HH:mm", jpCultureInfo) + "まで";
-                        exchangeEndDateText.text = ExchangeEndDate.ToString("MM月dd日HH:mm", jpCultureInfo) + "まで";
+                        startAndEndDateText.text = EventStartDate.ToString("yyyy年MM月dd日(ddd)", twCultureInfo) + "～\n" + EventEndDate.ToString("yyyy年MM月dd日(ddd)HH:mm", twCultureInfo) + "まで";
+                        exchangeEndDateText.text = ExchangeEndDate.ToString("MM月dd日HH:mm", twCultureInfo) + "まで";
 
                         if (GlobalDataManager.Instance.GetServerTime() > EventEndDate)
                         {

@@ -55,7 +55,7 @@ namespace Otogi
 
         private int templeLocationId = 2100102;
 
-        private CultureInfo jpCultureInfo = new CultureInfo("zh-TW");
+        private CultureInfo twCultureInfo = new CultureInfo("zh-TW");
 
         private Dictionary<CollectionType, Sprite> questButtonSpriteMap = new Dictionary<CollectionType, Sprite>();
 
@@ -76,8 +76,8 @@ namespace Otogi
 
         public void SetupFooter(EventViewModel eventViewModel, WorldViewModel worldViewModel, System.DateTime startDate, System.DateTime endDate, System.DateTime exchangeDate, Action backAction)
         {
-            this.startAndEndDateText.text = startDate.ToString("yyyy年MM月dd日(ddd)", this.jpCultureInfo) + "～" + endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", this.jpCultureInfo) + "為止";
-            this.exchangeEndDateText.text = exchangeDate.ToString("MM月dd日HH:mm", this.jpCultureInfo) + "為止";
+            this.startAndEndDateText.text = startDate.ToString("yyyy年MM月dd日(ddd)", this.twCultureInfo) + "～" + endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", this.twCultureInfo) + "為止";
+            this.exchangeEndDateText.text = exchangeDate.ToString("MM月dd日HH:mm", this.twCultureInfo) + "為止";
 
             //init header
             this.backButton

@@ -16,7 +16,7 @@ namespace Otogi
         [SerializeField] Text startAndEndDateText = default;
         [SerializeField] Text exchangeEndDateText = default;
         [SerializeField] RuleWindow ruleWindow = default;
-        CultureInfo jpCultureInfo = new CultureInfo("zh-TW");
+        CultureInfo twCultureInfo = new CultureInfo("zh-TW");
         [Serializable]
         class ButtonData
         {
@@ -27,8 +27,8 @@ namespace Otogi
         public void SettingFooterButton(EventViewModel eventViewModel, DateTime startDate, DateTime endDate, DateTime exchangeDate)
         {
             var cultureInfo = new CultureInfo("zh-TW");
-            this.startAndEndDateText.text = $"{startDate.ToString("yyyy年MM月dd日(ddd)", jpCultureInfo)}～{endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", jpCultureInfo)}為止";
-            this.exchangeEndDateText.text = $"{exchangeDate.ToString("MM月dd日HH:mm", jpCultureInfo)}為止";
+            this.startAndEndDateText.text = $"{startDate.ToString("yyyy年MM月dd日(ddd)", twCultureInfo)}～{endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", twCultureInfo)}為止";
+            this.exchangeEndDateText.text = $"{exchangeDate.ToString("MM月dd日HH:mm", twCultureInfo)}為止";
             var worlds = eventViewModel.Worlds;
 
             this.buttonsData.Where(bt => bt.Label == "Back").First().Button.OnClickAsObservableWithEffect().Subscribe(_ =>

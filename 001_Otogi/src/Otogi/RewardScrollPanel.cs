@@ -54,7 +54,7 @@ namespace Otogi
         Events rewardType = Events.RaidProgress;
 
 
-        CultureInfo jpCultureInfo = new CultureInfo("zh-TW");
+        CultureInfo twCultureInfo = new CultureInfo("zh-TW");
 
         CompositeDisposable autoDispose = new CompositeDisposable();
 
@@ -66,8 +66,8 @@ namespace Otogi
             autoDispose.Clear();
             backgroundPanel.transform.localPosition = new Vector3(0, -600);
             backgroundPanel.transform.DOLocalMoveY(-2.5f, 0.25f).SetEase(Ease.OutExpo);
-            startAndEndDateText.text = $"{startDate.ToString("yyyy年MM月dd日(ddd)", jpCultureInfo)}～{endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", jpCultureInfo)}為止";
-            exchangeEndDateText.text = $"{exchangeDate.ToString("MM月dd日HH:mm", jpCultureInfo)}為止";
+            startAndEndDateText.text = $"{startDate.ToString("yyyy年MM月dd日(ddd)", twCultureInfo)}～{endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", twCultureInfo)}為止";
+            exchangeEndDateText.text = $"{exchangeDate.ToString("MM月dd日HH:mm", twCultureInfo)}為止";
 
             currentEventMissions = eventMissions;
 

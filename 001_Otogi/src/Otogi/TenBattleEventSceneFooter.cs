@@ -12,7 +12,7 @@ namespace Otogi
     {
         #region const/static
         // 日付表示用カルチャー情報
-        private System.Globalization.CultureInfo jpCultureInfo
+        private System.Globalization.CultureInfo twCultureInfo
             = new System.Globalization.CultureInfo("zh-TW");
         #endregion
 
@@ -53,9 +53,9 @@ namespace Otogi
             DateTime exchangeDate)
         {
             // 開始と終了時間を設定します
-            startAndEndDateText.text = startDate.ToString("yyyy年MM月dd日(ddd)", jpCultureInfo) + "～" +
-                endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", jpCultureInfo) + "為止";
-            exchangeEndDateText.text = exchangeDate.ToString("MM月dd日HH:mm", jpCultureInfo) + "為止";
+            startAndEndDateText.text = startDate.ToString("yyyy年MM月dd日(ddd)", twCultureInfo) + "～" +
+                endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", twCultureInfo) + "為止";
+            exchangeEndDateText.text = exchangeDate.ToString("MM月dd日HH:mm", twCultureInfo) + "為止";
 
             var worldsId = eventViewModel.Worlds;
 

@@ -23,12 +23,12 @@ namespace Otogi{
         [SerializeField] UnisonEventScene unisonEventScene = default;
         [SerializeField] RuleWindow ruleWindow = default;
 
-        private CultureInfo jpCultureInfo = new CultureInfo("zh-TW");
+        private CultureInfo twCultureInfo = new CultureInfo("zh-TW");
 
         public void SettingFooterButton(Otogi.ApiClients.EventViewModel eventViewModel, DateTime startDate, DateTime endDate, DateTime exchangeDate)
         {
-            startAndEndDateText.text = startDate.ToString("yyyy年MM月dd日(ddd)", jpCultureInfo) + "～" + endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", jpCultureInfo) + "為止";
-            exchangeEndDateText.text = exchangeDate.ToString("MM月dd日HH:mm", jpCultureInfo) + "為止";
+            startAndEndDateText.text = startDate.ToString("yyyy年MM月dd日(ddd)", twCultureInfo) + "～" + endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", twCultureInfo) + "為止";
+            exchangeEndDateText.text = exchangeDate.ToString("MM月dd日HH:mm", twCultureInfo) + "為止";
 
             var worldIds = eventViewModel.Worlds;
 
