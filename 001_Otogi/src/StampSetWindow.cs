@@ -125,15 +125,15 @@ public class StampSetWindow : AnimationWindow
                 if (!cell.IsSelected)
                 {
                     // 空冲を探す
-                    var n = favoriteStampCell.Select(x => x.gameObject.GetComponent<StampSetListCell>()).Where(x => !x.Id.HasValue).FirstOrDefault();
+                    var emptyCell = favoriteStampCell.Select(x => x.gameObject.GetComponent<StampSetListCell>()).Where(x => !x.Id.HasValue).FirstOrDefault();
 
-                    if (n == null)
+                    if (emptyCell == null)
                     {
                         // 満杯
                         return;
                     }
 
-                    CreateFavStampCell(cell.Id, n);
+                    CreateFavStampCell(cell.Id, emptyCell);
 
                     cell.IsSelected = true;
                     cell.Select(cell.IsSelected);
@@ -163,22 +163,22 @@ public class StampSetWindow : AnimationWindow
     }
 
 
-    void ShowFavStampList(int?[] battleStampsJson)
+    void ShowFavStampList(int?[] battleStamps)
     {
-        foreach(var battleStamp in battleStampsJson)
+        foreach(var battleStamp in battleStamps)
         {
             if(battleStamp != null)
             {
                 // 空冲を探す
-                var n = favoriteStampCell.Select(x => x.gameObject.GetComponent<StampSetListCell>()).Where(x => !x.Id.HasValue).FirstOrDefault();
+                var emptyCell = favoriteStampCell.Select(x => x.gameObject.GetComponent<StampSetListCell>()).Where(x => !x.Id.HasValue).FirstOrDefault();
 
-                if (n == null)
+                if (emptyCell == null)
                 {
                     // 満杯
                     return;
                 }
 
-                CreateFavStampCell(battleStamp, n);
+                CreateFavStampCell(battleStamp, emptyCell);
             }
         }
     }

@@ -17,23 +17,23 @@ namespace Otogi
         public override void Show(Window.Arguments args = null)
         {
             base.Show(args);
-            var errorStatus = args as Arguments;
+            var arguments = args as Arguments;
 
             foreach (var t in icons)
             {
                 t.gameObject.SetActive(false);
             }
 
-            for (var i = 0; i < errorStatus.ErrorStatus.TargetsId.Length; i++)
+            for (var i = 0; i < arguments.ErrorStatus.TargetsId.Length; i++)
             {
                 if (icons.Length > i)
                 {
                     icons[i].gameObject.SetActive(true);
-                    icons[i].SetItem(ItemType.Monster, errorStatus.ErrorStatus.TargetsId[i]);
+                    icons[i].SetItem(ItemType.Monster, arguments.ErrorStatus.TargetsId[i]);
                 }
             }
 
-            caution.text = errorStatus.ErrorStatus.ContentText;
+            caution.text = arguments.ErrorStatus.ContentText;
 
             organizationButton.OnClickAsObservableWithEffect().Take(1)
                 .Subscribe(_ =>
@@ -80,19 +80,19 @@ namespace Otogi
             if (rarity == null)
                 return errorStatus;
 
-            var files = models.Where(mm => (int) mm.Rarity > rarity);
+            var outOfRangeMonsters = models.Where(mm => (int) mm.Rarity > rarity);
             if (under)
             {
-                files = models.Where(mm => (int) mm.Rarity < rarity);
+                outOfRangeMonsters = models.Where(mm => (int) mm.Rarity < rarity);
             }
 
-            if (files.Count() <= 0)
+            if (outOfRangeMonsters.Count() <= 0)
                 return errorStatus;
 
             var rarityString = $"（<COLOR=RED>限定稀有度{rarity}以下</COLOR>）";
             errorStatus = new ErrorStatus
             {
-                TargetsId = files.Select(mm => mm.Id).ToArray(),
+                TargetsId = outOfRangeMonsters.Select(mm => mm.Id).ToArray(),
                 ContentText = $"已下角色未滿編組條件{rarityString}，\n故無法出擊。"
             };
 
