@@ -124,8 +124,8 @@ public class AprilfoolScene : SceneBase
                   .Subscribe(datas =>
                   {
                         //----    交換残り表示    ----
-                        DateTime EventEndDate = (DateTime)datas.Event.EndDate;
-                        DateTime EventStartDate = (DateTime)datas.Event.StartDate;
+                        DateTime EventEndDate = datas.Event.EndDate;
+                        DateTime EventStartDate = datas.Event.StartDate;
                         DateTime ExchangeEndDate = (DateTime)datas.Event.ExchangeEndDate;
 
                         collectionPanel.SetupPanel(eventId, datas.Items, datas.Event);

@@ -87,7 +87,7 @@ public class ReserveConfirmWindow : AnimationWindow
 
         this.respondToLayoutElement.Setting(arg.ReserveList.ToArray(), (data, obj) =>
         {
-            obj.GetComponent<ReserveConfirmWindowCell>().SetUp((int)data.MId);
+            obj.GetComponent<ReserveConfirmWindowCell>().SetUp(data.MId);
         });
     }
 }

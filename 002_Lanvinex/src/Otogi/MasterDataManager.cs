@@ -256,7 +256,7 @@ namespace Otogi
                 case ItemType.Trophy:
                     return Rarity.Rare1;
                 case ItemType.Spirit:
-                    return (Rarity)Instance.MSpirits[itemId].Rarity;
+                    return Instance.MSpirits[itemId].Rarity;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(itemType));
             }

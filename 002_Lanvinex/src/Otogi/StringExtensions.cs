@@ -16,6 +16,6 @@ namespace Otogi
         }
 
         public static string JoinString(this IEnumerable<string> source, string separator)
-            => string.Join(separator, (IEnumerable<string>)source);
+            => string.Join(separator, source);
     }
 }

@@ -431,7 +431,7 @@ namespace Otogi.Battle
                 for (int i = 0; i < digitsInUse; i++)
                 {
                     //配置位置を算出
-                    Vector3 localPos = new Vector3(parentSize.x - digitSize.x * 0.5f - (int)index, 0, 0);
+                    Vector3 localPos = new Vector3(parentSize.x - digitSize.x * 0.5f - index, 0, 0);
                     digits[i].gameObject.GetComponent<RectTransform>().localPosition = localPos;
                     index += (int)digitSize.x;
                 }

@@ -66,7 +66,7 @@ namespace Otogi.Scenes.Apartment
 
         public void SetLockActive(bool isActive)
         {
-            ((Component)KeyImage).gameObject.SetActive(isActive);
+            KeyImage.gameObject.SetActive(isActive);
         }
 
         public void SetLock(bool isLock)
@@ -83,17 +83,17 @@ namespace Otogi.Scenes.Apartment
 
         public void SetEquipped(bool isEquipped)
         {
-            ((Component)equippedImage).gameObject.SetActive(isEquipped);
+            equippedImage.gameObject.SetActive(isEquipped);
         }
 
         public void Selected(bool isActive)
         {
-            ((Component)selectFilter).gameObject.SetActive(isActive);
+            selectFilter.gameObject.SetActive(isActive);
         }
 
         public bool IsSelectedActive()
         {
-            return ((Component)selectFilter).gameObject.activeSelf;
+            return selectFilter.gameObject.activeSelf;
         }
     }
 }

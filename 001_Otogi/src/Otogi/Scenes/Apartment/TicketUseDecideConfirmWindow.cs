@@ -102,7 +102,7 @@ namespace Otogi.Scenes.Apartment
             useAfterCountUnder.text = string.Format("{0}", trainingAfterCount);
             callBack = obj.CallBack;
             useTicketCount = obj.UseTicketCount;
-            ((UnityEvent)okButton.onClick).RemoveAllListeners();
+            okButton.onClick.RemoveAllListeners();
             okButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 DecideConfirmResult decideConfirmResult = new DecideConfirmResult();
@@ -111,7 +111,7 @@ namespace Otogi.Scenes.Apartment
                 callBack(decideConfirmResult);
                 Close();
             }).AddTo(autoDisposable);
-            ((UnityEvent)cancelButton.onClick).RemoveAllListeners();
+            cancelButton.onClick.RemoveAllListeners();
             cancelButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 DecideConfirmResult decideConfirmResult = new DecideConfirmResult();

@@ -37,12 +37,12 @@ namespace Otogi.Scenes.Apartment
 
         public void SetSelectFilter(bool isActive)
         {
-            ((Component)selectFilter).gameObject.SetActive(isActive);
+            selectFilter.gameObject.SetActive(isActive);
         }
 
         public void SetNoTouchFilter(bool isActive)
         {
-            ((Component)noTouchFilter).gameObject.SetActive(isActive);
+            noTouchFilter.gameObject.SetActive(isActive);
         }
 
         public void SetTrainerTicket(Sprite sprite)
@@ -52,7 +52,7 @@ namespace Otogi.Scenes.Apartment
 
         public void SetTicketCountActive(bool isActive)
         {
-            ((Component)ticketCount).gameObject.SetActive(isActive);
+            ticketCount.gameObject.SetActive(isActive);
         }
 
         public void SetFace(Sprite sprite)

@@ -111,7 +111,7 @@ namespace Otogi.Scenes.Apartment
             useCount.text = useTicketCount.ToString();
             labelTitleName.text = obj.Title;
             useItemName.text = MasterDataManager.Instance.GetItemName(ItemType.Item, obj.ViewModel.TicketMItemId);
-            ((Component)ticketImage).GetComponent<ItemIcon>().SetItem(ItemType.Item, obj.ViewModel.TicketMItemId, null);
+            ticketImage.GetComponent<ItemIcon>().SetItem(ItemType.Item, obj.ViewModel.TicketMItemId, null);
             ticketStockCount = obj.ViewModel.MaxUseCount;
             remaingCountUpper.text = ticketStockCount.ToString();
             soulMaxCount = obj.SoulMaxCount;
@@ -120,49 +120,49 @@ namespace Otogi.Scenes.Apartment
             callBack = obj.CallBack;
             if (useTicketCount >= soulTrainerViewModel.TicketStock || useTicketCount >= soulTrainerViewModel.MaxUseCount || useTicketCount >= soulMaxCount || useTicketCount >= maxUseTicket)
             {
-                ((Selectable)upArrowButton).interactable = false;
+                upArrowButton.interactable = false;
             }
             else
             {
-                ((Selectable)upArrowButton).interactable = true;
+                upArrowButton.interactable = true;
             }
             if (useTicketCount == 1)
             {
-                ((Selectable)downArrowButton).interactable = false;
+                downArrowButton.interactable = false;
             }
             else
             {
-                ((Selectable)downArrowButton).interactable = true;
+                downArrowButton.interactable = true;
             }
-            ((UnityEvent)upArrowButton.onClick).RemoveAllListeners();
+            upArrowButton.onClick.RemoveAllListeners();
             upArrowButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 if (useTicketCount < soulTrainerViewModel.TicketStock && useTicketCount < soulTrainerViewModel.MaxUseCount && useTicketCount < soulMaxCount && useTicketCount < maxUseTicket)
                 {
                     useTicketCount++;
-                    ((Selectable)downArrowButton).interactable = true;
+                    downArrowButton.interactable = true;
                 }
                 if (useTicketCount >= soulTrainerViewModel.TicketStock || useTicketCount >= soulTrainerViewModel.MaxUseCount || useTicketCount >= soulMaxCount || useTicketCount >= maxUseTicket)
                 {
-                    ((Selectable)upArrowButton).interactable = false;
+                    upArrowButton.interactable = false;
                 }
                 useCount.text = useTicketCount.ToString();
             });
-            ((UnityEvent)downArrowButton.onClick).RemoveAllListeners();
+            downArrowButton.onClick.RemoveAllListeners();
             downArrowButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 if (useTicketCount > 1)
                 {
-                    ((Selectable)upArrowButton).interactable = true;
+                    upArrowButton.interactable = true;
                     useTicketCount--;
                 }
                 if (useTicketCount == 1)
                 {
-                    ((Selectable)downArrowButton).interactable = false;
+                    downArrowButton.interactable = false;
                 }
                 useCount.text = useTicketCount.ToString();
             });
-            ((UnityEvent)okButton.onClick).RemoveAllListeners();
+            okButton.onClick.RemoveAllListeners();
             okButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 ResultUseTicketCount resultUseTicketCount = new ResultUseTicketCount();
@@ -171,7 +171,7 @@ namespace Otogi.Scenes.Apartment
                 callBack(resultUseTicketCount);
                 Close();
             }).AddTo(autoDisposable);
-            ((UnityEvent)cancelButton.onClick).RemoveAllListeners();
+            cancelButton.onClick.RemoveAllListeners();
             cancelButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 ResultUseTicketCount resultUseTicketCount = new ResultUseTicketCount();

@@ -22,7 +22,7 @@ namespace Otogi.Scenes.Apartment
             statusTypeText.text = statusText;
             beforeParamText.text = beforeText;
             afterParamText.text = afterText;
-            ((Component)arrow).gameObject.SetActive(isArrow);
+            arrow.gameObject.SetActive(isArrow);
         }
     }
 }

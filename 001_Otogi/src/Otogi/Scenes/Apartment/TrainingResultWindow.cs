@@ -127,7 +127,7 @@ namespace Otogi.Scenes.Apartment
                 int? bolsterTimesAfter = bolsterTimesLeft + arguments.TrainViewModel.AdditionalBolsterLimit;
                 parameters[0].GetComponent<TrainingResultParameter>().Initialized("剩餘特訓次數", bolsterTimesLeft.ToString(), bolsterTimesAfter.ToString(), isArrow: true);
             }
-            ((UnityEvent)okButton.onClick).RemoveAllListeners();
+            okButton.onClick.RemoveAllListeners();
             okButton.OnClickAsObservableWithEffect((TimeSpan?)null).Subscribe(_ =>
             {
                 callBack(Result.Yes);

@@ -174,7 +174,7 @@ namespace Otogi.Scenes.Gacha
 
         public class NekoDialog {
             public static IObservable<TResult> Show<TDialog, TArguments, TResult>(DetailsController.IDialogDescriptor<TDialog, TArguments, TResult> dialog, TArguments arguments) {
-                Debug.Log((object)typeof(TDialog).Name);
+                Debug.Log(typeof(TDialog).Name);
                 return Observable.Return<TResult>(default(TResult));
             }
         }
