@@ -53,7 +53,7 @@ namespace Otogi
         // クリック時のコールバック
         public Action Callback { get; set; }
 
-        private int templeLocationId = 2100102;
+        private int templeLocationId = Constant.TEMPLE_NORMAL_TIMELIMIT_LOCATION_ID;
 
         private CultureInfo twCultureInfo = new CultureInfo("zh-TW");
 
@@ -120,8 +120,8 @@ namespace Otogi
                         this.TurnBattleButton.interactable = false;
                         this.LimitBattleButton.interactable = true;
                         this.AngelBattleButton.interactable = true;
-                        this.templeLocationId = 2100101;
-                        this.templeScene.ViewUpdate(QuestType.TowerMission, 2100101);
+                        this.templeLocationId = Constant.TEMPLE_NORMAL_TURN_LOCATION_ID;
+                        this.templeScene.ViewUpdate(QuestType.TowerMission, Constant.TEMPLE_NORMAL_TURN_LOCATION_ID);
                     }).AddTo(this);
             }
             if(this.LimitBattleButton != null)
@@ -133,8 +133,8 @@ namespace Otogi
                         this.LimitBattleButton.interactable = false;
                         this.TurnBattleButton.interactable = true;
                         this.AngelBattleButton.interactable = true;
-                        this.templeLocationId = 2100102;
-                        this.templeScene.ViewUpdate(QuestType.HalfTimeAttack, 2100102);
+                        this.templeLocationId = Constant.TEMPLE_NORMAL_TIMELIMIT_LOCATION_ID;
+                        this.templeScene.ViewUpdate(QuestType.HalfTimeAttack, Constant.TEMPLE_NORMAL_TIMELIMIT_LOCATION_ID);
                     }).AddTo(this);
             }
             if(this.AngelBattleButton != null)
@@ -146,8 +146,8 @@ namespace Otogi
                         this.LimitBattleButton.interactable = true;
                         this.TurnBattleButton.interactable = true;
                         this.AngelBattleButton.interactable = false;
-                        this.templeLocationId = 2100103;
-                        this.templeScene.ViewUpdate(QuestType.HalfTimeAttack, 2100103);
+                        this.templeLocationId = Constant.TEMPLE_ANGEL_TIMELIMIT_LOCATION_ID;
+                        this.templeScene.ViewUpdate(QuestType.HalfTimeAttack, Constant.TEMPLE_ANGEL_TIMELIMIT_LOCATION_ID);
                     }).AddTo(this);
             }
 

@@ -286,7 +286,7 @@ namespace Otogi
 
                         filter.FilterRarityType ^= status.FilterRarityType;
 
-                        if (filter.FilterRarityType == 0)
+                        if (filter.FilterRarityType == FilterRarityType.None)
                         {
                             filter.FilterRarityType = FilterRarityType.All;
                         }
@@ -319,7 +319,7 @@ namespace Otogi
 
                         filter.FilterSpiritType ^= type.FilterSpiritType;
 
-                        if (filter.FilterSpiritType == 0)
+                        if (filter.FilterSpiritType == EncyclopediaSortManager.FilterSpiritType.None)
                         {
                             filter.FilterSpiritType = EncyclopediaSortManager.FilterSpiritType.All;
                         }
@@ -354,7 +354,7 @@ namespace Otogi
 
                         filter.FilterEvolutionType ^= evolution.FilterEvolutionType;
 
-                        if (filter.FilterEvolutionType == 0)
+                        if (filter.FilterEvolutionType == EncyclopediaSortManager.FilterEvolutionType.None)
                         {
                             filter.FilterEvolutionType = EncyclopediaSortManager.FilterEvolutionType.All;
                         }
@@ -388,7 +388,7 @@ namespace Otogi
 
                         filter.FilterAttributeType ^= attribute.FilterAttributeType;
 
-                        if (filter.FilterAttributeType == 0)
+                        if (filter.FilterAttributeType == FilterAttributeType.None)
                         {
                             filter.FilterAttributeType = FilterAttributeType.All;
                         }
