@@ -1,4 +1,4 @@
-// Stand-in for Unity's 2D physics (not Unity): plain, as the plan says: bodies and colliders hold their values;
+// Stand-in for Unity's 2D physics (not Unity): plain: bodies and colliders hold their values;
 // nothing is simulated, so no collision or trigger messages are sent unless the host reports a contact (Contacts).
 using System.Linq;
 
