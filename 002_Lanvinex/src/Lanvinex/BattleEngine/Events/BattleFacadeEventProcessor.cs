@@ -221,7 +221,7 @@ namespace Lanvinex.BattleEngine.Events
                 {
                     int iTargetMonsterState = packet.ReadInt32();
                     var targetState = MonsterEntities[iTargetMonsterState];
-                    var iOriginalTargetMonsterSTate = packet.ReadInt32Nullable();
+                    var iOriginalTargetMonsterState = packet.ReadInt32Nullable();
                     long effectValue = packet.ReadInt64();
                     var effectFlags = (CalculationResultFlag)packet.ReadByte();
                     bool isMiss = packet.ReadBoolean();
@@ -240,7 +240,7 @@ namespace Lanvinex.BattleEngine.Events
                     targetEffects[targetEffects.Length - 1] = new AttackEffect
                     {
                         Monster = targetState,
-                        OriginalMonster = iOriginalTargetMonsterSTate == null ? null : MonsterEntities[iOriginalTargetMonsterSTate.Value],
+                        OriginalMonster = iOriginalTargetMonsterState == null ? null : MonsterEntities[iOriginalTargetMonsterState.Value],
                         Damage = effectValue, Flags = effectFlags,
                         IsMiss = isMiss,
                         MissEffect = iMissEffect == null ? null : MasterData.SkillEffects[iMissEffect.Value],
@@ -255,8 +255,8 @@ namespace Lanvinex.BattleEngine.Events
                 SkillEffect[] effects = new SkillEffect[effectCount];
                 for (int i = 0; i < effectCount; i++)
                 {
-                    var iAttacker2MonsterEffect = packet.ReadInt32();
-                    effects[i] = MasterData.SkillEffects[iAttacker2MonsterEffect];
+                    var iSkillEffect = packet.ReadInt32();
+                    effects[i] = MasterData.SkillEffects[iSkillEffect];
                 }
 
                 var skillEffects = ReadSkillEffects(packet);
@@ -752,9 +752,7 @@ namespace Lanvinex.BattleEngine.Events
 
         private MonsterState ReadMonsterData(InboundPacket packet)
         {
-            int iAttackerMonsterState = packet.ReadInt32();
-            var attackerState = MonsterEntities[iAttackerMonsterState];
-            return attackerState;
+            return MonsterEntities[packet.ReadInt32()];
         }
 
         private MonsterSkillUsedEventArgs ReadMonsterSkillUsedEventArgs(InboundPacket packet)
