@@ -81,12 +81,12 @@ public class AprilfoolRankingWindow : AnimationWindow
                 }
 
                 //----    ランキングセルを生成するコレクションを生成    ----
-                List<MiniGameRankViewModel> tempData = rankingCollection
+                List<MiniGameRankViewModel> topRanks = rankingCollection
                     .Where(c => c.Rank <= 10)
                     .ToList();
-                tempData.Sort((a, b) => { return (b.Score - a.Score); });
+                topRanks.Sort((a, b) => { return (b.Score - a.Score); });
                 respondToLayoutElement.Clear();
-                respondToLayoutElement.Setting(tempData.ToArray(), (MiniGameRankViewModel data, GameObject obj) =>
+                respondToLayoutElement.Setting(topRanks.ToArray(), (MiniGameRankViewModel data, GameObject obj) =>
                 {
                     obj.SetActive(true);
                     obj.GetComponent<AprilfoolRankingCell>()

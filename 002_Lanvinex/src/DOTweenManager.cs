@@ -11,12 +11,12 @@ using UniRx;
 /// </summary>
 public class DOTweenManager : MonoBehaviour
 {
-    private List<Sequence> seqe;
+    private List<Sequence> sequences;
 
     public List<Sequence> Seq
     {
-        get { return seqe; }
-        set { seqe = value; }
+        get { return sequences; }
+        set { sequences = value; }
     }
 
     private static DOTweenManager _instance;
@@ -155,7 +155,7 @@ public class DOTweenManager : MonoBehaviour
     /// </summary>
     public void Cancel()
     {
-        this.seqe.Select(data => {
+        this.sequences.Select(data => {
             data.Complete();
             return data;
         }).ToList();

@@ -4,10 +4,10 @@ public class PlaySEScript : MonoBehaviour
 {
     public AudioClip[] Sound;
 
-    public void PlaySE(AnimationEvent argu)
+    public void PlaySE(AnimationEvent animationEvent)
     {
         var audioSource = GetComponent<AudioSource>();
-        audioSource.clip = Sound[argu.intParameter];
+        audioSource.clip = Sound[animationEvent.intParameter];
         audioSource.Play();
     }
 }

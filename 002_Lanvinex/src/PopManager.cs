@@ -97,10 +97,10 @@ public class PopManager : MonoBehaviour
         }
         buttonData.obj.SetActive(true);
         buttonData.button.Select((btn, index) => {
-            var temp = btnAction[index];
+            var action = btnAction[index];
             btn.GetComponent<Image>().sprite = Global.ResourceMng.Keep["Button200"][recordData.ButtonImageIds[index]];
             btn.GetComponent<Button>().onClick.RemoveAllListeners();
-            Global.ButtonMng.SetAction(btn, 0.2f, () =>SetClose(popData,temp), "click_02");
+            Global.ButtonMng.SetAction(btn, 0.2f, () =>SetClose(popData,action), "click_02");
             return btn;
         }).ToArray();
 

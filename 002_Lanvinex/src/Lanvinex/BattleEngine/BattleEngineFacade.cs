@@ -180,8 +180,8 @@ namespace Lanvinex.BattleEngine
             ProcessUiInitializationDataPacket(packet);
             break;
           case InboundPacketTypes.Battle_Event:
-            var et = ProcessBattleEventPacket(packet);
-            if (et == EventTypes.BattleEnded)
+            var eventType = ProcessBattleEventPacket(packet);
+            if (eventType == EventTypes.BattleEnded)
             {
               this.battleEnded = true;
             }

@@ -14,16 +14,16 @@ namespace Otogi.Battle.Objects
         [SerializeField]
         private Text description;
 
-        public void Initialize(BattleSpriteManager battleSpriiteManager)
+        public void Initialize(BattleSpriteManager battleSpriteManager)
         {
-            frame.sprite = battleSpriiteManager.GetSprite( BattleSpriteFileNames.Etc,(int)EtcType.AuraBallon);
+            frame.sprite = battleSpriteManager.GetSprite( BattleSpriteFileNames.Etc,(int)EtcType.AuraBallon);
             this.Close();
         }
         
-        public void Open(Sprite i, string d , Transform target, Vector3 position)
+        public void Open(Sprite iconSprite, string descriptionText , Transform target, Vector3 position)
         {
-            icon.sprite = i;
-            description.text = d;
+            icon.sprite = iconSprite;
+            description.text = descriptionText;
             frame.enabled = true;
             icon.enabled = true;
             this.transform.position = position;

@@ -29,9 +29,9 @@ namespace Otogi.Battle.Objects
 
         #endregion ProperTyValue
 
-        public void Initialize(BattleSpriteManager battleSpriiteManager)
+        public void Initialize(BattleSpriteManager battleSpriteManager)
         {
-            frame.sprite = battleSpriiteManager.GetSprite(BattleSpriteFileNames.Etc, (int)EtcType.AuraBallon);
+            frame.sprite = battleSpriteManager.GetSprite(BattleSpriteFileNames.Etc, (int)EtcType.AuraBallon);
 
             conditionPool = new List<BattleConditionIconObject>();
         }
