@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 4: the apartment's windows and panels. No scene class of the source holds them (the apartment scene is
+    // The apartment's windows and panels. No scene class of the source holds them (the apartment scene is
     // scene data): each is loaded as a scene of its own beside Title.
     [Collection("game")]
     public class ApartmentTests

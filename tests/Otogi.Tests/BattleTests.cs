@@ -10,9 +10,9 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // The battle (issue 6) against the server stand-in's battle socket, on example/data's battle 7: BattleInfo
+    // The battle against the server stand-in's battle socket, on example/data's battle 7: BattleInfo
     // (api/Battles/7.json), quest 3's details, battle/init.json (Momotaro against an Oni) and the frames battle/*.txt.
-    // Job 1's test starts it from the tower's quest through QuestService; the others start it from Title with
+    // The first test starts it from the tower's quest through QuestService; the others start it from Title with
     // SceneChanger.ToBattle and the battle's id, as the quest panels hand it on. Each leaves the game on Title.
     [Collection("game")]
     public class BattleTests
@@ -93,7 +93,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => done == 3, 20), game.Printed);
         }
 
-        // Job 1: the tower's battle button and its party-select panel start the quest through QuestService; the Battle
+        // The tower's battle button and its party-select panel start the quest through QuestService; the Battle
         // scene reads battle 7 and quest 3, authenticates with the battle's token, and shows the party, the enemy with
         // their HP gauges, the wave and turn counters and the background.
         // From the tower's scene: its boss button and the party-select panel start the floor's quest (battle 7).

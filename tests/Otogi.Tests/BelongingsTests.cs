@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Issue 10: Belongings, Sell, Present box, Workshop, Reserve, each entered by SceneChanger from Title against the
+    // Belongings, Sell, Present box, Workshop, Reserve, each entered by SceneChanger from Title against the
     // server stand-in; the answers are written into the game's data folder first. Each ends back on Title.
     [Collection("game")]
     public class BelongingsTests

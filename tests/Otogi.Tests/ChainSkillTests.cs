@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 2: the chain-skill scene, reached by SceneChanger.Next from the started game. Ends on Title.
+    // The chain-skill scene, reached by SceneChanger.Next from the started game. Ends on Title.
     [Collection("game")]
     public class ChainSkillTests
     {

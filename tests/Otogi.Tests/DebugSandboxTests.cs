@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 10: the debug console and the sandbox scenes, on the started game. Ends on Title.
+    // The debug console and the sandbox scenes, on the started game. Ends on Title.
     [Collection("game")]
     public class DebugSandboxTests
     {

@@ -9,7 +9,7 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // Issue 5 job 1: the Dungeon. The map's quests with their medals, the stars and star rewards with the days left,
+    // The Dungeon. The map's quests with their medals, the stars and star rewards with the days left,
     // the unread-story prompt, the description (its rule window closes on a missing page) and market; a quest's
     // missions and monster ranking; the start checks the conditions (not enough DP: the message) and goes through
     // QuestService once, though the quest was opened twice. Ends on Title.

@@ -9,7 +9,7 @@ using Filter = Otogi.EncyclopediaSortManager;
 
 namespace Otogi.Tests
 {
-    // Issue 11, job 4: the Encyclopedia from Title (SceneChanger.Next, as HomeTop goes there): its lists from master
+    // The Encyclopedia from Title (SceneChanger.Next, as HomeTop goes there): its lists from master
     // data, the sort window and the filters, a monster's and a spirit's chain skills' details, back and home; and the
     // sort manager's rules. Ends on Title with the master tables as they were.
     [Collection("game")]

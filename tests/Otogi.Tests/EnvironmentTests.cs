@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 2, the environment: the URLs come from the configuration answer (asked of the code's fixed host, which
+    // The environment: the URLs come from the configuration answer (asked of the code's fixed host, which
     // OTOGI_SERVER sends to the stand-in); the endpoint settings, fetched again every five minutes, spread the
     // requests over several backends by weight.
     [Collection("game")]

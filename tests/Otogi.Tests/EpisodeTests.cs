@@ -8,7 +8,7 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // Issue 12 job 5: the episodes. The character list and a character's episodes from MAdults (example/data), the play
+    // The episodes. The character list and a character's episodes from MAdults (example/data), the play
     // window to Adventure and back through the stack with the gift received, then back to the scene before. Ends on Title.
     [Collection("game")]
     public class EpisodeTests : IDisposable

@@ -8,7 +8,7 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // Issue 7: the event scenes reached by SceneChanger with their EventId, and the home's banners, on the answers in
+    // The event scenes reached by SceneChanger with their EventId, and the home's banners, on the answers in
     // example/data (events 7 Unison, 8 Reward, 11 Collection, 5603 April Fool). Each test ends on Title.
     [Collection("game")]
     public class EventTests

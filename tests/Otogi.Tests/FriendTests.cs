@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 6: the friend list, reached by SceneChanger.Next from the started game. Ends on Title.
+    // The friend list, reached by SceneChanger.Next from the started game. Ends on Title.
     [Collection("game")]
     public class FriendTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Issue 11, jobs 1-3: the Gacha scene from Title (SceneChanger.Next): the server's gacha list as banners of a tab,
+    // The Gacha scene from Title (SceneChanger.Next): the server's gacha list as banners of a tab,
     // a gacha's panel and buttons by its type, the lineup; a roll with its confirmation, performance and result; the
     // scratch gacha. Ends on Title.
     [Collection("game")]

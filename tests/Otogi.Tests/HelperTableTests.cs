@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Issue 12 job 6: the help pages' table, reached by SceneChanger.Next from the started game, on the scene's help
+    // The help pages' table, reached by SceneChanger.Next from the started game, on the scene's help
     // text (Resources/Helper.helperData.json). Ends on Title.
     [Collection("game")]
     public class HelperTableTests

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 5: MasterDataManager downloads the M*.json tables from the master-data URL, answers lookups from them,
+    // MasterDataManager downloads the M*.json tables from the master-data URL, answers lookups from them,
     // and keeps what it has when the server answers 304 Not Modified.
     [Collection("game")]
     public class MasterDataTests

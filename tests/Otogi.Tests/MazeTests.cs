@@ -11,8 +11,8 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // Issue 8, the Cosette maze (GameScene, reached by SceneChanger as the April Fool scenes go to it): job 1 the
-    // play, job 2 the score sent and shown, job 3 the map editor. Each starts the maze from Title and ends on Title.
+    // The Cosette maze (GameScene, reached by SceneChanger as the April Fool scenes go to it): the
+    // play, the score sent and shown, the map editor. Each starts the maze from Title and ends on Title.
     [Collection("game")]
     public class MazeTests
     {

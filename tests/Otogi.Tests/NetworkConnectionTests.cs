@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 4: answers that force the game back to Title (NetworkConnectionManager shows its message, then Title loads
+    // Answers that force the game back to Title (NetworkConnectionManager shows its message, then Title loads
     // again), and a failed connection that is retried until it gets through.
     [Collection("game")]
     public class NetworkConnectionTests

@@ -9,7 +9,7 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // Issue 9: the organization scenes (Organization, OrganizationDungeon, OrganizationSpirit) reached by SceneChanger,
+    // The organization scenes (Organization, OrganizationDungeon, OrganizationSpirit) reached by SceneChanger,
     // and the quest restriction window, on answers written into the test's data folder. Each test ends on Title.
     [Collection("game")]
     public class OrganizationTests

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 8: a payment is registered with the server and the billing stand-in's payment view cancels it; nothing pays.
+    // A payment is registered with the server and the billing stand-in's payment view cancels it; nothing pays.
     [Collection("game")]
     public class PaymentTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 7: the server's preferences (DataManager reads them and puts back the defaults of the missing ones) and the
+    // The server's preferences (DataManager reads them and puts back the defaults of the missing ones) and the
     // user's data that GlobalDataManager keeps (atom, preferences), from the server stand-in.
     [Collection("game")]
     public class PreferencesTests

@@ -9,7 +9,7 @@ using static Otogi.Tests.Screen;
 
 namespace Otogi.Tests
 {
-    // Issue 5: the quest scenes (Tower, Dungeon, Stadium), the party-select panel and its starts through QuestService,
+    // The quest scenes (Tower, Dungeon, Stadium), the party-select panel and its starts through QuestService,
     // the quest list window and the header's AP/BP/DP, on answers each test writes into the data folder. Each test
     // ends on Title.
     [Collection("game")]
@@ -57,7 +57,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => Text("Tower/currentLevelPanel/currentLevel") == "2", 10), game.Printed);
         }
 
-        // Job 4 and the tower's start (job 3): current level, points to the next floor, the floors with their rewards;
+        // The tower's start: current level, points to the next floor, the floors with their rewards;
         // a rival battle with the tickets capped by the tickets held and the points to the next tenth floor.
         [Fact]
         public void TowerShowsItsFloorsAndStartsWithCappedTickets()
@@ -86,7 +86,7 @@ namespace Otogi.Tests
             BackToTitle();
         }
 
-        // The tower's boss (job 3): the boss performance, hidden until the boss button, plays on the loaded floor
+        // The tower's boss: the boss performance, hidden until the boss button, plays on the loaded floor
         // backgrounds (the first one, here 1 pixel wide); then the current floor's quest, no rival, the tickets hidden.
         [Fact]
         public void TowerBossStartsTheFloorsQuest()
@@ -107,7 +107,7 @@ namespace Otogi.Tests
             BackToTitle();
         }
 
-        // Job 3: paging parties saves the selected index on the server; the item panel puts the chosen items and food
+        // Paging parties saves the selected index on the server; the item panel puts the chosen items and food
         // on the party; PVP starts through QuestService.
         [Fact]
         public void PartySelectPagesPartiesBringsItemsAndStartsPvp()
@@ -149,7 +149,7 @@ namespace Otogi.Tests
             BackToTitle();
         }
     
-        // The header's values (job 6): AP with its countdown to the next point, BP points, DP hidden outside the dungeon.
+        // The header's values: AP with its countdown to the next point, BP points, DP hidden outside the dungeon.
         private void Atom()
         {
             game.Answer("api/UUser/atom.json", "{\"UUserId\":1001,\"TorvatraUserId\":\"1001\",\"Name\":\"Player\",\"CurrentActionPoints\":25,\"ActionPointsRestoredAt\":\"2026-12-11T00:00:00\","
@@ -163,7 +163,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => done, 10), game.Printed);
         }
 
-        // Job 2 and 6: the stadium's days left and points, the participation reward, the ranking (the top list, then the
+        // The stadium's days left and points, the participation reward, the ranking (the top list, then the
         // own bracket), the header's AP/BP; the quest panel starts the stadium's quest through QuestService.
         [Fact]
         public void StadiumShowsPointsRewardRankingAndStartsItsQuest()
@@ -244,7 +244,7 @@ namespace Otogi.Tests
             + "{\"Id\":903,\"Name\":\"Raid Boss\",\"ApCost\":0,\"BpCost\":1,\"DpCost\":0,\"Difficulty\":5,\"HasBoss\":true,\"CompleteCount\":0,"
             + "\"CanParticipate\":true,\"IsHelperAllowed\":false,\"IsHidden\":false,\"Type\":1,\"FirstClearReward\":[]}]";
 
-        // Job 5: the world's map lists its locations (locked ones can't be opened); a location opens the quest list window
+        // The world's map lists its locations (locked ones can't be opened); a location opens the quest list window
         // with its quests' names, AP and difficulty.
         [Fact]
         public void CountryMapListsLocationsAndTheirQuests()
@@ -302,7 +302,7 @@ namespace Otogi.Tests
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == UnityConstants.UnitySceneNames.Battle, 10));
         }
 
-        // Job 3 from an event's quest list: a quest without helpers starts with the chosen party; one that allows them
+        // From an event's quest list: a quest without helpers starts with the chosen party; one that allows them
         // opens the helper list, and the chosen helper goes with the party to QuestService.
         [Fact]
         public void QuestListStartsWithThePartyOrAChosenHelper()
@@ -313,7 +313,7 @@ namespace Otogi.Tests
             BackToTitle();
         }
 
-        // Issue 19: the raid of one's own from the quest list is battle 7 as a raid (BattleMode 2, RaidBattle): its turn
+        // The raid of one's own from the quest list is battle 7 as a raid (BattleMode 2, RaidBattle): its turn
         // timer shows the raid's turn time left (State_LogicViewUpdate key 3) and counts down with it.
         [Fact]
         public void RaidFromTheQuestListPlaysItsTurnWithTheTimer()

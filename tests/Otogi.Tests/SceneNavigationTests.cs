@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 6: SceneChanger's Next keeps the scene left and its context in the history, Prev goes back to it, ToSandbox
+    // SceneChanger's Next keeps the scene left and its context in the history, Prev goes back to it, ToSandbox
     // and ToTitle go without history; FromBattle returns to the event scene left for the battle with that event's
     // context. Starts and ends on Title.
     [Collection("game")]

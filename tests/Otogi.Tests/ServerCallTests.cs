@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 3, server calls: generated clients from OtogiApiClientCreator go through NetworkConnectionManager to the
+    // Server calls: generated clients from OtogiApiClientCreator go through NetworkConnectionManager to the
     // server stand-in with the user's token and return the models parsed from its answer; two overlapping calls
     // raise OnBeginRequest and OnAllRequestFinished once each.
     [Collection("game")]

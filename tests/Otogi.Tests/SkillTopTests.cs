@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 1: the skill top, reached by SceneChanger.Next from the started game. Ends on Title.
+    // The skill top, reached by SceneChanger.Next from the started game. Ends on Title.
     [Collection("game")]
     public class SkillTopTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Issue 12's small windows, opened as their scenes would open them, on the started game.
+    // The small windows, opened as their scenes would open them, on the started game.
     [Collection("game")]
     public class SmallWindowsTests
     {
@@ -38,7 +38,7 @@ namespace Otogi.Tests
 
         private static Transform Child(Component root, string name) => root.transform.Find(name);
 
-        // Job 9: the window shows the volumes kept before the start (StartedGame), which the start applied; the sliders
+        // The window shows the volumes kept before the start (StartedGame), which the start applied; the sliders
         // set AudioManager's volumes and their texts; OK keeps them in the local settings.
         [Fact]
         public void SoundSettingsChangeVolumesAndKeepThem()
@@ -57,7 +57,7 @@ namespace Otogi.Tests
             SceneManager.UnloadSceneAsync(nameof(SoundSettingsWindow));
         }
 
-        // Job 7: the owned stamps listed with the favourite marked; choosing another, taking the first off and
+        // The owned stamps listed with the favourite marked; choosing another, taking the first off and
         // confirming puts the favourites to the server's preferences.
         [Fact]
         public void StampsChosenAsFavouritesGoToThePreferences()
@@ -83,7 +83,7 @@ namespace Otogi.Tests
             SceneManager.UnloadSceneAsync(nameof(StampSetWindow));
         }
 
-        // Job 8: the name field prefilled with the sign-in profile's display name; the name typed is sent, the user's
+        // The name field prefilled with the sign-in profile's display name; the name typed is sent, the user's
         // data read again, and the tutorial popup's OK moves the tutorial on from its start.
         [Fact]
         public void RenameSendsTheNameTyped()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 3: the spirits' reincarnation and enhancement. Ends on Title.
+    // The spirits' reincarnation and enhancement. Ends on Title.
     [Collection("game")]
     public class SpiritTests
     {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Job 1, the start: from the entry scene Startup against the server stand-in on example/data, the game signs in,
+    // The start: from the entry scene Startup against the server stand-in on example/data, the game signs in,
     // sends the user's token with the requests after that, shows its logos and reaches Title.
     [Collection("game")]
     public class StartTests

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Otogi.Tests
 {
-    // Issue 8 job 4, the Sukima game (SukimaGame, as the Collection event's footer goes to it): the level from its
+    // The Sukima game (SukimaGame, as the Collection event's footer goes to it): the level from its
     // description (Resources/MiniGames/Sukima/Levels/Level1), obstacles moving, the beam and its hits (the physics
     // stand-in simulates nothing, so the test reports the contacts as the physics engine would), chains, the result,
     // replay and return. Starts and ends on Title.
