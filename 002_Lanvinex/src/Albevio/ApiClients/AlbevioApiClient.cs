@@ -45,10 +45,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<bool>(response.DataAsText);
             
@@ -78,10 +78,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<bool>(response.DataAsText);
             
@@ -110,10 +110,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<System.Collections.Generic.List<UFriendViewModel>>(response.DataAsText);
             
@@ -143,10 +143,10 @@ namespace Albevio.ApiClients {
 
         RaiseOnRequest();
 
-        var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-        var response = tmp.request.Response;
+        var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+        var response = responseReport.request.Response;
 
-        RaiseOnResponse(tmp.request, requestState, response);
+        RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<UFriendDetailViewModel>(response.DataAsText);
             
@@ -181,10 +181,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<System.Collections.Generic.List<UFriendDetailViewModel>>(response.DataAsText);
             
@@ -216,10 +216,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<UDeckViewModel>(response.DataAsText);
             
@@ -248,10 +248,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<FriendCountViewModel>(response.DataAsText);
             
@@ -280,10 +280,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<bool>(response.DataAsText);
             
@@ -357,10 +357,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<GachaListViewModel>(response.DataAsText);
             
@@ -391,10 +391,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<GachaInfoViewModel>(response.DataAsText);
             
@@ -425,10 +425,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<GachaResultViewModel>(response.DataAsText);
             
@@ -459,10 +459,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<GachaResultViewModel>(response.DataAsText);
             
@@ -493,10 +493,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<GachaResultViewModel>(response.DataAsText);
             
@@ -526,10 +526,10 @@ namespace Albevio.ApiClients {
 
             RaiseOnRequest();
             
-            var tmp = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
-            var response = tmp.request.Response;
+            var responseReport = await NetworkConnectionManager.MakeRequest(requestState.Url, urlmethod, PostData, requestParameters, RequestOptions.None).ToTask();
+            var response = responseReport.request.Response;
             
-            RaiseOnResponse(tmp.request, requestState, response);
+            RaiseOnResponse(responseReport.request, requestState, response);
 
             var objectResponse_ = JsonConvert.DeserializeObject<GachaInfoViewModel>(response.DataAsText);
             

@@ -31,10 +31,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<ActiveBattleViewModel>>(response.DataAsText);
             return new SwaggerResponse<System.Collections.Generic.List<ActiveBattleViewModel>>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -55,10 +55,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<BattleInfoViewModel>(response.DataAsText);
             return new SwaggerResponse<BattleInfoViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -79,10 +79,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<SurrenderViewModel>(response.DataAsText);
             return new SwaggerResponse<SurrenderViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -103,10 +103,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(additionalData, jsonSerializerSettings.Value));
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<VictoryViewModel>(response.DataAsText);
             return new SwaggerResponse<VictoryViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -127,10 +127,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(model, jsonSerializerSettings.Value));
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<bool>(response.DataAsText);
             return new SwaggerResponse<bool>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -151,10 +151,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<UseItemResult>(response.DataAsText);
             return new SwaggerResponse<UseItemResult>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -223,10 +223,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<CollaborationViewModel>(response.DataAsText);
             return new SwaggerResponse<CollaborationViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -293,10 +293,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<EnvironmentConfigurationViewModel>(response.DataAsText);
             return new SwaggerResponse<EnvironmentConfigurationViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -319,10 +319,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<EnvironmentConfigurationViewModel>(response.DataAsText);
             return new SwaggerResponse<EnvironmentConfigurationViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -342,10 +342,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<GameConfigurationViewModel>(response.DataAsText);
             return new SwaggerResponse<GameConfigurationViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -365,10 +365,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<EndpointConfigurationViewModel>(response.DataAsText);
             return new SwaggerResponse<EndpointConfigurationViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
@@ -389,10 +389,10 @@ namespace Otogi.ApiClients
             byte[] bodyData = null;
 
             RaiseOnRequest();
-            var assync = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
+            var responseReport = await NetworkConnectionManager.MakeRequest(request.Url, method, bodyData, parameters, RequestOptions.None).ToTask();
 
-            var response = assync.request.Response;
-            RaiseOnResponse(assync.request, request, response);
+            var response = responseReport.request.Response;
+            RaiseOnResponse(responseReport.request, request, response);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<EndpointConfigurationViewModel>(response.DataAsText);
             return new SwaggerResponse<EndpointConfigurationViewModel>(response.StatusCode.ToString(), response.Headers, result);
 	    }
