@@ -18,15 +18,13 @@ public static class MapLoader
         var fileFullPath = $@"{filePath}\{(string.IsNullOrEmpty(fileName) ? "AOMap" : fileName)}.json";
         if (!File.Exists(fileFullPath)) return null;
         var json = File.ReadAllText(fileFullPath);
-        var map = JsonConvert.DeserializeObject<PathPointState[,]>(json);
-        return map;
+        return JsonConvert.DeserializeObject<PathPointState[,]>(json);
     }
 
     public static PathPointState[,] LoadMapFromResources(string fileName)
     {
         var json = Resources.Load<TextAsset>(string.IsNullOrEmpty(fileName) ? "AOMap" : fileName).text;
-        var map = JsonConvert.DeserializeObject<PathPointState[,]>(json);
-        return map;
+        return JsonConvert.DeserializeObject<PathPointState[,]>(json);
     }
 
     static readonly string filePath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);

@@ -280,7 +280,7 @@ namespace Otogi
 
         private async Task RequestHeavy()
         {
-            var monsters = await OtogiApiClientCreator.Instance
+            await OtogiApiClientCreator.Instance
                 .GetApiClient<JournalsClient>()
                 .GetUMonstersAsync();
         }

@@ -26,7 +26,6 @@ namespace Otogi
 
         public void SettingFooterButton(EventViewModel eventViewModel, DateTime startDate, DateTime endDate, DateTime exchangeDate)
         {
-            var cultureInfo = new CultureInfo("zh-TW");
             this.startAndEndDateText.text = $"{startDate.ToString("yyyy年MM月dd日(ddd)", twCultureInfo)}～{endDate.ToString("yyyy年MM月dd日(ddd)HH:mm", twCultureInfo)}為止";
             this.exchangeEndDateText.text = $"{exchangeDate.ToString("MM月dd日HH:mm", twCultureInfo)}為止";
             var worlds = eventViewModel.Worlds;

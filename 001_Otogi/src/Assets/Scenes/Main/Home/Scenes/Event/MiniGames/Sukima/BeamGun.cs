@@ -69,7 +69,7 @@ namespace Assets.Scenes.Main.Home.Scenes.Event.MiniGames.Sukima
             var animation = Instantiate(bulletDestroyAnimation, transform);
             animation.GetComponent<Transform>().localPosition = bullet.GetComponent<Transform>().localPosition;
             animation.GetComponent<Transform>().localScale = new Vector3(1, 1, 1);
-            var destroyable = animation.AddComponent<EffectAutoDestroyable>();
+            animation.AddComponent<EffectAutoDestroyable>();
 
             bulletInUse = false;
             bullet.gameObject.SetActive(false);

@@ -16,7 +16,7 @@ namespace Assets.Scenes.Main.Home.Scenes.Event.MiniGames.Sukima
                 var effect = Instantiate(EffectPrefab, collision.transform.parent);
                 effect.GetComponent<Transform>().localPosition = collision.gameObject.GetComponent<Transform>().localPosition;
                 effect.GetComponent<Transform>().localScale = new Vector3(1, 1, 1);
-                var destroyable = effect.AddComponent<EffectAutoDestroyable>();
+                effect.AddComponent<EffectAutoDestroyable>();
             }
         }
 
