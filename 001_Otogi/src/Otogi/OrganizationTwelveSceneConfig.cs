@@ -84,10 +84,10 @@ namespace Otogi
                                     .GetTwelvePartyCategoryPresetAsync(presetSummary.Position)
                                     .ToObservable()
                                     .ObserveOnMainThread()
-                                    .Subscribe(response2 =>
+                                    .Subscribe(presetResponse =>
                                     {
                                         memory.Lock = false;
-                                        confirmation.ShowConfirmationParty(uParty, response2.Result,
+                                        confirmation.ShowConfirmationParty(uParty, presetResponse.Result,
                                             presetSummary.Position,
                                             memory.Name.text, true, onComplete,
                                             closeAction, renameAction);
@@ -109,10 +109,10 @@ namespace Otogi
                                         .GetTwelvePartyCategoryPresetAsync(presetSummary.Position)
                                         .ToObservable()
                                         .ObserveOnMainThread()
-                                        .Subscribe(response2 =>
+                                        .Subscribe(presetResponse =>
                                         {
                                             memory.Lock = false;
-                                            confirmation.ShowConfirmationParty(uParty, response2.Result,
+                                            confirmation.ShowConfirmationParty(uParty, presetResponse.Result,
                                                 presetSummary.Position,
                                                 memory.Name.text,
                                                 false,
@@ -139,10 +139,10 @@ namespace Otogi
                                         .PostUPartyAutoSettingAsync(uParty.Position, attribute.Attribute)
                                         .ToObservable()
                                         .ObserveOnMainThread()
-                                        .Subscribe(response3 =>
+                                        .Subscribe(autoSettingResponse =>
                                         {
                                             attribute.Lock = false;
-                                            onComplete(response3.Result);
+                                            onComplete(autoSettingResponse.Result);
                                             closeAction();
                                             Dialog.Show<OKDialog>(new OKDialog.Arguments("已自動編組。", null));
                                         }).AddTo(autoDisposable);
