@@ -263,18 +263,7 @@ public class ResourceManager
             return;
         }
 
-        int modelId;
-        IObservable<GameObject> load;
-        if (int.TryParse(id, out modelId))
-        {
-            load = OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(modelId);
-        }
-        else
-        {
-            load = OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(id);
-        }
-
-        load
+        LoadCharaSpinePrefab(id)
             .Subscribe(go =>
             {
                 if (!Spine.ContainsKey(id))
@@ -308,17 +297,7 @@ public class ResourceManager
         var subject = new Subject<GameObject>();
         objectProgress[id] = subject.AsObservable();
 
-        int t = 0;
-        IObservable<GameObject> task;
-        if (int.TryParse(id, out t)) {
-            task = OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(int.Parse(id));
-        }
-        else
-        {
-            task = OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(id);
-        }
-
-        task.Subscribe(go =>
+        LoadCharaSpinePrefab(id).Subscribe(go =>
         {
             if (!Spine.ContainsKey(id))
             {
@@ -335,6 +314,20 @@ public class ResourceManager
         });
 
         return subject.AsObservable();
+    }
+
+    /// <summary>
+    /// スパインのプレハブのロード（数字のIDはモデルIDとして）
+    /// </summary>
+    private static IObservable<GameObject> LoadCharaSpinePrefab(string id)
+    {
+        int modelId;
+        if (int.TryParse(id, out modelId))
+        {
+            return OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(modelId);
+        }
+
+        return OtogiAssetBundleManager.Instance.LoadCharaSpinePrefab(id);
     }
 
     /// <summary>
