@@ -79,19 +79,23 @@ namespace Otogi
                 MTrophies = new MasterData<MTrophy>(networkConnectionManager, CreateMTrophyDummy());
                 MSpirits = new MasterData<MSpirit>(networkConnectionManager, CreateMSpiritDummy());
 
+                void StartRefreshing()
+                {
+                    timer = Observable.Timer(TimeSpan.Zero, TimeSpan.FromMinutes(5)).AsUnitObservable();
+                    Observable.Merge(timer, refreshRequested).Subscribe(_ => RefreshData());
+                }
+
                 OtogiApiClientCreator.Instance.GetApiClient<UReplacementTokensClient>().GetReplacementTokensAsync().ToObservable().ObserveOnMainThread()
                     .Subscribe(response =>
                     {
                         Tokens = response.Result;
 
-                        timer = Observable.Timer(TimeSpan.Zero, TimeSpan.FromMinutes(5)).AsUnitObservable();
-                        Observable.Merge(timer, refreshRequested).Subscribe(_ => RefreshData());
+                        StartRefreshing();
                     }, error =>
                     {
                         Debug.LogException(error);
 
-                        timer = Observable.Timer(TimeSpan.Zero, TimeSpan.FromMinutes(5)).AsUnitObservable();
-                        Observable.Merge(timer, refreshRequested).Subscribe(_ => RefreshData());
+                        StartRefreshing();
                     });
 
                 refreshCompleted.Take(1).ObserveOnMainThread().Subscribe(_ =>
