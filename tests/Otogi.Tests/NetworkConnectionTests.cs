@@ -78,10 +78,7 @@ namespace Otogi.Tests
         {
             Assert.True(game.ReachedTitle, game.Printed);
             var network = NetworkConnectionManager.Instance;
-            var exceptions = new List<string>();
-            Application.LogCallback logged = (text, _, type) => { if (type == LogType.Exception) exceptions.Add(text); };
-            Application.logMessageReceived += logged;
-            try
+            Assert.Empty(Screen.ExceptionsLoggedDuring(() =>
             {
                 var done = false;
                 network.MakeRequest($"{game.Url}/api/UUser/atom").Subscribe(r =>
@@ -90,12 +87,7 @@ namespace Otogi.Tests
                         network.MakeRequest($"{game.Url}/api/UUser/atom").Subscribe(s => done |= s.type == ReportTypes.Done);
                 });
                 Assert.True(Player.RunUntil(() => done, 10));
-            }
-            finally
-            {
-                Application.logMessageReceived -= logged;
-            }
-            Assert.Empty(exceptions);
+            }));
         }
 
         private static Dialog Dialog() => (Dialog)UnityEngine.Object.FindObjectOfType<OKDialog>() ?? UnityEngine.Object.FindObjectOfType<NewVersionDialog>();

@@ -92,12 +92,7 @@ namespace Otogi.Tests
         public void TowerBossStartsTheFloorsQuest()
         {
             for (var n = 1; n <= 3; n++) game.Answer($"static/sp/tower/1/bg_bossfloor_{n}.png.json", $"xPNG\r\n\u001a\n\0\0\0\rIHDR\0\0\0{(char)n}\0\0\0\u0001");
-            var exceptions = new List<string>();
-            Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
-            Application.logMessageReceived += log;
-            try { Tower(currentTickets: 3); }
-            finally { Application.logMessageReceived -= log; }
-            Assert.Empty(exceptions);
+            Assert.Empty(ExceptionsLoggedDuring(() => Tower(currentTickets: 3)));
             Tap("Tower/bossButton");
             Assert.True(Player.RunUntil(() => Obj("Tower/bossPerformance/backgroundImage")?.GetComponent<Image>().sprite?.rect.width == 1, 10), game.Printed);
             Assert.True(Player.RunUntil(() => Text("Tower/partySelectPanel/partyNumber") == "第2PT", 10), game.Printed);

@@ -138,5 +138,16 @@ namespace Otogi.Tests
             SceneChanger.Instance.ToTitle();
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 10));
         }
+
+        /// <summary>The exceptions that the game logs while the action runs.</summary>
+        public static List<string> ExceptionsLoggedDuring(System.Action action)
+        {
+            var exceptions = new List<string>();
+            Application.LogCallback log = (text, _, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+            Application.logMessageReceived += log;
+            try { action(); }
+            finally { Application.logMessageReceived -= log; }
+            return exceptions;
+        }
     }
 }
