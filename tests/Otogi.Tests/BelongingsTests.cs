@@ -56,6 +56,8 @@ namespace Otogi.Tests
             var cell = default(BelongingsTrophyCell);
             Assert.True(Player.RunUntil(() => (cell = scene.GetComponentsInChildren<BelongingsTrophyCell>().FirstOrDefault()) != null, 10));
             cell.Action.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var detailIcon = scene.GetComponentInChildren<BelongingsTrophyList>().GetComponentsInChildren<ItemIcon>().First(i => i.name == "icon");
+            Assert.True(Player.RunUntil(() => detailIcon.sprite?.name == "trophy", 10)); // the chosen trophy's icon in the detail
             Player.RunUntil(() => false, 0.2f);
             scene.GetComponentInChildren<BelongingsTrophyList>().SetTrophy();
             Assert.True(Printed("POST /api/UTrophies/Equip/81"), game.Printed);

@@ -223,12 +223,11 @@ namespace Otogi.Scenes.Belongings
 
             public void SetInfo(UAccessoryViewModel viewModel)
             {
+                icon.Clear();
                 icon.SetItem(ItemType.Accessory, viewModel.MAccessory.Id);
                 name.text = viewModel.MAccessory.Name;
 
                 description.text = viewModel.MAccessory.Description.ReplaceUnityTextNewReline();
-
-                icon.Clear();
             }
 
             public void SetStatus(UAccessoryViewModel viewModel)

@@ -95,11 +95,10 @@ namespace Otogi.Scenes.Belongings
             public void SetInfo(UFoodViewModel viewModel)
             {
                 var model = MasterDataManager.Instance.MFoods.GetDataById(viewModel.MFoodId);
+                icon.Clear();
                 icon.SetItem(ItemType.Food, model.Id);
                 name.text = model.Name;
                 description.text = model.Description.ReplaceUnityTextNewReline();
-
-                icon.Clear();
             }
         }
     }

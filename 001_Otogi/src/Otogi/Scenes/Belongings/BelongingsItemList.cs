@@ -96,11 +96,10 @@ namespace Otogi.Scenes.Belongings
             public void SetInfo(UItemViewModel viewModel)
             {
                 var model = MasterDataManager.Instance.MItems.GetDataById(viewModel.MItemId);
+                icon.Clear();
                 icon.SetItem(ItemType.Item, model.Id);
                 name.text = model.Name;
                 description.text = model.Description.ReplaceUnityTextNewReline();
-
-                icon.Clear();
             }
         }
     }

@@ -97,11 +97,10 @@ namespace Otogi.Scenes.Belongings
             public void SetInfo(UMaterialViewModel viewModel)
             {
                 var model = MasterDataManager.Instance.MMaterials.GetDataById(viewModel.MMaterialId);
+                icon.Clear();
                 icon.SetItem(ItemType.Material, model.Id);
                 name.text = model.Name;
                 description.text = model.Description.ReplaceUnityTextNewReline();
-
-                icon.Clear();
             }
         }
     }

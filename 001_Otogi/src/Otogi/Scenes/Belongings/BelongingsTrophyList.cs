@@ -159,10 +159,10 @@ namespace Otogi.Scenes.Belongings
             public void SetInfo(UTrophyViewModel viewModel)
             {
                 var trophyData = MasterDataManager.Instance.MTrophies.GetDataById(viewModel.MTrophyId);
+                icon.Clear();
                 icon.SetItem(ItemType.Trophy, viewModel.MTrophyId);
                 name.text = trophyData.Name;
                 description.text = trophyData.Description.ReplaceUnityTextNewReline();
-                icon.Clear();
             }
         }
     }

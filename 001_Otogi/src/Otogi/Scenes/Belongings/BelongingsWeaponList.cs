@@ -208,11 +208,10 @@ namespace Otogi.Scenes.Belongings {
             }
 
             public void SetInfo(UWeaponViewModel viewModel) {
+                icon.Clear();
                 icon.SetItem(ItemType.Weapon, viewModel.MWeapon.Id);
                 name.text = viewModel.MWeapon.Name;
                 description.text = StringExtensions.ReplaceUnityTextNewReline(viewModel.MWeapon.Description);
-
-                icon.Clear();
             }
 
             public void SetStatus(UWeaponViewModel viewModel) {
