@@ -141,8 +141,8 @@ namespace Otogi
                 {
                     Position = uPartyPosition,
                     UParty = uPartyCategoryViewModel.UParties
-                        .Where(up => up.Position == uPartyPosition)
                         .Where(up => up != null)
+                        .Where(up => up.Position == uPartyPosition)
                         .FirstOrDefault(),
                 };
         }

@@ -138,7 +138,7 @@ namespace Otogi
             selectedUParty.Value = new OrganizationUPartiesHeaderData()
             {
                 Position =  uPartyPosition,
-                UParty = uPartyCategories.UParties.Where(up => up.Position == uPartyPosition).Where(up => up != null).FirstOrDefault()
+                UParty = uPartyCategories.UParties.Where(up => up != null).Where(up => up.Position == uPartyPosition).FirstOrDefault()
             };
         }
 
