@@ -305,6 +305,16 @@ namespace Otogi.Tests
             QuestList();
             StartFromQuestList(901, helper: false);
             StartFromQuestList(902, helper: true);
+            game.Answer("api/Locations/701.json", ""); // a location that can't be read: the list still closes
+            game.Answer("api/Locations/701.status", "404");
+            Open(UnityConstants.UnitySceneNames.UnisonEvent, new UnisonEventScene.Arguments { EventId = 7 });
+            Assert.True(Player.RunUntil(() => Text("UnisonEvent/roomPanel/memberText") == "2/4", 10), game.Printed);
+            var before = game.Printed.Length;
+            Tap("UnisonEvent/sceneFooter/questButton");
+            Assert.True(Player.RunUntil(() => game.Printed[before..].Contains("GET /api/Locations/701"), 10), game.Printed);
+            Player.RunUntil(() => false, 0.3);
+            Tap("UnisonEvent/sceneFooter/questListPanel/backButton");
+            Assert.True(Player.RunUntil(() => Obj("UnisonEvent/sceneFooter/questListPanel") == null, 10));
             BackToTitle();
         }
 

@@ -105,6 +105,13 @@ namespace Otogi
                 footerRoot.SetActive(false);
             }
 
+            if (backButton != null)
+            {
+                backButton.OnClickAsObservableWithEffect().Take(1)
+                    .Subscribe(_ => Close(isFooterHidden))
+                    .AddTo(autoDisposable);
+            }
+
             OtogiApiClientCreator.Instance.GetApiClient<WorldsClient>()
                 .GetLocationsAsync(locationId)
                 .ToObservable()
@@ -132,12 +139,6 @@ namespace Otogi
                             .AddTo(autoDisposable);
                         cellGO.SetActive(true);
                         cellGOList.Add(cellGO);
-                    }
-                    if (backButton != null)
-                    {
-                        backButton.OnClickAsObservableWithEffect().Take(1)
-                            .Subscribe(_ => Close(isFooterHidden))
-                            .AddTo(autoDisposable);
                     }
                 })
                 .AddTo(autoDisposable);
